@@ -1,0 +1,12 @@
+/*
+ * Handler type mirroring SetPersistProperty, where sPropVal is input only and bOk is returned by
+ * reference.
+ */
+using System.Runtime.InteropServices;
+
+namespace BEVIDISP
+{
+  [TypeLibType(TypeLibTypeFlags.FHidden)]
+  [ComVisible(false)]
+  public delegate void __BEVI_Viewer_SetPersistPropertyEventHandler([In] int lPropID, [In] [MarshalAs(UnmanagedType.BStr)] string sPropVal, [In] [Out] ref bool bOk);
+}
