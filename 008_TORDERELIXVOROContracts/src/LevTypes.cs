@@ -39,6 +39,11 @@ namespace TORDEREL.IXVORO.Contracts
 		/// <summary>
 		/// maximum
 		/// </summary>
-		Max = Int32.MaxValue
+		Max = Int32.MaxValue,
+		// the same levels under the names the callers use
+		error = Error, ERROR = Error, L_ERROR = Error, trcErr = Error, high = Error,
+		L_NOTICE = Warning, Notify = Warning,
+		Info = Information, info = Information, INF = Information, trcInfo = Information,
+		DEBUG1 = Debug, debug = Debug, trcDebug = Debug, Nd = Debug
 	};
 }

@@ -1,6 +1,6 @@
 #pragma warning disable 1591
 
-namespace TORDEREL.IXVORO.Belegtransfer.Contracts {
+namespace TORDEREL.IXVORO.Contracts {
     using System.Xml.Serialization;
     
     
