@@ -19,7 +19,7 @@ namespace AxBEVIDISP
     [System.Windows.Forms.AxHost.ClsidAttribute("{8a3bfa62-d149-4469-837a-fa8cb7d137d5}")]
     [System.ComponentModel.DesignTimeVisibleAttribute(true)]
     [System.ComponentModel.DefaultEventAttribute("SetPersistProperty")]
-    public class AxBEVI_Viewer : System.Windows.Forms.AxHost
+    public partial class AxBEVI_Viewer : System.Windows.Forms.AxHost
     {
         /// <summary>
         /// Stays null until AttachInterfaces gets the control's interface; every public method

@@ -7,6 +7,5 @@ using System.Runtime.InteropServices;
 namespace BEVIDISP
 {
   [ComVisible(false)]
-  [TypeLibType(TypeLibTypeFlags.FHidden)]
   public delegate void __BEVI_Viewer_AfterExecCommandEventHandler([In] BEVIDISPLib.BEVI_CommandIDs cmdID, [In] [MarshalAs(UnmanagedType.Struct)] object vData, [In] BEVIDISPLib.BEVI_ErrorCodes pVal);
 }

@@ -7,6 +7,5 @@ using System.Runtime.InteropServices;
 namespace BEVIDISP
 {
   [ComVisible(false)]
-  [TypeLibType(TypeLibTypeFlags.FHidden)]
   public delegate void __BEVI_Viewer_BeforeExecCommandEventHandler([In] BEVIDISPLib.BEVI_CommandIDs cmdID, [In] [Out] [MarshalAs(UnmanagedType.Struct)] ref object vData, [In] [Out] ref bool bCancel);
 }

@@ -5,7 +5,6 @@ using System.Runtime.InteropServices;
 
 namespace BEVIDISP
 {
-  [TypeLibType(TypeLibTypeFlags.FHidden)]
   [ComVisible(false)]
   public delegate void __BEVI_Viewer_BeforeUnloadDocumentEventHandler([In] BEVIDISPLib.BEVI_DocumentChangedIDs DocumentChangedID);
 }

@@ -5,7 +5,6 @@ using System.Runtime.InteropServices;
 
 namespace BEVIDISP
 {
-  [TypeLibType(TypeLibTypeFlags.FHidden)]
   [ComVisible(false)]
   public delegate void __BEVI_Viewer_CaptionChangedEventHandler([In] [MarshalAs(UnmanagedType.BStr)] string sNewCaption);
 }

@@ -6,7 +6,6 @@ using System.Runtime.InteropServices;
 
 namespace BEVIDISP
 {
-  [TypeLibType(TypeLibTypeFlags.FHidden)]
   [ComVisible(false)]
   public delegate void __BEVI_Viewer_GetPersistPropertyEventHandler([In] int lPropID, [In] [Out] [MarshalAs(UnmanagedType.BStr)] ref string sPropVal, [In] [Out] ref bool bOk);
 }

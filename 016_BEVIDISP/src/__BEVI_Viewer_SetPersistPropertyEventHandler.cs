@@ -6,7 +6,6 @@ using System.Runtime.InteropServices;
 
 namespace BEVIDISP
 {
-  [TypeLibType(TypeLibTypeFlags.FHidden)]
   [ComVisible(false)]
   public delegate void __BEVI_Viewer_SetPersistPropertyEventHandler([In] int lPropID, [In] [MarshalAs(UnmanagedType.BStr)] string sPropVal, [In] [Out] ref bool bOk);
 }
