@@ -8,7 +8,8 @@
  * Start:  mono TORDEREL.IXVORO.StandInServer.exe [<port> [<storeDir> [<dataDir>]]]
  * Defaults: port 8089, <exe folder>/StandInServer.store, <exe folder>/StandInServer.data (the build
  * copies stubs/Server/data there). Once listening it prints one line "READY http://127.0.0.1:<port>/ ..."
- * on stdout, then one line per request. It runs until the process is killed.
+ * on stdout and nothing more; each request is logged as one line in <storeDir>/server.log. It runs
+ * until the process is killed.
  */
 namespace TORDEREL.IXVORO.StandInServer
 {
@@ -20,11 +21,13 @@ namespace TORDEREL.IXVORO.StandInServer
 
     class Program
     {
+        static string storeDir;
+
         static int Main(string[] args)
         {
             string exeDir = AppDomain.CurrentDomain.BaseDirectory;
             int port = args.Length > 0 ? int.Parse(args[0]) : 8089;
-            string storeDir = Path.GetFullPath(args.Length > 1 ? args[1] : Path.Combine(exeDir, "StandInServer.store"));
+            storeDir = Path.GetFullPath(args.Length > 1 ? args[1] : Path.Combine(exeDir, "StandInServer.store"));
             string dataDir = Path.GetFullPath(args.Length > 2 ? args[2] : Path.Combine(exeDir, "StandInServer.data"));
             Directory.CreateDirectory(storeDir);
 
@@ -64,7 +67,8 @@ namespace TORDEREL.IXVORO.StandInServer
                 try { Reply(ctx.Response, 500, "text/plain; charset=utf-8", Encoding.UTF8.GetBytes(e.Message)); }
                 catch (Exception) { }
             }
-            Console.WriteLine(info);
+            lock (typeof(Program))
+                File.AppendAllText(Path.Combine(storeDir, "server.log"), DateTime.Now.ToString("HH:mm:ss ") + info + Environment.NewLine);
         }
 
         internal static void Reply(HttpListenerResponse resp, int status, string contentType, byte[] body)
