@@ -1,8 +1,11 @@
 /*
- * Holds a single logger for the default domain, fetched once from LogManager.GetLogger in the
- * static constructor and returned by every getLogger call.
+ * Holds the single logger of the ILogging service, fetched once in the static constructor (loading
+ * the logging DLL from this assembly's folder if the host has not loaded it yet) and returned by
+ * every getLogger call.
  */
-using TORDEREL.IXVORO.Logging;
+using System.IO;
+using TORDEREL.IXVORO.Contracts;
+using TORDEREL.IXVORO.ServiceLib;
 
 namespace TORDEREL.IXVORO
 {
@@ -13,7 +16,7 @@ namespace TORDEREL.IXVORO
 	{
 		private LogFile()	{}
 
-		public static ILogger getLogger()
+		public static ILogging getLogger()
 		{
 			return logger;
 		}
@@ -27,10 +30,15 @@ namespace TORDEREL.IXVORO
 		}
 
 		static private readonly LogFile theInstance = new LogFile();
-		static private readonly ILogger logger;
+		static private readonly ILogging logger;
 		static LogFile()
 		{
-			logger = LogManager.GetLogger();
+			logger = (ILogging) MyServiceProvider.getInstance().GetService(typeof (ILogging));
+			if (logger == null)
+			{
+				MyServiceProvider.getInstance().LoadDll(Path.GetDirectoryName(typeof (LogFile).Assembly.Location), Constanten.DLLNAME_LOGGING);
+				logger = (ILogging) MyServiceProvider.getInstance().GetService(typeof (ILogging));
+			}
 		}
 	}
 }

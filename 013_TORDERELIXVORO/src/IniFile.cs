@@ -2,8 +2,6 @@ using System;
 using System.Runtime.InteropServices;
 using System.Text;
 
-using IWshRuntimeLibrary;
-
 namespace TORDEREL.IXVORO
 {
     /// <summary>

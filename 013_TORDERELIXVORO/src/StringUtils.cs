@@ -60,6 +60,14 @@ namespace TORDEREL.IXVORO
 		#endregion
 		#region Replace
 		/// <summary>
+		/// Replaces every occurrence of one string with another.
+		/// </summary>
+		public static string Replace(string source, string find, string replacement, bool ignoreCase, StringComparison comparison)
+		{
+			return Replace(source, find, replacement, ignoreCase, 1, -1);
+		}
+
+		/// <summary>
 		/// Replaces one string with another.
 		/// </summary>
 		public static string Replace(string source, string find, string replacement, bool ignoreCase, int start, int count)
