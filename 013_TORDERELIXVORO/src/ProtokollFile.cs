@@ -51,7 +51,7 @@ namespace TORDEREL.IXVORO
             }
             else
             {
-                putEntry(ber, mdt, auftrag, "#000" + System.Convert.ToString(errorNr) + "F: " + text);
+                putEntry(ber, mdt, auftrag, "#" + errorNr.ToString("0000") + "F: " + text);
             }
 
            
@@ -144,7 +144,7 @@ namespace TORDEREL.IXVORO
                     if (protokoll.Eintraege.Count > Constanten.MAX_PROT_EINTRAEGE)
                     {
                         int middle = protokoll.Eintraege.Count / 2;
-                        protokoll.Eintraege.RemoveRange(middle + 1, middle);
+                        protokoll.Eintraege.RemoveRange(middle + 1, protokoll.Eintraege.Count - middle - 1);
                     }
 
                     if (protokoll != null)

@@ -1,0 +1,145 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Xml;
+using TORDEREL.IXVORO.Contracts;
+using TORDEREL.IXVORO.ServiceLib;
+using Xunit;
+
+namespace Core.Tests
+{
+    /// <summary>
+    /// Loads Common and Logging from the run folder as the programs do, with IXVORO.INI and
+    /// TORDEREL.IXVORO.Log.xml beside them (files already there are put back afterwards) and the
+    /// user folders pointed at a temp folder.
+    /// </summary>
+    public class RunFolder : IDisposable
+    {
+        public readonly string Run;
+        public readonly string Temp = Path.Combine(Path.GetTempPath(), "Core.Tests-" + Guid.NewGuid().ToString("N"));
+        private readonly Dictionary<string, byte[]> saved = new Dictionary<string, byte[]>();
+
+        public RunFolder()
+        {
+            string dir = Path.GetDirectoryName(new Uri(typeof(RunFolder).Assembly.CodeBase).LocalPath);
+            while (!File.Exists(Path.Combine(dir, "run", "TORDEREL.IXVORO.Common.dll")))
+                dir = Path.GetDirectoryName(dir);
+            Run = Path.Combine(dir, "run");
+            Directory.CreateDirectory(Temp);
+            Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", Path.Combine(Temp, "config"));
+            Environment.SetEnvironmentVariable("XDG_DATA_HOME", Path.Combine(Temp, "local"));
+            Put("IXVORO.INI", "[ixvoro]\nUrl = http://127.0.0.1:8080/\nSCANDIR=" + Temp + "/scan\n");
+            Put("TORDEREL.IXVORO.Log.xml", "<Logging><Domain Name=\"TORDEREL.IXVORO.Upload\"><Level>30</Level><ExactLevelMatch>false</ExactLevelMatch></Domain></Logging>");
+            MyServiceProvider.getInstance().LoadDll(Run, "TORDEREL.IXVORO.Common.dll");
+            MyServiceProvider.getInstance().LoadDll(Run, "TORDEREL.IXVORO.Logging.dll");
+        }
+
+        private void Put(string name, string text)
+        {
+            string path = Path.Combine(Run, name);
+            saved[path] = File.Exists(path) ? File.ReadAllBytes(path) : null;
+            File.WriteAllText(path, text);
+        }
+
+        public T Get<T>()
+        {
+            return (T)MyServiceProvider.getInstance().GetService(typeof(T));
+        }
+
+        public void Dispose()
+        {
+            foreach (var s in saved)
+            {
+                if (s.Value == null) File.Delete(s.Key);
+                else File.WriteAllBytes(s.Key, s.Value);
+            }
+            Directory.Delete(Temp, true);
+        }
+    }
+
+    public class CoreTests : IClassFixture<RunFolder>
+    {
+        private readonly RunFolder run;
+
+        public CoreTests(RunFolder run)
+        {
+            this.run = run;
+        }
+
+        [Fact]
+        public void Component_creates_and_reports_its_folders()
+        {
+            IMyComponent c = run.Get<IMyComponent>();
+            string appData = Path.Combine(run.Temp, "config");
+            Assert.Equal(appData + @"\TORDEREL\DATEN\Belegtransfer\DATA\", c.getDataDir());
+            Assert.Equal(appData + @"\TORDEREL\DATEN\Belegtransfer\LOG\V1.0\", c.getLogDir());
+            Assert.True(Directory.Exists(Path.Combine(appData, "TORDEREL/DATEN/Belegtransfer/DATA")));
+            Assert.True(Directory.Exists(Path.Combine(appData, "TORDEREL/DATEN/Belegtransfer/LOG/V1.0")));
+            // SCANDIR of IXVORO.INI, read through the kernel32 stand-in
+            Assert.Equal(run.Temp + @"/scan\", c.getScanBasisDir());
+        }
+
+        [Fact]
+        public void IxvoroTools_reads_and_writes_the_ini()
+        {
+            IMyIxvoroTools tools = run.Get<IMyIxvoroTools>();
+            Assert.Equal("http://127.0.0.1:8080/", tools.getIxvoroIniString("URL"));
+            Assert.Equal("", tools.getIxvoroIniString("TIMEOUT"));
+            tools.setIxvoroIniString("TIMEOUT", "120", "100");
+            Assert.Equal("120", tools.getIxvoroIniString("TIMEOUT"));
+        }
+
+        private string[] Eintraege(string auftrag)
+        {
+            string file = run.Get<IMyProtokoll>().GetProtokollFileName("1001", "20", auftrag);
+            XmlDocument doc = new XmlDocument();
+            doc.Load(file);
+            return doc.SelectNodes("/Protokoll/Eintraege/Eintrag").Cast<XmlNode>().Select(n => n.InnerText).ToArray();
+        }
+
+        [Fact]
+        public void Protokoll_returns_entries_newest_first()
+        {
+            IMyProtokoll p = run.Get<IMyProtokoll>();
+            p.putEntry("1001", "20", "A1", "erster");
+            p.putErrorEntry(896, "1001", "20", "A1", "zweiter");
+            p.putEntry("1001", "20", "A1", "**** dritter");
+            string[] e = Eintraege("A1");
+            Assert.Equal(3, e.Length);
+            Assert.Equal("**** dritter", e[0]);
+            Assert.EndsWith(" - #0896F: zweiter", e[1]);
+            Assert.EndsWith(" - erster", e[2]);
+        }
+
+        [Fact]
+        public void Protokoll_past_its_maximum_keeps_the_newer_half()
+        {
+            IMyProtokoll p = run.Get<IMyProtokoll>();
+            int max = Constanten.MAX_PROT_EINTRAEGE;
+            Constanten.MAX_PROT_EINTRAEGE = 3;
+            try
+            {
+                for (int i = 1; i <= 5; i++)
+                    p.putEntry("1001", "20", "A2", "****" + i);
+            }
+            finally
+            {
+                Constanten.MAX_PROT_EINTRAEGE = max;
+            }
+            Assert.Equal(new[] { "****5", "****4", "****3", "****2" }, Eintraege("A2"));
+        }
+
+        [Fact]
+        public void Logger_writes_up_to_the_configured_level()
+        {
+            ILogging log = run.Get<ILogging>();
+            string marker = Guid.NewGuid().ToString("N");
+            log.Log(LevTypes.Information, "info " + marker);
+            log.Log(LevTypes.Debug, "debug " + marker);
+            string text = File.ReadAllText(Path.Combine(run.Temp, "config/TORDEREL/DATEN/Belegtransfer/LOG/V1.0/TORDEREL.IXVORO.txt"));
+            Assert.Contains("info " + marker, text);
+            Assert.DoesNotContain("debug " + marker, text);
+        }
+    }
+}
