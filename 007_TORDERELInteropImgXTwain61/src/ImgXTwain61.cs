@@ -122,7 +122,7 @@ namespace TORDEREL.Interop.ImgXTwain61
     /// the component's event interface plus a list of advised sinks, and every add_ and remove_
     /// method changes both while holding a lock on this instance.
     /// </summary>
-    internal sealed class __ImgXTwain_EventProvider : __ImgXTwain_Event, System.IDisposable
+    internal sealed partial class __ImgXTwain_EventProvider : __ImgXTwain_Event, System.IDisposable
     {
         /// <summary>
         /// Lazy setup, called only from an add_ method while the lock is held and only when no
@@ -527,7 +527,7 @@ namespace TORDEREL.Interop.ImgXTwain61
     [System.Runtime.InteropServices.Guid("354D91A8-E3C9-491F-BB89-0FB27DEEED86")]
     [System.Runtime.InteropServices.ClassInterface(System.Runtime.InteropServices.ClassInterfaceType.None)]
     [System.Runtime.InteropServices.ComSourceInterfaces(typeof(__ImgXTwain))]
-    public class ImgXTwainClass : _ImgXTwain, ImgXTwain, __ImgXTwain_Event
+    public partial class ImgXTwainClass : _ImgXTwain, ImgXTwain, __ImgXTwain_Event
     {
         /// <summary>
         /// InternalCall with a Runtime code type sends each call to the COM object. The four
@@ -617,6 +617,7 @@ namespace TORDEREL.Interop.ImgXTwain61
         ixtcPixelType = 0x101,
         ixtcUnits = 0x102,
         ixtcFeederEnabled = 0x1002,
+        ImgXTwain_CAP_FEEDERENABLED = ixtcFeederEnabled,
         ixtcFeederLoaded = 0x1003,
         ixtcFeederControl = 0x1006,
         ixtcAutoFeed = 0x1007,
@@ -899,6 +900,7 @@ namespace TORDEREL.Interop.ImgXTwain61
     public enum ImgXTwain_DuplexCapability
     {
         TWDX_NONE               = 0x0000,
+        ImgXTwain_DC_NODUPLEX   = TWDX_NONE,
         TWDX_1PASSDUPLEX        = 0x0001,
         TWDX_2PASSDUPLEX        = 0x0002
     }

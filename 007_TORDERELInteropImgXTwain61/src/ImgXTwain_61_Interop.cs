@@ -235,6 +235,7 @@ namespace TORDEREL.Interop.ImgXTwain61 {
     /// </summary>
     [MethodImpl(MethodImplOptions.InternalCall), DispId(-4)] [return: MarshalAs(UnmanagedType.CustomMarshaler, MarshalType="System.Runtime.InteropServices.CustomMarshalers.EnumeratorToEnumVariantMarshaler, CustomMarshalers, Version=1.0.5000.0, Culture=neutral, PublicKeyToken=b03f5f7f11d50a3a")]
     public virtual extern IEnumerator GetEnumerator();
+    public virtual extern int count { [MethodImpl(MethodImplOptions.InternalCall)] get; }
   }
 
   /// <summary>
@@ -393,7 +394,9 @@ namespace TORDEREL.Interop.ImgXTwain61 {
     TWPT_BW = 0,
     TWPT_GRAY = 1,
     TWPT_RGB = 2,
-    TWPT_PALETTE = 3
+    TWPT_PALETTE = 3,
+    ImgXTwain_PT_BW = TWPT_BW,
+    ImgXTwain_PT_RGB = TWPT_RGB
   }
 
   /// <summary>
