@@ -109,7 +109,7 @@ namespace TORDEREL.IXVORO.Updater
                 // removes the old product and runs the new package with full UI.
                 BatFile += "ping localhost -n 2\r\n";
                 BatFile += "msiexec.exe /x " + ProduktCode + " /qr \r\n";
-                BatFile += "msiexec.exe /i \"" + msifilename + " \" /qf\r\n";
+                BatFile += "msiexec.exe /i \"" + msifilename + "\" /qf\r\n";
                 StreamWriter sw = new StreamWriter(batfilenname);
                 sw.Write(BatFile);
                 sw.Close();
