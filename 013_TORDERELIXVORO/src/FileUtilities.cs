@@ -1041,10 +1041,10 @@ namespace TORDEREL.IXVORO
 				// already end with a separator. For example, pfad "D:\data\", berater "100" and
 				// mandant "20" give "D:\data\100-20-rzinfo.xml".
 				String filename = pfad + berater  + "-" + mandant + "-rzinfo.xml";
-				// A new object with only this property assigned is saved, and the existing file is
-				// not loaded first. The extended-settings writers further down do it differently:
-				// they read the other value back before saving.
+				// The existing file is loaded first, so only this property changes and the other
+				// values stay.
 				TORDEREL.IXVORO.Contracts.ListViewObject4 liv = new TORDEREL.IXVORO.Contracts.ListViewObject4();
+				if (File.Exists(filename)) liv = (TORDEREL.IXVORO.Contracts.ListViewObject4) ObjectXMLSerializer.Load(liv, filename);
 				liv.StatusImportAuftrag = iValue;
 				ObjectXMLSerializer.Save(liv, filename);
 			}
@@ -1062,7 +1062,8 @@ namespace TORDEREL.IXVORO
 			{
 				String filename = pfad + berater  + "-" + mandant + "-rzinfo.xml";
 				TORDEREL.IXVORO.Contracts.ListViewObject4 liv = new TORDEREL.IXVORO.Contracts.ListViewObject4();
-				// Same pattern as above, storing the file count of the last transfer.
+				if (File.Exists(filename)) liv = (TORDEREL.IXVORO.Contracts.ListViewObject4) ObjectXMLSerializer.Load(liv, filename);
+				// Same pattern, storing the file count of the last transfer.
 				liv.LastTransferFileCounter = iValue;
 				ObjectXMLSerializer.Save(liv, filename);
 			}
@@ -1097,6 +1098,7 @@ namespace TORDEREL.IXVORO
 			{
 				String filename = pfad + berater  + "-" + mandant + "-rzinfo.xml";
 				TORDEREL.IXVORO.Contracts.ListViewObject4 liv = new TORDEREL.IXVORO.Contracts.ListViewObject4();
+				if (File.Exists(filename)) liv = (TORDEREL.IXVORO.Contracts.ListViewObject4) ObjectXMLSerializer.Load(liv, filename);
 				liv.LastTransferAuftragsGuid = iValue;
 				ObjectXMLSerializer.Save(liv, filename);
 
@@ -1112,9 +1114,10 @@ namespace TORDEREL.IXVORO
 		{
 			try
 			{
-				// Same single-property save, this time for the document-type hash value.
+				// Same pattern, this time for the document-type hash value.
 				String filename = pfad + berater  + "-" + mandant + "-rzinfo.xml";
 				TORDEREL.IXVORO.Contracts.ListViewObject4 liv = new TORDEREL.IXVORO.Contracts.ListViewObject4();
+				if (File.Exists(filename)) liv = (TORDEREL.IXVORO.Contracts.ListViewObject4) ObjectXMLSerializer.Load(liv, filename);
 				liv.HashValueBelegtypen = iValue;
 				ObjectXMLSerializer.Save(liv, filename);
 			}

@@ -74,7 +74,7 @@ namespace TORDEREL.IXVORO.Task
 					
 					foreach ( ListViewRow lvr in auftragsListe ) {
 						if ( lvr.select ) {
-							ProtokollSingleton.getInstance().putEntry(lvr.berater,lvr.mandant,((int)lvr.auftrag).ToString(), e.Message);
+							ProtokollSingleton.getInstance().putEntry(lvr.berater,lvr.mandant,lvr.auftrag, e.Message);
 						}
 					}
 					return -5;
@@ -85,20 +85,20 @@ namespace TORDEREL.IXVORO.Task
 				foreach ( ListViewRow lvr in auftragsListe ) {
 					
 					if (lvr.select) {
-						// The check runs only when both adviser and client differ from the last
-						// pair whose update succeeded, and tmpBerater/tmpMandant change only when
-						// checkBelegtypen returns true. Example: after A/1 is updated, a row A/2
-						// is skipped because the adviser matches, while B/2 is checked. An
-						// unchanged pair is checked again on its next row.
-						if (!tmpBerater.Equals(lvr.berater) && !tmpMandant.Equals(lvr.mandant)) {
+						// The check runs when adviser or client differs from the last pair whose
+						// update succeeded, and tmpBerater/tmpMandant change only when
+						// checkBelegtypen returns true. Example: after A/1 is updated, a further
+						// row A/1 is skipped, while A/2 is checked. An unchanged pair is checked
+						// again on its next row.
+						if (!tmpBerater.Equals(lvr.berater) || !tmpMandant.Equals(lvr.mandant)) {
 							IMyFileUtils fui		  = (IMyFileUtils)      MyServiceProvider.getInstance().GetService(typeof (IMyFileUtils));
-							ProtokollSingleton.getInstance().putEntry(lvr.berater,lvr.mandant,((int)lvr.auftrag).ToString(), "*** Belegtypen wurden auf Aktualität aus dem Terminplaner überprüft! ***");
+							ProtokollSingleton.getInstance().putEntry(lvr.berater,lvr.mandant,lvr.auftrag, "*** Belegtypen wurden auf Aktualität aus dem Terminplaner überprüft! ***");
 							if (!this.checkBelegtypen(lvr.berater, lvr.mandant)) {
-								ProtokollSingleton.getInstance().putEntry(lvr.berater,lvr.mandant,((int)lvr.auftrag).ToString(), "Die Belegtype für : "+lvr.berater+"/"+lvr.mandant +" haben sich nicht verändert!");
+								ProtokollSingleton.getInstance().putEntry(lvr.berater,lvr.mandant,lvr.auftrag, "Die Belegtype für : "+lvr.berater+"/"+lvr.mandant +" haben sich nicht verändert!");
 							}
 							else {
 								
-								ProtokollSingleton.getInstance().putEntry(lvr.berater,lvr.mandant,((int)lvr.auftrag).ToString(), "Die Belegtype für : "+lvr.berater+"/"+lvr.mandant +" wurden aktualisiert!");
+								ProtokollSingleton.getInstance().putEntry(lvr.berater,lvr.mandant,lvr.auftrag, "Die Belegtype für : "+lvr.berater+"/"+lvr.mandant +" wurden aktualisiert!");
 								tmpMandant = lvr.mandant;
 								tmpBerater = lvr.berater;
 
@@ -179,7 +179,7 @@ namespace TORDEREL.IXVORO.Task
 					
 					foreach ( ListViewRow lvr in auftragsListe ) {
 						if ( lvr.select ) {
-							ProtokollSingleton.getInstance().putEntry(lvr.berater,lvr.mandant,((int)lvr.auftrag).ToString(), e.Message);
+							ProtokollSingleton.getInstance().putEntry(lvr.berater,lvr.mandant,lvr.auftrag, e.Message);
 						}
 					}
 					return -5;
@@ -193,7 +193,7 @@ namespace TORDEREL.IXVORO.Task
 						 int fileCount = fui.countIxvoroFile(lvr.verzeichnis, lvr.jobxml);
 						if (fileCount > 0) {
 							
-							ProtokollSingleton.getInstance().putEntry(lvr.berater,lvr.mandant,((int)lvr.auftrag).ToString(), "*** Start der Übertragung aus dem Terminplaner! ***");
+							ProtokollSingleton.getInstance().putEntry(lvr.berater,lvr.mandant,lvr.auftrag, "*** Start der Übertragung aus dem Terminplaner! ***");
 
 							// Ermitteln der EingangsAusgangsKennzeichen und Debitoren Kreditorenkennzeichen zur Kategorie
 							string soll_haben = "";
@@ -241,10 +241,10 @@ namespace TORDEREL.IXVORO.Task
 								}							
 							} //Ende geprüfte Dateien
 
-							upload.StartDirUpload("SENDEN-TASK", lvr.verzeichnis, "/t", lvr.berater, lvr.mandant,((int)lvr.auftrag ).ToString(), lvr.kategorie, soll_haben, ocr_deb_kred, lvr.jobxml, lvr.jobDetailXml, 0, fileCount, f);
+							upload.StartDirUpload("SENDEN-TASK", lvr.verzeichnis, "/t", lvr.berater, lvr.mandant,lvr.auftrag, lvr.kategorie, soll_haben, ocr_deb_kred, lvr.jobxml, lvr.jobDetailXml, 0, fileCount, f);
 						}
 						else {
-							ProtokollSingleton.getInstance().putEntry(lvr.berater,lvr.mandant,((int)lvr.auftrag).ToString(), "Das Verzeichnisse: "+lvr.verzeichnis+ " enthält entweder keine Dateien oder Dateien in einem nicht unterstützten Format!");
+							ProtokollSingleton.getInstance().putEntry(lvr.berater,lvr.mandant,lvr.auftrag, "Das Verzeichnisse: "+lvr.verzeichnis+ " enthält entweder keine Dateien oder Dateien in einem nicht unterstützten Format!");
 							//Keine Datein im Verzeichnis
 						}
 
