@@ -1,0 +1,149 @@
+using System;
+using System.Diagnostics;
+using System.IO;
+using System.Linq;
+using System.Net;
+using System.Net.Sockets;
+using TORDEREL.IXVORO.Contracts;
+using TORDEREL.IXVORO.ServiceLib;
+using Xunit;
+
+namespace Task.Tests
+{
+    /// <summary>
+    /// A private copy of the run folder with an IXVORO.INI pointing at the stand-in server, which
+    /// runs as a process on a free port with its own store. The user folders point at a temp
+    /// folder; the smart-card stand-in hands back the test certificate.
+    /// </summary>
+    public class TaskRun : IDisposable
+    {
+        public readonly string Temp = Path.Combine(Path.GetTempPath(), "Task.Tests-" + Guid.NewGuid().ToString("N"));
+        public readonly string Run, Store, Data;
+        private readonly Process server;
+
+        public TaskRun()
+        {
+            string dir = Path.GetDirectoryName(new Uri(typeof(TaskRun).Assembly.CodeBase).LocalPath);
+            while (!File.Exists(Path.Combine(dir, "run", "TORDEREL.IXVORO.Task.exe")))
+                dir = Path.GetDirectoryName(dir);
+            Run = Path.Combine(Temp, "run");
+            Store = Path.Combine(Temp, "store");
+            Data = Path.Combine(Temp, "config/TORDEREL/DATEN/Belegtransfer/DATA");
+            Directory.CreateDirectory(Run);
+            Directory.CreateDirectory(Data);
+            foreach (string f in Directory.GetFiles(Path.Combine(dir, "run")))
+                File.Copy(f, Path.Combine(Run, Path.GetFileName(f)));
+            Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", Path.Combine(Temp, "config"));
+            Environment.SetEnvironmentVariable("XDG_DATA_HOME", Path.Combine(Temp, "local"));
+            Environment.SetEnvironmentVariable("MONO_IOMAP", "all");
+            Environment.SetEnvironmentVariable("IXVORO_SMARTCARD_CERT", Path.Combine(dir, "stubs/native/smartcard-test.der"));
+
+            TcpListener l = new TcpListener(IPAddress.Loopback, 0);
+            l.Start();
+            int port = ((IPEndPoint)l.LocalEndpoint).Port;
+            l.Stop();
+            server = Start("TORDEREL.IXVORO.StandInServer.exe", port + " " + Store + " " + Path.Combine(dir, "run/StandInServer.data"));
+            Assert.StartsWith("READY", server.StandardOutput.ReadLine());
+            string url = "http://127.0.0.1:" + port;
+            File.WriteAllText(Path.Combine(Run, "IXVORO.INI"), "[IXVORO]\nURL=" + url + "/upload\nURLWS=" + url + "/ibwWS2/services/IbwWSService\nUSEEMPTYPROXY=1\n");
+            MyServiceProvider.getInstance().LoadDll(Run, "TORDEREL.IXVORO.Common.dll");
+            MyServiceProvider.getInstance().LoadDll(Run, "TORDEREL.IXVORO.Logging.dll");
+        }
+
+        private Process Start(string exe, string args)
+        {
+            ProcessStartInfo psi = new ProcessStartInfo("mono", exe + " " + args);
+            psi.WorkingDirectory = Run;
+            psi.UseShellExecute = false;
+            psi.RedirectStandardOutput = true;
+            return Process.Start(psi);
+        }
+
+        /// <summary>Runs Task.exe with one switch; true when it ended within two minutes.</summary>
+        public bool Task(string sw)
+        {
+            using (Process p = Start("TORDEREL.IXVORO.Task.exe", sw))
+            {
+                p.StandardOutput.ReadToEndAsync();
+                if (p.WaitForExit(120000))
+                    return true;
+                p.Kill();
+                return false;
+            }
+        }
+
+        public T Get<T>()
+        {
+            return (T)MyServiceProvider.getInstance().GetService(typeof(T));
+        }
+
+        public void Dispose()
+        {
+            server.Kill();
+            server.Dispose();
+            Directory.Delete(Temp, true);
+        }
+    }
+
+    public class TaskTests : IClassFixture<TaskRun>
+    {
+        private readonly TaskRun run;
+
+        public TaskTests(TaskRun run)
+        {
+            this.run = run;
+        }
+
+        // Two orders of adviser 12345 (clients 1 and 2 of the stand-in server's data).
+        private void WriteList(string dir1, string dir2)
+        {
+            ListViewObject list = new ListViewObject();
+            list.AuftragsListe.Add(new ListViewRow { select = true, berater = "12345", mandant = "1", verzeichnis = dir1, kategorie = "Rechnungseingang", auftrag = "A1" });
+            list.AuftragsListe.Add(new ListViewRow { select = true, berater = "12345", mandant = "2", verzeichnis = dir2, kategorie = "Rechnungseingang", auftrag = "A2" });
+            ObjectXMLSerializer.Save(list, Path.Combine(run.Data, "ListData2.xml"));
+        }
+
+        private string Folder(string name)
+        {
+            string dir = Path.Combine(run.Temp, name);
+            Directory.CreateDirectory(dir);
+            File.WriteAllText(Path.Combine(dir, name + ".pdf"), "%PDF-1.4\n%%EOF\n");
+            return dir;
+        }
+
+        private int ServerCalls(string op)
+        {
+            return File.ReadLines(Path.Combine(run.Store, "server.log")).Count(s => s.Contains("-> " + op + " "));
+        }
+
+        [Fact]
+        public void T_uploads_the_folder_of_each_order_and_ends_after_the_uploads()
+        {
+            WriteList(Folder("a"), Folder("b"));
+            Assert.True(run.Task("/t"));
+            string[][] uploads = Directory.GetFiles(run.Store, "*.fields.txt").Select(File.ReadAllLines).ToArray();
+            Assert.Equal(2, uploads.Length);
+            Assert.Contains(uploads, u => u.Contains("MANDANT=1") && u.Any(s => s.EndsWith("a.pdf")));
+            Assert.Contains(uploads, u => u.Contains("MANDANT=2") && u.Any(s => s.EndsWith("b.pdf")));
+        }
+
+        [Fact]
+        public void S_stores_types_and_hash_per_pair_and_fetches_nothing_new_on_the_second_run()
+        {
+            WriteList(run.Temp, run.Temp);
+            Assert.True(run.Task("/s"));
+            IMyFileUtils fu = run.Get<IMyFileUtils>();
+            string dataDir = run.Get<IMyComponent>().getDataDir();
+            Assert.True(File.Exists(Path.Combine(run.Data, "12345_1_belegtypen2.xml")));
+            Assert.True(File.Exists(Path.Combine(run.Data, "12345_2_belegtypen2.xml")));
+            Assert.NotEqual("", fu.readBelegtypHashValue("12345", "2", dataDir));
+
+            // an upload records its order in the same rzinfo file as the hash
+            fu.writeAuftragsGuid("12345", "1", dataDir, "guid-1");
+            int fetched = ServerCalls("getTOBelegTypen");
+            Assert.True(run.Task("/s"));
+            Assert.Equal(fetched, ServerCalls("getTOBelegTypen"));
+            Assert.Equal("guid-1", fu.readAuftragsGuid("12345", "1", dataDir));
+        }
+    }
+}
