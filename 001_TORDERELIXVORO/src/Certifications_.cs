@@ -15,7 +15,7 @@ namespace TORDEREL.IXVORO
 	/// <summary>
 	/// Klasse, die für die überprüfung des (Signatur)zertifikates, genutzt wird
 	/// </summary>
-	class Certifications_
+	class Certifications
 	{
 		/// <summary>
 		/// Size of the output buffer handed to the native call and the initial value of its by-ref
@@ -86,7 +86,7 @@ namespace TORDEREL.IXVORO
 		/// <summary>
 		/// Constructor
 		/// </summary>
-		public Certifications_()
+		public Certifications()
 		{
 		}
 
@@ -165,6 +165,24 @@ namespace TORDEREL.IXVORO
 		{
 			//	dummy call to CreateCertificate	
 			theX509Certificate = CreateCertificate();
+		}
+			
+		/// <summary>
+		/// Smart-card PIN check: the authentication certificate can only be read from an unlocked
+		/// card, so reading it anew proves card and PIN; otherwise CryptographyException.
+		/// </summary>
+		public	static void	CheckPin()
+		{
+			CheckCertificate();
+		}
+
+		/// <summary>
+		/// The card's id, taken from its authentication certificate: the serial number in hex,
+		/// usable as a file name prefix.
+		/// </summary>
+		public	static string	getSmartcardID()
+		{
+			return new Certifications().Certificate.GetSerialNumberString();
 		}
 			
 		#endregion // private functions

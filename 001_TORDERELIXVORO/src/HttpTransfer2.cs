@@ -84,7 +84,7 @@ namespace TORDEREL.IXVORO {
         private System.Net.NetworkCredential myNetworkCredential;
         private bool _RedirectionDone = false;
 
-        private static Certifications_ certifications = new Certifications_();
+        private static Certifications certifications = new Certifications();
 
         /// <summary>
         /// Windows code page 1252 unless the INI CODEPAGE setting replaces it.

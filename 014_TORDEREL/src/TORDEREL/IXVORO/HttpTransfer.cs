@@ -30,7 +30,6 @@ using System.Web.Services;
 using System.Text.RegularExpressions;
 
 using TORDEREL.IXVORO.ServiceLib;
-using TORDEREL.IXVORO.Common;
 using TORDEREL.IXVORO.Contracts;
 
 
@@ -380,7 +379,7 @@ namespace TORDEREL.IXVORO
 				// The registry is consulted only when user or password is missing. All four values
 				// are passed by reference, so the helper can also replace domain and port read
 				// from the INI.
-				TORDEREL.IXVORO.Common.FileUtilities.readProxyEinstellung(ref sAuthUser, ref sAuthPasswort, ref sAuthDomain, ref sAuthPort); 
+				FileUtilities.readProxyEinstellung(ref sAuthUser, ref sAuthPasswort, ref sAuthDomain, ref sAuthPort); 
 			}
 
 			// WriteBuffering
@@ -1116,7 +1115,7 @@ namespace TORDEREL.IXVORO
 						multipartFormular.setField("BELEGTYPSOLLHABEN", belegtypsollhaben);
 					}
 					// Belegtypdebkred
-					if( !"".Equals(belegtypsollhaben))
+					if( !"".Equals(belegtypdebkred))
 					{
 						multipartFormular.setField("BELEGDEBKRED", belegtypdebkred);
 					}
@@ -1592,7 +1591,7 @@ namespace TORDEREL.IXVORO
 				CookieContainer cookieContainer = webRequest.CookieContainer;
 				if (cookieContainer == null)
 				{
-					cookieContainer = new CookieContainer();
+					cookieContainer = webRequest.CookieContainer = new CookieContainer();
 				}
 				// ggf. Kekse uebernehmen
 				if(this.cookieCollection != null)

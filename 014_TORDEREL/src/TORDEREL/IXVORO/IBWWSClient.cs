@@ -15,7 +15,6 @@ using System.Web;
 using System.Net;
 using System.Web.Services.Protocols;
 
-using TORDEREL.IXVORO.Common;
 using TORDEREL.IXVORO.Contracts;
 using TORDEREL.IXVORO.ServiceLib;
 
@@ -194,7 +193,7 @@ namespace TORDEREL.IXVORO
             // receives the cookies.
             CookieContainer container = httpRequest.CookieContainer;
             if (container == null)
-                container = new CookieContainer();
+                container = httpRequest.CookieContainer = new CookieContainer();
             if (cookieCollection != null)
                 container.Add(new Uri(httpRequest.Url), cookieCollection);
 
