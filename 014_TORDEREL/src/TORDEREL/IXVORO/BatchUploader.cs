@@ -863,7 +863,7 @@ namespace TORDEREL.IXVORO
                 }
                 else
                 {
-                    throw new CantReadTranferFolderException(null, MessageIDs.IoNoDir + p.fileName);
+                    throw new CantReadTranferFolderException(null, MessageIDs.IoNoDir + f.FullName);
                 }
             }
             return list;

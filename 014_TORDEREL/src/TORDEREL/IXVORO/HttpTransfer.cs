@@ -804,7 +804,7 @@ namespace TORDEREL.IXVORO
 				{
 					for(int i = 0; this.RedirectionDone && i < this.m_maxRedirect; i++)
 					{
-						RedirUrl = GetRedirectUri(RedirUrl);
+						RedirUrl = GetRedirectUri(RedirUrl) ?? RedirUrl;
 
 					}
 					uri = RedirUrl;
@@ -1741,6 +1741,7 @@ namespace TORDEREL.IXVORO
 			{
 				_RedirectionDone = false;
 			}
+			response.Close();
 
 			return returnUri;
 		}

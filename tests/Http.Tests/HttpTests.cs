@@ -1,0 +1,156 @@
+using System;
+using System.Diagnostics;
+using System.IO;
+using System.Linq;
+using System.Net;
+using System.Net.Sockets;
+using TORDEREL.IXVORO.Contracts;
+using TORDEREL.IXVORO.ServiceLib;
+using Xunit;
+
+namespace Http.Tests
+{
+    /// <summary>
+    /// A program folder with the run folder's libraries (a copy, so that its IXVORO.INI does not
+    /// meet the other test projects' one in run/), loaded as the programs do; the stand-in server
+    /// started from run/ on a free port; IXVORO.INI pointing URL and URLWS at it; the smart-card
+    /// stand-in reading the test certificate; Einstellungen.xml moving sent sources to a folder.
+    /// </summary>
+    public class Programm : IDisposable
+    {
+        public readonly string Temp = Path.Combine(Path.GetTempPath(), "Http.Tests-" + Guid.NewGuid().ToString("N"));
+        public readonly string Store, Moved, DataDir;
+        private readonly Process server;
+
+        public Programm()
+        {
+            string dir = AppDomain.CurrentDomain.BaseDirectory;
+            while (!File.Exists(Path.Combine(dir, "run", "TORDEREL.IXVORO.Http.dll")))
+                dir = Path.GetDirectoryName(dir);
+            string run = Path.Combine(dir, "run"), prog = Path.Combine(Temp, "prog");
+            Store = Path.Combine(Temp, "store");
+            Moved = Path.Combine(Temp, "moved");
+            Directory.CreateDirectory(prog);
+            Directory.CreateDirectory(Moved);
+            foreach (string f in Directory.GetFiles(run).Where(f => f.EndsWith(".dll") || f.EndsWith(".config") || f.EndsWith(".so")))
+                File.Copy(f, Path.Combine(prog, Path.GetFileName(f)));
+
+            TcpListener free = new TcpListener(IPAddress.Loopback, 0);
+            free.Start();
+            int port = ((IPEndPoint)free.LocalEndpoint).Port;
+            free.Stop();
+            ProcessStartInfo psi = new ProcessStartInfo("mono", "TORDEREL.IXVORO.StandInServer.exe " + port + " \"" + Store + "\"")
+            {
+                WorkingDirectory = run, UseShellExecute = false, RedirectStandardOutput = true
+            };
+            server = Process.Start(psi);
+            Assert.StartsWith("READY", server.StandardOutput.ReadLine());
+
+            Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", Path.Combine(Temp, "config"));
+            Environment.SetEnvironmentVariable("XDG_DATA_HOME", Path.Combine(Temp, "local"));
+            Environment.SetEnvironmentVariable("IXVORO_SMARTCARD_CERT", Path.Combine(dir, "stubs", "native", "smartcard-test.der"));
+            File.WriteAllText(Path.Combine(prog, "IXVORO.INI"), "[IXVORO]\nURL=http://127.0.0.1:" + port + "/ibw/servlet/Upload\n"
+                + "URLWS=http://127.0.0.1:" + port + "/ibwWS2/services/IbwWSService\nUSEEMPTYPROXY=1\n");
+            File.WriteAllText(Path.Combine(prog, "TORDEREL.IXVORO.Log.xml"), "<Logging><Domain Name=\"TORDEREL.IXVORO.Upload\"><Level>40</Level><ExactLevelMatch>false</ExactLevelMatch></Domain></Logging>");
+            foreach (string dll in new[] { "TORDEREL.IXVORO.Common.dll", "TORDEREL.IXVORO.Logging.dll", "TORDEREL.IXVORO.Http.dll" })
+                MyServiceProvider.getInstance().LoadDll(prog, dll);
+
+            DataDir = Get<IMyComponent>().getDataDir();
+            ObjectXMLSerializer.Save(new EinstellungObject { iTodoWithQuellPfad = Constanten.QUELLFILE_VERSCHIEBEN, moveQuellPfad = Moved },
+                DataDir + Constanten.EINSTELLUNGSDATA);
+            // the user's remembered answer to the rejected-upload box (the same stream format
+            // the message box library writes), read in as the program does
+            File.WriteAllText(DataDir + Constanten.MESSAGE_RESPONSE_FILE,
+                "<MessageResponses><Response Id=\"" + Constanten.MESSAGE_ID_HINWEIS_DATEN_SENDEN + "\">OK</Response></MessageResponses>");
+            Get<IMyIxvoroTools>().ReadMessageResponse();
+        }
+
+        public T Get<T>()
+        {
+            return (T)MyServiceProvider.getInstance().GetService(typeof(T));
+        }
+
+        public void Dispose()
+        {
+            server.Kill();
+            server.WaitForExit();
+            Directory.Delete(Temp, true);
+        }
+    }
+
+    public class HttpTests : IClassFixture<Programm>
+    {
+        private readonly Programm p;
+
+        public HttpTests(Programm p)
+        {
+            this.p = p;
+        }
+
+        private string Belege(string name)
+        {
+            string dir = Path.Combine(p.Temp, name);
+            Directory.CreateDirectory(dir);
+            File.WriteAllText(Path.Combine(dir, name + "1.pdf"), "%PDF-1.4 eins");
+            File.WriteAllText(Path.Combine(dir, name + "2.pdf"), "%PDF-1.4 zwei");
+            return dir;
+        }
+
+        private string[] Protokoll(string mandant, string auftrag)
+        {
+            return File.ReadAllLines(p.Get<IMyProtokoll>().GetProtokollFileName("12345", mandant, auftrag));
+        }
+
+        [Fact]
+        public void Folder_upload_reaches_the_server_and_moves_the_sources()
+        {
+            string dir = Belege("ok");
+            // "/t" as the scheduler task: returns when the progress window is ended by the worker
+            Assert.True(p.Get<IUpload>().StartDirUpload("Test", dir, "/t", "12345", "1", "A1", "Rechnungseingang", "S", "K", 0, 0, 0, 2, false));
+
+            string[] felder = Directory.GetFiles(p.Store, "*_ok?.pdf.fields.txt").Select(File.ReadAllText).ToArray();
+            Assert.Equal(2, felder.Length);
+            Assert.All(felder, f => Assert.Contains("BERATER=12345\n", f.Replace("\r", "")));
+            Assert.All(felder, f => Assert.Contains("MANDANT=1\n", f.Replace("\r", "")));
+            Assert.All(felder, f => Assert.Contains("BELEGTYP=Rechnungseingang\n", f.Replace("\r", "")));
+            Assert.Contains(Protokoll("1", "A1"), l => l.Contains("wurden: 2 Belege bereitgestellt!"));
+            Assert.Empty(Directory.GetFiles(dir));
+            string ziel = Assert.Single(Directory.GetDirectories(p.Moved, "12345_1_Rechnungseingang_*"));
+            Assert.Equal(new[] { "ok1.pdf", "ok2.pdf" }, Directory.GetFiles(ziel).Select(Path.GetFileName).OrderBy(n => n));
+        }
+
+        [Fact]
+        public void Rejected_upload_takes_the_error_path_and_keeps_the_files()
+        {
+            string dir = Belege("abgelehnt");
+            Assert.True(p.Get<IUpload>().StartDirUpload("Test", dir, "/t", "12345", "99", "A2", "Rechnungseingang", "S", "K", 0, 0, 0, 2, false));
+
+            string[] protokoll = Protokoll("99", "A2");
+            Assert.Equal(2, protokoll.Count(l => l.Contains("#0900F: Fehler")));
+            Assert.Contains(protokoll, l => l.Contains("#0896F: ") && l.Contains("Anzahl Dateien: 0 von: 2"));
+            Assert.Equal(2, Directory.GetFiles(dir, "*.pdf").Length);
+            Assert.Empty(Directory.GetFiles(dir, "*.ses"));
+        }
+
+        [Fact]
+        public void Archive_service_returns_the_clients_and_document_types()
+        {
+            IIBWWS ws = p.Get<IIBWWS>();
+            TOBelegMandant[] mandanten = ws.getBelegMandanten();
+            Assert.Equal(new[] { "Muster Handels GmbH", "Beispiel Bau KG" }, mandanten.Select(m => m.LName));
+            Assert.Equal(new[] { "Rechnungseingang", "Rechnungsausgang", "Kasse" }, ws.getTOBelegTypen("12345", "1").Select(t => t.belegtypBezeichnung));
+        }
+
+        [Fact]
+        public void Unreachable_server_is_IoRequestNotReached()
+        {
+            TcpListener free = new TcpListener(IPAddress.Loopback, 0);
+            free.Start();
+            int port = ((IPEndPoint)free.LocalEndpoint).Port;
+            free.Stop();
+            Exception e = Assert.ThrowsAny<Exception>(() => p.Get<IHttpTransfer>().PingServer(new Uri("http://127.0.0.1:" + port + "/ibwWS2/services/IbwWSService")));
+            Assert.Equal("IXVOROHttpException", e.GetType().Name);
+            Assert.StartsWith("#0003F", e.Message);
+        }
+    }
+}
