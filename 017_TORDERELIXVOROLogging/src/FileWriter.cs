@@ -29,6 +29,11 @@ namespace TORDEREL.IXVORO.Logging
             this.Init();
         }
 
+        internal FileWriter(string sDomain) : base(sDomain)
+        {
+            this.Init();
+        }
+
         public void Init()
         {
             try

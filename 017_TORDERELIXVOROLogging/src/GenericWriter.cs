@@ -14,7 +14,7 @@ namespace TORDEREL.IXVORO.Logging
     using System.Reflection;
     using System.Xml;
 
-    internal abstract class GenericWriter
+    internal abstract class GenericWriter : ILogger
     {
         /// <summary>
         /// Used by the overloads that take no level; while the configured level stays 0, these
@@ -42,7 +42,7 @@ namespace TORDEREL.IXVORO.Logging
             this.m_sDomain = sDomain;
         }
 
-        protected void Init(string sProgDir)
+        protected internal void Init(string sProgDir)
         {
             try
             {

@@ -4,6 +4,7 @@
  */
 using System;
 using System.Diagnostics;
+using TORDEREL.IXVORO.Contracts;
 
 namespace TORDEREL.IXVORO.Logging
 {

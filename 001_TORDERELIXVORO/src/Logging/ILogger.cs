@@ -1,8 +1,10 @@
 /*
  * Defines the logging contract, with overloads that take a level as an int or as LevTypes, a
- * message and an exception, plus enums for message levels and writer kinds.
+ * message and an exception. The enums for message levels and writer kinds are Contracts' LevTypes
+ * and Writers.
  */
 using System;
+using TORDEREL.IXVORO.Contracts;
 
 namespace TORDEREL.IXVORO.Logging
 {
@@ -23,30 +25,5 @@ namespace TORDEREL.IXVORO.Logging
 		void Log(LevTypes Level, string sMsg, Exception ex);
 
 		int DefaultTraceLevel { get; set; }
-	}
-
-	/// <summary>
-	/// Enumerationstyp für Meldungen
-	/// </summary>
-	public enum LevTypes : int
-	{
-		Off           = 0,
-		Error         = 10,   // non fatal
-		Warning       = 20,
-		Information   = 30,
-        Debug         = 40,
-		/// <summary>
-		/// Built-in levels are spaced by ten; values from 1000 up are left for user-defined types.
-		/// </summary>
-		UserBase      = 1000, // 1000 and above free for user types
-		Max           = Int32.MaxValue
-	}
-
-
-	public enum Writers
-	{
-	 DebugTrace,
-	 File,
-	 EventLog
 	}
 }
