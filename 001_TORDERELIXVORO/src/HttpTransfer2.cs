@@ -13,7 +13,7 @@ using System.Windows.Forms;
 using System.Net;
 using System.IO;
 using TORDEREL.IXVORO;
-using TORDEREL.IXVORO.Logging;
+using TORDEREL.IXVORO.Contracts;
 using System.Diagnostics;
 using System.Net.Security;
 using System.Security;
@@ -100,18 +100,18 @@ namespace TORDEREL.IXVORO {
                 TEST_URL = txtUrl;
             }
 
-            string url = IXVOROTools.getIxvoroIniString("URL");
+            string url = IxvoroToolSingleton.getInstance().getIxvoroIniString("URL");
             if (!url.Equals("")) {
                 TEST_URL = url;
             }
 
-            string maxredirect = IXVOROTools.getIxvoroIniString("MAXREDIRECT");
+            string maxredirect = IxvoroToolSingleton.getInstance().getIxvoroIniString("MAXREDIRECT");
             if (!maxredirect.Equals("")) {
                 m_maxRedirect = int.Parse(maxredirect);
             }
 
             // Codepage für die Http-Übertragung
-            string codePageStr = IXVOROTools.getIxvoroIniString("CODEPAGE");
+            string codePageStr = IxvoroToolSingleton.getInstance().getIxvoroIniString("CODEPAGE");
             if (!codePageStr.Equals("")) {
                 codePage = int.Parse(codePageStr);
             }
@@ -237,8 +237,9 @@ namespace TORDEREL.IXVORO {
 
         /// <summary>
         /// Fetches uri with GET after PrepareRequest has probed it for one redirect, and asks the
-        /// stream for exactly ContentLength bytes. On any failure the response is closed and the
-        /// error is rethrown inside a IXVOROHttpException tagged GetFileViaHttp.
+        /// stream for exactly ContentLength bytes, then closes the response. On any failure the
+        /// response is closed and the error is rethrown inside a IXVOROHttpException tagged
+        /// GetFileViaHttp.
         /// </summary>
         public byte[] GetFileViaHttp(string uri) {
             // Erzeugung eines Streams, wenn moeglich
@@ -260,6 +261,7 @@ namespace TORDEREL.IXVORO {
 
                 // Das Ergebnis wird einem Byte-Array zugeordnet und zurueckgegeben
                 returnByteArray = reader2.ReadBytes((int)myHttpWebResponse.ContentLength);
+                myHttpWebResponse.Close();
             }
             catch (Exception ex) {
                 if (myHttpWebResponse != null) {
@@ -528,6 +530,7 @@ namespace TORDEREL.IXVORO {
             } else {
                 _RedirectionDone = false;
             }
+            myHttpWebResponse.Close();
             return redirUri;
         }
     }
