@@ -388,7 +388,11 @@ namespace TORDEREL.IXVORO
 				//Einstellungen (Scanverzeichnis) aus der IXVORO.INI lesen
 				try
 				{
-					IniFile ini = new IniFile(Path.Combine(this.progDir,"IXVORO.INI"));
+					// The same file the INI tools write: the program folder's, else the temp folder's.
+					string iniPath = Path.Combine(this.progDir,"IXVORO.INI");
+					if(!File.Exists(iniPath))
+						iniPath = Path.Combine(Path.GetTempPath(),"IXVORO.INI");
+					IniFile ini = new IniFile(iniPath);
 					// A non-empty SCANDIR entry wins; otherwise scanDir becomes a scan folder
 					// inside dataDir. Errors reading the INI are ignored, which leaves scanDir to
 					// the temp fallback.

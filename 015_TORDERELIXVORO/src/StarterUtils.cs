@@ -137,7 +137,7 @@ namespace TORDEREL.IXVORO
                 }
                 else
                 {
-                    if (process.MainWindowTitle.ToLower().IndexOf(title.ToLower()) > 0)
+                    if (process.MainWindowTitle.ToLower().IndexOf(title.ToLower()) >= 0)
                     {
                         return true;
                     }
@@ -202,7 +202,7 @@ namespace TORDEREL.IXVORO
                 }
                 else
                 {
-                    if (processExe.MainWindowTitle.ToLower().IndexOf(title.ToLower()) > 0)
+                    if (processExe.MainWindowTitle.ToLower().IndexOf(title.ToLower()) >= 0)
                     {
                         ActivateApplication(processExe);
                         break;

@@ -6,7 +6,6 @@
  */
 namespace TORDEREL.IXVORO {
   using System;
-  using TORDEREL.IXVORO.Forms;
   using System.Drawing;
   using System.ComponentModel;
   using System.Windows.Forms;

@@ -18,7 +18,6 @@ using System.Configuration.Install;
 using System.Runtime.InteropServices;
 using Microsoft.Win32;
 
-using TORDEREL.IXVORO.ServiceLibary;
 using TORDEREL.IXVORO.Contracts;
 using TORDEREL.IXVORO.Environments;
 using TORDEREL.IXVORO.TaskScheduler;

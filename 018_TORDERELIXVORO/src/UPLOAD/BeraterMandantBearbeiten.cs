@@ -812,18 +812,12 @@ namespace TORDEREL.IXVORO.UPLOAD
 		{
 			if (checkVerzeichnisVorhanden()) return false;
 
-			if(	item.SubItems[Constanten.INDEX_BERATER].Text.Equals(txtBerater.Text)
-				&& item.SubItems[Constanten.INDEX_MANDANT].Text.Equals(txtMandant.Text)
-				&& item.SubItems[Constanten.INDEX_VERZEICHNIS].Text.Equals(txtDirectory.Text)
-				&& item.SubItems[Constanten.INDEX_KATEGORIE].Text.Equals(txtBelegtypen.Text))
+			if (!item.SubItems[Constanten.INDEX_BERATER].Text.Equals(txtBerater.Text)
+				|| !item.SubItems[Constanten.INDEX_MANDANT].Text.Equals(txtMandant.Text))
 			{
-				if (!item.SubItems[Constanten.INDEX_BERATER].Text.Equals(txtBerater.Text)
-					|| !item.SubItems[Constanten.INDEX_MANDANT].Text.Equals(txtMandant.Text))
-				{
-					// Logbuch loeschen
-					LogBuch mylogbuch = new LogBuch();
-					mylogbuch.DeleteLogbuch(item.SubItems[Constanten.INDEX_BERATER].Text, item.SubItems[Constanten.INDEX_MANDANT].Text, item.SubItems[Constanten.INDEX_AUFTRAG].Text);
-				}
+				// Logbuch loeschen
+				LogBuch mylogbuch = new LogBuch();
+				mylogbuch.DeleteLogbuch(item.SubItems[Constanten.INDEX_BERATER].Text, item.SubItems[Constanten.INDEX_MANDANT].Text, item.SubItems[Constanten.INDEX_AUFTRAG].Text);
 			}
 
 			item.SubItems[Constanten.INDEX_BERATER].Text       = txtBerater.Text;
@@ -862,10 +856,10 @@ namespace TORDEREL.IXVORO.UPLOAD
 		} //Aendern
 
 		/// <summary>
-		/// Appends a new checked row with eight columns: a blank column, adviser, client, a
-		/// DateTime tick count used as the job id, the processing mode, folder, document type and a
-		/// blank column. The mode follows only the DMS checkbox, so a new row is either plain or
-		/// DMS.
+		/// Appends a new checked row with the columns of Constanten.INDEX_*: a blank column,
+		/// adviser, client, the processing mode, folder, document type, a DateTime tick count used
+		/// as the job id, the processing mode again and a blank status. The mode follows only the
+		/// DMS checkbox, so a new row is either plain or DMS.
 		/// </summary>
 		private bool Hinzufuegen()
 		{
@@ -873,7 +867,7 @@ namespace TORDEREL.IXVORO.UPLOAD
 
             string job_verarbeitung_vorbereitung = !chkDMSDokorg.Checked ? Constanten.strOFLJobXml(0) : Constanten.strOFLJobXml(1);
 
-            string[] newItem = { " ", txtBerater.Text, txtMandant.Text, Convert.ToString(System.DateTime.Now.Ticks), job_verarbeitung_vorbereitung, txtDirectory.Text, txtBelegtypen.Text, " " };
+            string[] newItem = { " ", txtBerater.Text, txtMandant.Text, job_verarbeitung_vorbereitung, txtDirectory.Text, txtBelegtypen.Text, Convert.ToString(System.DateTime.Now.Ticks), job_verarbeitung_vorbereitung, " " };
 			ListViewItem item = new ListViewItem(newItem);			
 			listView1.Items.Add(item);
 			item.Checked = true;
@@ -902,10 +896,10 @@ namespace TORDEREL.IXVORO.UPLOAD
 					"Sie haben einen Datenfpad in einem nicht geschützten Bereich gewählt, aus Sicherheitsgründen sollten Sie einen Pfad im geschützten Bereich auswählen.\nDer geschützte Bereich befindet sich in den Eigenen Dateien: "+System.Environment.GetFolderPath(Environment.SpecialFolder.Personal)+"\nMöchten Sie dennoch diesen Pfad benutzen?", false, true);
 				if (d == System.Windows.Forms.DialogResult.Cancel) 
 				{
-					log.Log( LevTypes.DEBUG1, "Upload großer Dateien: Anwender hat die Meldung mit NEIN bestätigt und nicht hochgeladen.");
+					log.Log( LevTypes.DEBUG1, "Pfad außerhalb der Eigenen Dateien: Anwender hat die Meldung mit NEIN bestätigt und den Pfad nicht übernommen.");
 					return false;
 				}
-				log.Log( LevTypes.DEBUG1, "Upload großer Dateien: Anwender hat die Meldung bestätigt und hochgeladen oder der Beleg wurde nach DialogTimeout hochgeladen.");
+				log.Log( LevTypes.DEBUG1, "Pfad außerhalb der Eigenen Dateien: Anwender hat die Meldung bestätigt oder der Pfad wurde nach DialogTimeout übernommen.");
 			}
 
 			try

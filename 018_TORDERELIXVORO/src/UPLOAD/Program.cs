@@ -946,11 +946,11 @@ namespace TORDEREL.IXVORO.UPLOAD
 						}
 						// Evaluated after the default flag, so when both keys are set the empty
 						// proxy is the one selected.
-						string strProxyEmpty = IxvoroToolSingleton.getInstance().getIxvoroIniString("USEPEMPTYPROXY");
+						string strProxyEmpty = IxvoroToolSingleton.getInstance().getIxvoroIniString("USEEMPTYPROXY");
 						if (!strProxyEmpty.Equals(""))
 						{
 							GlobalProxySelection.Select = GlobalProxySelection.GetEmptyWebProxy ();
-							log.Log(LevTypes.Debug, "USEPEMPTYPROXY: " + strProxyEmpty + "->GetEmptyWebProxy");
+							log.Log(LevTypes.Debug, "USEEMPTYPROXY: " + strProxyEmpty + "->GetEmptyWebProxy");
 						}
 						WebProxy wp = (WebProxy)GlobalProxySelection.Select;
 						string address = wp.Address.ToString();
@@ -1010,7 +1010,7 @@ namespace TORDEREL.IXVORO.UPLOAD
 			string Domain = "";
 			string Port = "";
 
-			bool bRet = FileUtilities.readProxyEinstellung(out User, out Passwort, out Domain, out Port);
+			bool bRet = FileUtilities.readProxyEinstellung(ref User, ref Passwort, ref Domain, ref Port);
 			txtUser.Text = User;
 			txtPasswort.Text = Passwort;
 			txtDomain.Text = Domain;

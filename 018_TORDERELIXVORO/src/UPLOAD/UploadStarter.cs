@@ -51,7 +51,7 @@ namespace TORDEREL.IXVORO.UPLOAD
                          eo.bScanDokumentenkorbVerknuepfung);
             }
             else
-                dlg.init(0, null, false, 0, 3, false, false, false); //default
+                dlg.init(0, null, false, 0, 3, bNoUeberwachung, false, false); //default
 
 			dlg.ShowDialog(parent);
 			// Nothing is written when the dialog closes without accepting, so the existing file
@@ -60,12 +60,12 @@ namespace TORDEREL.IXVORO.UPLOAD
 				return;
 			try // F38593
 			{
-				// A fresh object is filled from the dialog controls, so any setting not copied
-				// below is saved with the value a new EinstellungObject starts with, not the
-				// loaded one.
+				// A fresh object is filled from the dialog controls; the wait time of the
+				// extended settings is taken from the file, where EinstellungsInfos saved it.
 				eo = new EinstellungObject();
 				eo.moveQuellPfad = dlg.txtQuelldatenDirectory.Text;
-                eo.iWaitTimeReadOnly = eo.iWaitTimeReadOnly;
+                if (File.Exists(myComp.getDataDir() + Constanten.EINSTELLUNGSDATA))
+                    eo.iWaitTimeReadOnly = ((EinstellungObject)ObjectXMLSerializer.Load(new EinstellungObject(), myComp.getDataDir() + Constanten.EINSTELLUNGSDATA)).iWaitTimeReadOnly;
                 // Int32.Parse throws on empty or non-numeric text; the catch below then logs the
                 // error, and the file is not saved.
                 eo.iWaittimeBelegZugang = Int32.Parse(dlg.txtBelegZugangWartezeit.Text);
@@ -217,7 +217,7 @@ namespace TORDEREL.IXVORO.UPLOAD
 					if (berMdtDialog.InitVerzeichnisUpload(arg))
 						berMdtDialog.ShowDialog();
 				}
-				else
+				else if (String.Compare(args[0], "/watchDir", true) != 0)
 					MessageBox.Show(String.Format("Parameter ungültig: {0},{1}", args[0], args[1]));
 			}
 
