@@ -1,0 +1,211 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Threading;
+using System.Windows.Forms;
+using System.Xml;
+using TORDEREL.IXVORO.Contracts;
+using TORDEREL.IXVORO.ServiceLib;
+using Xunit;
+
+namespace App.Tests
+{
+    /// <summary>
+    /// Loads the program's parts from the run folder as BelegTransfer.exe does, with IXVORO.INI and
+    /// TORDEREL.IXVORO.Log.xml beside them (files already there are put back afterwards) and the
+    /// user folders pointed at a temp folder.
+    /// </summary>
+    public class RunFolder : IDisposable
+    {
+        public readonly string Run;
+        public readonly string Temp = Path.Combine(Path.GetTempPath(), "App.Tests-" + Guid.NewGuid().ToString("N"));
+        public readonly string DataDir;
+        private readonly Dictionary<string, byte[]> saved = new Dictionary<string, byte[]>();
+
+        public RunFolder()
+        {
+            string dir = Path.GetDirectoryName(new Uri(typeof(RunFolder).Assembly.CodeBase).LocalPath);
+            while (!File.Exists(Path.Combine(dir, "run", "TORDEREL.IXVORO.BelegTransfer.exe")))
+                dir = Path.GetDirectoryName(dir);
+            Run = Path.Combine(dir, "run");
+            Directory.CreateDirectory(Temp);
+            Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", Path.Combine(Temp, "config"));
+            Environment.SetEnvironmentVariable("XDG_DATA_HOME", Path.Combine(Temp, "local"));
+            Put("IXVORO.INI", "[IXVORO]\nURL=http://127.0.0.1:" + Server.Port + "/\nURLWS=http://127.0.0.1:" + Server.Port + "/ws\nUSEEMPTYPROXY=1\n");
+            Put("TORDEREL.IXVORO.Log.xml", "<Logging><Domain Name=\"TORDEREL.IXVORO.Upload\"><Level>40</Level><ExactLevelMatch>false</ExactLevelMatch></Domain></Logging>");
+            foreach (string dll in new[] { "TORDEREL.IXVORO.Http.dll", "TORDEREL.IXVORO.Common.dll", "TORDEREL.IXVORO.Logging.dll", "TORDEREL.IXVORO.BatchUploadStarter.dll" })
+                MyServiceProvider.getInstance().LoadDll(Run, dll);
+            DataDir = Get<IMyComponent>().getDataDir();
+        }
+
+        private void Put(string name, string text)
+        {
+            string path = Path.Combine(Run, name);
+            saved[path] = File.Exists(path) ? File.ReadAllBytes(path) : null;
+            File.WriteAllText(path, text);
+        }
+
+        public T Get<T>()
+        {
+            return (T)MyServiceProvider.getInstance().GetService(typeof(T));
+        }
+
+        public void Dispose()
+        {
+            foreach (var s in saved)
+            {
+                if (s.Value == null) File.Delete(s.Key);
+                else File.WriteAllBytes(s.Key, s.Value);
+            }
+            Directory.Delete(Temp, true);
+        }
+    }
+
+    public static class Server
+    {
+        public const int Port = 18097;
+    }
+
+    public class AppTests : IClassFixture<RunFolder>, IDisposable
+    {
+        private readonly RunFolder run;
+        // a folder below the user's documents, so the dialogs don't ask about it
+        private readonly string belege = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.Personal), "App.Tests-" + Guid.NewGuid().ToString("N"));
+
+        public AppTests(RunFolder run)
+        {
+            this.run = run;
+            Directory.CreateDirectory(belege);
+            File.Delete(run.DataDir + "ListData2.xml");
+        }
+
+        public void Dispose()
+        {
+            Directory.Delete(belege, true);
+        }
+
+        static object Call(object o, string name, params object[] args)
+        {
+            return o.GetType().GetMethod(name, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic).Invoke(o, args);
+        }
+
+        static object Field(object o, string name)
+        {
+            return o.GetType().GetField(name, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic).GetValue(o);
+        }
+
+        static Type UploadType(string name)
+        {
+            return AppDomain.CurrentDomain.GetAssemblies().First(a => a.GetName().Name == "TORDEREL.IXVORO.BatchUploadStarter").GetType("TORDEREL.IXVORO.UPLOAD." + name);
+        }
+
+        /// <summary>
+        /// Runs act on a window thread; every window it opens is handed to onForm once shown. Returns
+        /// the titles of these windows.
+        /// </summary>
+        static List<string> OnWindowThread(Action act, Action<Form> onForm)
+        {
+            List<string> titles = new List<string>();
+            Exception error = null;
+            Thread t = new Thread(() =>
+            {
+                HashSet<Form> seen = new HashSet<Form>();
+                System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer();
+                timer.Interval = 300;
+                timer.Tick += (s, e) =>
+                {
+                    foreach (Form f in Application.OpenForms.Cast<Form>().ToList())
+                        if (f.Visible && seen.Add(f))
+                        {
+                            titles.Add(f.Text);
+                            onForm(f);
+                        }
+                };
+                timer.Start();
+                try { act(); }
+                catch (Exception e) { error = e; }
+                timer.Stop();
+            });
+            t.SetApartmentState(ApartmentState.STA);
+            t.Start();
+            Assert.True(t.Join(120000), "window thread hangs");
+            if (error != null) throw new Exception("on the window thread", error);
+            return titles;
+        }
+
+        static int Main(params string[] args)
+        {
+            Assembly exe = Assembly.LoadFrom(Path.Combine(AppDomain.CurrentDomain.GetAssemblies()
+                .Select(a => a.GetName().Name == "TORDEREL.IXVORO.Common" ? Path.GetDirectoryName(a.Location) : null).First(d => d != null), "TORDEREL.IXVORO.BelegTransfer.exe"));
+            return (int)exe.GetType("TORDEREL.IXVORO.UPLOAD.IXVOROUploadApp").GetMethod("Main", BindingFlags.Static | BindingFlags.NonPublic).Invoke(null, new object[] { args });
+        }
+
+        [Fact]
+        public void Start_finds_IAppUtil_and_hands_the_arguments_to_UploadStart()
+        {
+            int rc = 0;
+            // /d with a folder: UploadStart opens the send dialog for it
+            List<string> titles = OnWindowThread(() => rc = Main("/d", belege), f => f.Close());
+            Assert.Equal(0, rc);
+            Assert.Equal(new[] { "Alle Belege des Verzeichnisses übertragen" }, titles);
+        }
+
+        [Fact]
+        public void A_single_unknown_switch_is_refused_with_its_exit_code()
+        {
+            int rc = 0;
+            List<string> titles = OnWindowThread(() => rc = Main("/x"), f => f.Close());
+            Assert.Equal(2, rc); // ErrorEnum.eCantStartProgram
+            Assert.Single(titles);
+        }
+
+        [Fact]
+        public void A_row_added_through_the_edit_dialog_lands_in_ListData2_in_its_columns()
+        {
+            Form main = null;
+            OnWindowThread(() =>
+            {
+                main = (Form)Activator.CreateInstance(UploadType("BeraterMandant"));
+                Call(main, "InitDialog");
+                Call(main, "btnHinzufuegen_Click", null, EventArgs.Empty);
+            }, dlg =>
+            {
+                ((TextBox)Field(dlg, "txtBerater")).Text = "1001";
+                ((TextBox)Field(dlg, "txtMandant")).Text = "20";
+                ((TextBox)Field(dlg, "txtDirectory")).Text = belege;
+                Call(dlg, "btnSchliessen_Click", null, EventArgs.Empty);
+            });
+            XmlDocument doc = new XmlDocument();
+            doc.Load(run.DataDir + "ListData2.xml");
+            XmlElement row = (XmlElement)doc.SelectSingleNode("/ListViewObject/AuftragsListe/AuftragsListe");
+            Assert.Equal("true", row.GetAttribute("select"));
+            Assert.Equal("1001", row.GetAttribute("berater"));
+            Assert.Equal("20", row.GetAttribute("mandant"));
+            Assert.Equal(belege, row.GetAttribute("verzeichnis"));
+            Assert.Equal("ohne Belegtyp", row.GetAttribute("kategorie"));
+            Assert.Matches("^[0-9]+$", row.GetAttribute("auftrag"));
+            Assert.Equal("0", row.GetAttribute("jobxml"));
+            Assert.Equal("0", row.GetAttribute("jobDetailXml"));
+        }
+
+        [Fact]
+        public void Accepting_the_settings_writes_the_three_settings_files()
+        {
+            // the wait time of the extended settings stays as saved
+            File.WriteAllText(run.DataDir + "Einstellungen.xml", "<Einstellungen><iWaitTimeReadOnly>77</iWaitTimeReadOnly><iWaittimeBelegZugang>9</iWaittimeBelegZugang></Einstellungen>");
+            File.Delete(run.DataDir + "Proxy.xml");
+            File.Delete(run.DataDir + "ExtendedEinstellungen.xml");
+            OnWindowThread(() => run.Get<IProgrammStart>().ShowEinstellungen(null, true),
+                dlg => Call(dlg, "btnUebernehmen_Click", null, EventArgs.Empty));
+            XmlDocument doc = new XmlDocument();
+            doc.Load(run.DataDir + "Einstellungen.xml");
+            Assert.Equal("77", doc.SelectSingleNode("/Einstellungen/iWaitTimeReadOnly").InnerText);
+            Assert.Equal("9", doc.SelectSingleNode("/Einstellungen/iWaittimeBelegZugang").InnerText);
+            Assert.True(File.Exists(run.DataDir + "Proxy.xml"));
+            doc.Load(run.DataDir + "ExtendedEinstellungen.xml");
+            Assert.Equal("500000", doc.SelectSingleNode("//dateiUeberWachungsgroesse").InnerText);
+        }
+    }
+}
