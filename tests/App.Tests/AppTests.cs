@@ -2,6 +2,9 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
+using System.Net;
+using System.Net.Sockets;
+using System.Diagnostics;
 using System.Reflection;
 using System.Threading;
 using System.Windows.Forms;
@@ -13,38 +16,49 @@ using Xunit;
 namespace App.Tests
 {
     /// <summary>
-    /// Loads the program's parts from the run folder as BelegTransfer.exe does, with IXVORO.INI and
-    /// TORDEREL.IXVORO.Log.xml beside them (files already there are put back afterwards) and the
-    /// user folders pointed at a temp folder.
+    /// A program folder with the run folder's parts (a copy, so that its IXVORO.INI does not meet
+    /// the other test projects' one in run/), loaded as BelegTransfer.exe loads them; the stand-in
+    /// server started from run/ on a free port, IXVORO.INI pointing URL and URLWS at it; the
+    /// smart-card stand-in reading the test certificate; the user folders in a temp folder.
     /// </summary>
-    public class RunFolder : IDisposable
+    public class Programm : IDisposable
     {
-        public readonly string Run;
         public readonly string Temp = Path.Combine(Path.GetTempPath(), "App.Tests-" + Guid.NewGuid().ToString("N"));
-        public readonly string DataDir;
-        private readonly Dictionary<string, byte[]> saved = new Dictionary<string, byte[]>();
+        public readonly string Prog, Store, DataDir;
+        private readonly Process server;
 
-        public RunFolder()
+        public Programm()
         {
-            string dir = Path.GetDirectoryName(new Uri(typeof(RunFolder).Assembly.CodeBase).LocalPath);
+            string dir = AppDomain.CurrentDomain.BaseDirectory;
             while (!File.Exists(Path.Combine(dir, "run", "TORDEREL.IXVORO.BelegTransfer.exe")))
                 dir = Path.GetDirectoryName(dir);
-            Run = Path.Combine(dir, "run");
-            Directory.CreateDirectory(Temp);
+            string run = Path.Combine(dir, "run");
+            Prog = Path.Combine(Temp, "prog");
+            Store = Path.Combine(Temp, "store");
+            Directory.CreateDirectory(Prog);
+            foreach (string f in Directory.GetFiles(run).Where(f => f.EndsWith(".dll") || f.EndsWith(".exe") || f.EndsWith(".config") || f.EndsWith(".so")))
+                File.Copy(f, Path.Combine(Prog, Path.GetFileName(f)));
+
+            TcpListener free = new TcpListener(IPAddress.Loopback, 0);
+            free.Start();
+            int port = ((IPEndPoint)free.LocalEndpoint).Port;
+            free.Stop();
+            ProcessStartInfo psi = new ProcessStartInfo("mono", "TORDEREL.IXVORO.StandInServer.exe " + port + " \"" + Store + "\"")
+            {
+                WorkingDirectory = run, UseShellExecute = false, RedirectStandardOutput = true
+            };
+            server = Process.Start(psi);
+            Assert.StartsWith("READY", server.StandardOutput.ReadLine());
+
             Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", Path.Combine(Temp, "config"));
             Environment.SetEnvironmentVariable("XDG_DATA_HOME", Path.Combine(Temp, "local"));
-            Put("IXVORO.INI", "[IXVORO]\nURL=http://127.0.0.1:" + Server.Port + "/\nURLWS=http://127.0.0.1:" + Server.Port + "/ws\nUSEEMPTYPROXY=1\n");
-            Put("TORDEREL.IXVORO.Log.xml", "<Logging><Domain Name=\"TORDEREL.IXVORO.Upload\"><Level>40</Level><ExactLevelMatch>false</ExactLevelMatch></Domain></Logging>");
+            Environment.SetEnvironmentVariable("IXVORO_SMARTCARD_CERT", Path.Combine(dir, "stubs", "native", "smartcard-test.der"));
+            File.WriteAllText(Path.Combine(Prog, "IXVORO.INI"), "[IXVORO]\nURL=http://127.0.0.1:" + port + "/ibw/servlet/Upload\n"
+                + "URLWS=http://127.0.0.1:" + port + "/ibwWS2/services/IbwWSService\nUSEEMPTYPROXY=1\n");
+            File.WriteAllText(Path.Combine(Prog, "TORDEREL.IXVORO.Log.xml"), "<Logging><Domain Name=\"TORDEREL.IXVORO.Upload\"><Level>40</Level><ExactLevelMatch>false</ExactLevelMatch></Domain></Logging>");
             foreach (string dll in new[] { "TORDEREL.IXVORO.Http.dll", "TORDEREL.IXVORO.Common.dll", "TORDEREL.IXVORO.Logging.dll", "TORDEREL.IXVORO.BatchUploadStarter.dll" })
-                MyServiceProvider.getInstance().LoadDll(Run, dll);
+                MyServiceProvider.getInstance().LoadDll(Prog, dll);
             DataDir = Get<IMyComponent>().getDataDir();
-        }
-
-        private void Put(string name, string text)
-        {
-            string path = Path.Combine(Run, name);
-            saved[path] = File.Exists(path) ? File.ReadAllBytes(path) : null;
-            File.WriteAllText(path, text);
         }
 
         public T Get<T>()
@@ -54,27 +68,19 @@ namespace App.Tests
 
         public void Dispose()
         {
-            foreach (var s in saved)
-            {
-                if (s.Value == null) File.Delete(s.Key);
-                else File.WriteAllBytes(s.Key, s.Value);
-            }
+            server.Kill();
+            server.WaitForExit();
             Directory.Delete(Temp, true);
         }
     }
 
-    public static class Server
+    public class AppTests : IClassFixture<Programm>, IDisposable
     {
-        public const int Port = 18097;
-    }
-
-    public class AppTests : IClassFixture<RunFolder>, IDisposable
-    {
-        private readonly RunFolder run;
+        private readonly Programm run;
         // a folder below the user's documents, so the dialogs don't ask about it
         private readonly string belege = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.Personal), "App.Tests-" + Guid.NewGuid().ToString("N"));
 
-        public AppTests(RunFolder run)
+        public AppTests(Programm run)
         {
             this.run = run;
             Directory.CreateDirectory(belege);
@@ -111,7 +117,8 @@ namespace App.Tests
             Exception error = null;
             Thread t = new Thread(() =>
             {
-                HashSet<Form> seen = new HashSet<Form>();
+                // windows of other threads are not this test's
+                HashSet<Form> seen = new HashSet<Form>(Application.OpenForms.Cast<Form>());
                 System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer();
                 timer.Interval = 300;
                 timer.Tick += (s, e) =>
@@ -135,10 +142,12 @@ namespace App.Tests
             return titles;
         }
 
-        static int Main(params string[] args)
+        /// <summary>
+        /// The exe's own start, in this process: its LoadDll calls find the parts already loaded.
+        /// </summary>
+        int Main(params string[] args)
         {
-            Assembly exe = Assembly.LoadFrom(Path.Combine(AppDomain.CurrentDomain.GetAssemblies()
-                .Select(a => a.GetName().Name == "TORDEREL.IXVORO.Common" ? Path.GetDirectoryName(a.Location) : null).First(d => d != null), "TORDEREL.IXVORO.BelegTransfer.exe"));
+            Assembly exe = Assembly.LoadFrom(Path.Combine(run.Prog, "TORDEREL.IXVORO.BelegTransfer.exe"));
             return (int)exe.GetType("TORDEREL.IXVORO.UPLOAD.IXVOROUploadApp").GetMethod("Main", BindingFlags.Static | BindingFlags.NonPublic).Invoke(null, new object[] { args });
         }
 
@@ -206,6 +215,27 @@ namespace App.Tests
             Assert.True(File.Exists(run.DataDir + "Proxy.xml"));
             doc.Load(run.DataDir + "ExtendedEinstellungen.xml");
             Assert.Equal("500000", doc.SelectSingleNode("//dateiUeberWachungsgroesse").InnerText);
+        }
+    
+        [Fact]
+        public void Sending_a_ticked_row_uploads_its_folder_to_the_stand_in_server()
+        {
+            File.WriteAllText(Path.Combine(belege, "beleg1.pdf"), "%PDF-1.4 eins");
+            ListViewObject liste = new ListViewObject();
+            liste.AuftragsListe.Add(new ListViewRow { select = true, berater = "12345", mandant = "7", verzeichnis = belege, kategorie = "Rechnungseingang", auftrag = "4711", status = "" });
+            liste.AuftragsListe.Add(new ListViewRow { select = false, berater = "12345", mandant = "8", verzeichnis = run.Temp, kategorie = "Rechnungseingang", auftrag = "4712", status = "" });
+            ObjectXMLSerializer.Save(liste, run.DataDir + Constanten.LISTEDATA);
+            OnWindowThread(() =>
+            {
+                Form main = (Form)Activator.CreateInstance(UploadType("BeraterMandant"));
+                Call(main, "InitDialog");
+                Call(main, "btnSenden_Click", null, EventArgs.Empty);
+            }, f => { if (f.GetType().Name != "ProgressWindow") f.Close(); });
+            string[] felder = Directory.GetFiles(run.Store, "*.fields.txt").Select(f => File.ReadAllText(f).Replace("\r", "")).ToArray();
+            string feld = Assert.Single(felder);
+            Assert.Contains("BERATER=12345\n", feld);
+            Assert.Contains("MANDANT=7\n", feld);
+            Assert.Contains("BELEGTYP=Rechnungseingang\n", feld);
         }
     }
 }
