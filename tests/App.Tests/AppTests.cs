@@ -222,7 +222,7 @@ namespace App.Tests
         {
             File.WriteAllText(Path.Combine(belege, "beleg1.pdf"), "%PDF-1.4 eins");
             ListViewObject liste = new ListViewObject();
-            liste.AuftragsListe.Add(new ListViewRow { select = true, berater = "12345", mandant = "7", verzeichnis = belege, kategorie = "Rechnungseingang", auftrag = "4711", status = "" });
+            liste.AuftragsListe.Add(new ListViewRow { select = true, berater = "12345", mandant = "1", verzeichnis = belege, kategorie = "Rechnungseingang", auftrag = "4711", status = "" });
             liste.AuftragsListe.Add(new ListViewRow { select = false, berater = "12345", mandant = "8", verzeichnis = run.Temp, kategorie = "Rechnungseingang", auftrag = "4712", status = "" });
             ObjectXMLSerializer.Save(liste, run.DataDir + Constanten.LISTEDATA);
             OnWindowThread(() =>
@@ -230,11 +230,11 @@ namespace App.Tests
                 Form main = (Form)Activator.CreateInstance(UploadType("BeraterMandant"));
                 Call(main, "InitDialog");
                 Call(main, "btnSenden_Click", null, EventArgs.Empty);
-            }, f => { if (f.GetType().Name != "ProgressWindow") f.Close(); });
+            }, f => { if (f.GetType() != typeof(Form)) f.Close(); }); // message boxes; the progress window stays
             string[] felder = Directory.GetFiles(run.Store, "*.fields.txt").Select(f => File.ReadAllText(f).Replace("\r", "")).ToArray();
             string feld = Assert.Single(felder);
             Assert.Contains("BERATER=12345\n", feld);
-            Assert.Contains("MANDANT=7\n", feld);
+            Assert.Contains("MANDANT=1\n", feld);
             Assert.Contains("BELEGTYP=Rechnungseingang\n", feld);
         }
     }
