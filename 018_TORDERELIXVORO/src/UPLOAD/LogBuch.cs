@@ -42,6 +42,8 @@ namespace TORDEREL.IXVORO.UPLOAD
             this.btnSchliessen.Name = "btnSchliessen";
             this.btnSchliessen.Size = new System.Drawing.Size(96, 24);
             this.btnSchliessen.Text = "&Schließen";
+            this.btnSchliessen.TabIndex = 0;
+            this.txtLogbuch.TabIndex = 1;
             this.btnSchliessen.Click += new System.EventHandler(this.btnSchliessen_Click);
             this.CancelButton = this.btnSchliessen;
             this.ClientSize = new System.Drawing.Size(592, 368);
