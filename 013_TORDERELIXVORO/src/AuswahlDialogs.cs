@@ -1,7 +1,7 @@
 /*
  * IAuswahlDialogs service over the selection forms IxvoroMdtAuswahl (client list) and
- * frmBelegtypen (document types). The client list is the saved one of IMyComponent, else the one
- * of the archive web service. getDialogResult tells how the last dialog closed.
+ * frmBelegtypen (document types), the client list from IMyComponent.ReadSavedMandantenliste.
+ * getDialogResult tells how the last dialog closed.
  */
 using System;
 using System.Windows.Forms;
@@ -27,8 +27,6 @@ namespace TORDEREL.IXVORO
             result = DialogResult.Cancel;
             IMyComponent component = (IMyComponent)provider.GetService(typeof(IMyComponent));
             TOBelegMandant[] mandanten = component.ReadSavedMandantenliste();
-            if (mandanten == null)
-                mandanten = ((IIBWWS)MyServiceProvider.getInstance().GetService(typeof(IIBWWS))).getBelegMandanten();
             if (mandanten == null)
                 return null;
 
