@@ -14,6 +14,11 @@
  * A shortcut is written by Save as a small UTF-8 text file at the path given to CreateShortcut
  * (e.g. "...\Belegtransfer V.3.2.lnk"), a [Shortcut] section with one line per property, in place
  * of the binary Windows .lnk format. Code that looks for or deletes the .lnk file by name finds it.
+ * Save creates the shortcut's folder when it is missing: the folders of a Windows profile that
+ * the code builds from Environment.GetFolderPath (e.g. <ApplicationData>\Microsoft\Internet
+ * Explorer\Quick Launch, under Mono ~/.config/Microsoft/Internet Explorer/Quick Launch) do not
+ * exist in a Mono home. Where GetFolderPath itself is empty under Mono (SendTo, Startup), the code
+ * builds "\<name>.lnk", which MONO_IOMAP=all puts in the root folder, "/<name>.lnk".
  */
 using System;
 using System.Collections.Generic;
@@ -123,6 +128,7 @@ namespace IWshRuntimeLibrary
             sb.Append("WorkingDirectory=").Append(WorkingDirectory).Append('\n');
             sb.Append("IconLocation=").Append(IconLocation).Append('\n');
             sb.Append("Description=").Append(Description).Append('\n');
+            Directory.CreateDirectory(Path.GetDirectoryName(fullName));
             File.WriteAllText(fullName, sb.ToString(), new UTF8Encoding(false));
         }
     }

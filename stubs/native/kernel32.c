@@ -1,14 +1,21 @@
 /*
- * Stand-in for the private-profile functions of Windows' kernel32.dll (Mono maps kernel32.dll to
+ * Stand-in for the private-profile functions and GetDriveType of Windows' kernel32.dll (Mono maps kernel32.dll to
  * this libkernel32.so through TORDEREL.IXVORO.Common.dll.config). Reads real INI files: sections
  * and keys without regard to case, values trimmed, the default on a miss; backslashes in the
  * file name are taken as '/'.
+ * GetDriveType (mapped by TORDEREL.IXVORO.BelegTransfer.exe.config) answers for the file system
+ * that holds the given path, or its nearest existing parent (the installer passes the first two
+ * characters of the path, e.g. "/t" of "/tmp/prog", which gives the root's file system): NFS and
+ * SMB/CIFS mounts are DRIVE_REMOTE, ISO 9660 and UDF DRIVE_CDROM, tmpfs and ramfs
+ * DRIVE_RAMDISK, any other DRIVE_FIXED; an empty path is DRIVE_NO_ROOT_DIR.
  */
 #include <ctype.h>
 #include <stdio.h>
 #include <stdlib.h>
 #include <string.h>
 #include <strings.h>
+#include <libgen.h>
+#include <sys/vfs.h>
 
 static char *trim(char *s)
 {
@@ -74,4 +81,37 @@ int GetPrivateProfileInt(const char *lpAppName, const char *lpKeyName, int nDefa
 	if (!lookup(lpAppName, lpKeyName, value, sizeof value, lpFileName))
 		return nDefault;
 	return (int)strtol(value, NULL, 10);
+}
+
+unsigned int GetDriveType(const char *lpRootPathName)
+{
+	char path[4096], *p;
+	struct statfs fs;
+	if (!lpRootPathName || !*lpRootPathName)
+		return 1; /* DRIVE_NO_ROOT_DIR */
+	snprintf(path, sizeof path, "%s", lpRootPathName);
+	for (p = path; *p; p++)
+		if (*p == '\\')
+			*p = '/';
+	while (statfs(path, &fs) != 0) {
+		if (strcmp(path, "/") == 0 || strcmp(path, ".") == 0)
+			return 0; /* DRIVE_UNKNOWN */
+		p = dirname(path);
+		memmove(path, p, strlen(p) + 1);
+	}
+	switch ((unsigned long)fs.f_type) {
+	case 0x6969:     /* NFS */
+	case 0x517B:     /* SMB */
+	case 0xFF534D42: /* CIFS */
+	case 0xFE534D42: /* SMB2 */
+		return 4;    /* DRIVE_REMOTE */
+	case 0x9660:     /* ISO 9660 */
+	case 0x15013346: /* UDF */
+		return 5;    /* DRIVE_CDROM */
+	case 0x01021994: /* tmpfs */
+	case 0x858458F6: /* ramfs */
+		return 6;    /* DRIVE_RAMDISK */
+	default:
+		return 3;    /* DRIVE_FIXED */
+	}
 }

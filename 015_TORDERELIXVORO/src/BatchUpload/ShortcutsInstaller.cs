@@ -731,7 +731,7 @@ namespace TORDEREL.IXVORO.BatchUpload
                 string strPfad = null;
                 // The log files are expected in a fixed path below the application data folder.
                 string strLogPfad = Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData);
-                strLogPfad += @"\TORDEREL\DATEN\Belegtransfer\LOG\V1.0";
+                strLogPfad += @"\TORDEREL\DATEN\Belegtransfer\LOG\V1.0\";
                 // Any failure reading the list, or deleting a file, ends the whole method
                 // silently, so the remaining log files stay on disk.
                 ArrayList listViewSatze = ReadFileListe();
@@ -740,8 +740,8 @@ namespace TORDEREL.IXVORO.BatchUpload
                     foreach (ListViewRow listviewSatz in listViewSatze)
                     {
                         // One log file per list row, named from the row's berater, mandant and
-                        // auftrag values followed by XML_PROTFILE_NAME.
-                        strPfad = strLogPfad + "P_" + listviewSatz.berater + "_" + listviewSatz.mandant + "_" + listviewSatz.auftrag + "_" + Constanten.XML_PROTFILE_NAME;
+                        // auftrag values followed by XML_PROTFILE_NAME, as ProtokollFile writes it.
+                        strPfad = strLogPfad + "P_" + listviewSatz.berater + "_" + listviewSatz.mandant + "_" + listviewSatz.auftrag + Constanten.XML_PROTFILE_NAME;
                         FileInfo fi = new FileInfo(strPfad);
                         if (fi.Exists)
                         {
@@ -772,7 +772,7 @@ namespace TORDEREL.IXVORO.BatchUpload
             // Goes up one level from the common application data folder, e.g. "C:\Dokumente und
             // Einstellungen\All Users\Anwendungsdaten" gives "C:\Dokumente und Einstellungen\All
             // Users", where the localized start menu is looked for.
-            shellPfad = shellPfad.Substring(0, shellPfad.LastIndexOf(@"\"));
+            shellPfad = Path.GetDirectoryName(shellPfad);
             if (Directory.Exists(shellPfad + @"\Startmenü\Programme"))
             {
                 shellPfad += @"\Startmenü\Programme";
