@@ -1,0 +1,217 @@
+using System;
+using System.Collections.Generic;
+using System.Diagnostics;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Threading;
+using System.Windows.Forms;
+using System.Xml.Linq;
+using TORDEREL.IXVORO.Contracts;
+using Xunit;
+
+namespace App.Tests
+{
+    /// <summary>
+    /// A program folder (copy of run/) and a user of its own: home, XDG folders, temp folder and
+    /// the Mono registry (user store below HOME, machine store MONO_REGISTRY_PATH) in a temp folder,
+    /// for the installer and /u, which run as processes. The machine store holds the Dokumentviewer
+    /// key, so the installer does not ask about it. The user's desktop is ~/Desktop.
+    /// </summary>
+    public class Setup : IDisposable
+    {
+        public readonly string Temp = Path.Combine(Path.GetTempPath(), "Setup.Tests-" + Guid.NewGuid().ToString("N"));
+        public readonly string Prog, Home, Config, Data, Reg, Tmp;
+
+        public Setup()
+        {
+            string dir = AppDomain.CurrentDomain.BaseDirectory;
+            while (!File.Exists(Path.Combine(dir, "run", "TORDEREL.IXVORO.BelegTransfer.exe")))
+                dir = Path.GetDirectoryName(dir);
+            Prog = Path.Combine(Temp, "prog");
+            Home = Path.Combine(Temp, "home");
+            Config = Path.Combine(Home, ".config");
+            Data = Path.Combine(Home, ".local", "share");
+            Reg = Path.Combine(Temp, "reg");
+            Tmp = Path.Combine(Temp, "tmp");
+            Directory.CreateDirectory(Prog);
+            Directory.CreateDirectory(Tmp);
+            Directory.CreateDirectory(Path.Combine(Home, "Desktop")); // a Windows profile has one; /u fails without
+            Directory.CreateDirectory(Path.Combine(Reg, "LocalMachine", "software", "dateveg", "components", "r0000063", "versions", "1.0"));
+            foreach (string f in Directory.GetFiles(Path.Combine(dir, "run")).Where(f => f.EndsWith(".dll") || f.EndsWith(".exe") || f.EndsWith(".config") || f.EndsWith(".so")))
+                File.Copy(f, Path.Combine(Prog, Path.GetFileName(f)));
+        }
+
+        /// <summary>Runs mono with the arguments in the program folder as this user; the exit code.</summary>
+        public int Mono(string args)
+        {
+            ProcessStartInfo psi = new ProcessStartInfo("mono", args) { WorkingDirectory = Prog, UseShellExecute = false };
+            psi.EnvironmentVariables["HOME"] = Home;
+            psi.EnvironmentVariables["XDG_CONFIG_HOME"] = Config;
+            psi.EnvironmentVariables["XDG_DATA_HOME"] = Data;
+            psi.EnvironmentVariables["TMPDIR"] = Tmp;
+            psi.EnvironmentVariables["MONO_REGISTRY_PATH"] = Reg;
+            psi.EnvironmentVariables["MONO_IOMAP"] = "all";
+            using (Process p = Process.Start(psi))
+            {
+                Assert.True(p.WaitForExit(90000), "mono " + args + " hangs");
+                return p.ExitCode;
+            }
+        }
+
+        public int InstallUtil(string args)
+        {
+            return Mono("InstallUtil.exe " + args + " TORDEREL.IXVORO.BelegTransfer.exe");
+        }
+
+        /// <summary>The values of SOFTWARE\IXVORO_BelegTransfer in the user's (or machine's) Mono registry.</summary>
+        public Dictionary<string, string> Werte(bool machine)
+        {
+            string file = Path.Combine(machine ? Path.Combine(Reg, "LocalMachine") : Path.Combine(Home, ".mono", "registry", "CurrentUser"), "software", "ixvoro_belegtransfer", "values.xml");
+            if (!File.Exists(file))
+                return new Dictionary<string, string>();
+            return XDocument.Load(file).Root.Elements("value").ToDictionary(v => (string)v.Attribute("name"), v => v.Value);
+        }
+
+        public void Dispose()
+        {
+            Directory.Delete(Temp, true);
+        }
+    }
+
+    public class SetupTests : IDisposable
+    {
+        const string Install = "/ALLUSERS=1 /DESKTOP_SHORTCUT=1 /DESKTOP_SHORTCUT2=1 /QUICKLAUNCH_SHORTCUT=1 /SENDEN_AN_SHORTCUT= /AUTOSTART_SHORTCUT=1";
+        readonly Setup setup = new Setup();
+
+        public void Dispose()
+        {
+            setup.Dispose();
+        }
+
+        string[] Shortcuts()
+        {
+            return Directory.GetFiles(setup.Home, "*.lnk", SearchOption.AllDirectories).Select(f => f.Substring(setup.Home.Length + 1)).OrderBy(f => f).ToArray();
+        }
+
+        [Fact]
+        public void Install_then_Uninstall_through_installutil_makes_and_removes_shortcuts_registry_values_and_protocols()
+        {
+            // the start menu folder the installer looks for, and a job with its protocol
+            string startMenu = Path.Combine(setup.Config, "Startmenü", "Programme", "Rechnungswesen und Jahresabschluss");
+            Directory.CreateDirectory(startMenu);
+            string daten = Path.Combine(setup.Config, "TORDEREL", "DATEN", "Belegtransfer");
+            Directory.CreateDirectory(Path.Combine(daten, "DATA"));
+            Directory.CreateDirectory(Path.Combine(daten, "LOG", "V1.0"));
+            ListViewObject liste = new ListViewObject();
+            liste.AuftragsListe.Add(new ListViewRow { berater = "12345", mandant = "1", auftrag = "4711", verzeichnis = setup.Tmp });
+            ObjectXMLSerializer.Save(liste, Path.Combine(daten, "DATA", Constanten.LISTEDATA));
+            string protokoll = Path.Combine(daten, "LOG", "V1.0", "P_12345_1_4711" + Constanten.XML_PROTFILE_NAME);
+            File.WriteAllText(protokoll, "<ProtokollObject />");
+
+            Assert.Equal(0, setup.InstallUtil(Install));
+            Assert.Equal(new[]
+            {
+                ".config/Microsoft/Internet Explorer/Quick Launch/Belegtransfer V.3.2.lnk",
+                ".config/Startmenü/Programme/Rechnungswesen und Jahresabschluss/Belegtransfer/Belege Scannen und Übertragen.lnk",
+                ".config/Startmenü/Programme/Rechnungswesen und Jahresabschluss/Belegtransfer/Belegtransfer in die Belegverwaltung online.lnk",
+                ".local/share/WshSpecialFolders/AllUsersDesktop/Belegtransfer V.3.2.lnk",
+                ".local/share/WshSpecialFolders/AllUsersDesktop/TORDEREL Scan-Modul V.3.2.lnk",
+                ".local/share/WshSpecialFolders/AllUsersStartup/Verzeichnisüberwachung für die Belegverwaltung online.lnk",
+            }, Shortcuts());
+            Assert.Contains("Arguments=/w\n", File.ReadAllText(Path.Combine(setup.Data, "WshSpecialFolders", "AllUsersStartup", "Verzeichnisüberwachung für die Belegverwaltung online.lnk")));
+            foreach (bool machine in new[] { false, true })
+            {
+                Dictionary<string, string> werte = setup.Werte(machine);
+                Assert.Equal("{EC561A24-754E-44F1-B76F-2FDA3DF9E912}", werte["ProductCode"]);
+                Assert.Equal(setup.Prog, werte["ProgPfad"]);
+                Assert.Equal(9, werte.Count);
+            }
+
+            Assert.Equal(0, setup.InstallUtil("/u"));
+            Assert.Empty(Shortcuts());
+            Assert.False(Directory.Exists(Path.Combine(startMenu, "Belegtransfer")));
+            Assert.False(File.Exists(protokoll));
+            // only the program folder stays
+            Assert.Equal(new[] { "ProgPfad" }, setup.Werte(false).Keys);
+        }
+
+        [Fact]
+        public void Slash_u_deletes_the_scan_shortcut_and_the_two_tasks_and_writes_update_bat()
+        {
+            Assert.Equal(0, setup.InstallUtil("/ALLUSERS=1 /DESKTOP_SHORTCUT= /DESKTOP_SHORTCUT2=1 /QUICKLAUNCH_SHORTCUT= /SENDEN_AN_SHORTCUT= /AUTOSTART_SHORTCUT="));
+            string tasks = Path.Combine(setup.Data, "WindowsTaskScheduler", "Tasks.xml");
+            Directory.CreateDirectory(Path.GetDirectoryName(tasks));
+            new XElement("Tasks", new XElement("Task", new XElement("Name", Constanten.TASK_NAME_SENDEN)),
+                new XElement("Task", new XElement("Name", Constanten.TASK_NAME_BELEGTYP))).Save(tasks);
+            // BelegTransfer.exe /u, its question answered with Yes
+            File.WriteAllText(Path.Combine(setup.Prog, "Ja.cs"), @"using System; using System.Reflection; using System.Windows.Forms;
+static class Ja { [STAThread] static int Main() {
+  Timer t = new Timer(); t.Interval = 300;
+  t.Tick += delegate { foreach (Form f in new System.Collections.ArrayList(Application.OpenForms)) if (f.Text == ""Uninstall Belegtransfer"") foreach (Control c in f.Controls) if (c.Text == ""Yes"") ((Button)c).PerformClick(); };
+  t.Start();
+  return (int)Assembly.LoadFrom(""TORDEREL.IXVORO.BelegTransfer.exe"").GetType(""TORDEREL.IXVORO.UPLOAD.IXVOROUploadApp"").GetMethod(""Main"", BindingFlags.Static | BindingFlags.NonPublic).Invoke(null, new object[] { new[] { ""/u"" } });
+} }");
+            using (Process mcs = Process.Start(new ProcessStartInfo("mcs", "-r:System.Windows.Forms.dll Ja.cs") { WorkingDirectory = setup.Prog, UseShellExecute = false }))
+                mcs.WaitForExit();
+
+            Assert.Equal(1, setup.Mono("Ja.exe")); // ErrorEnum.eCritical, always
+            Assert.Empty(Shortcuts());
+            Assert.Empty(XDocument.Load(tasks).Root.Elements());
+            Assert.Contains("msiexec.exe /x {EC561A24-754E-44F1-B76F-2FDA3DF9E912} /qr", File.ReadAllText(Path.Combine(setup.Tmp, "update.bat")));
+        }
+
+        static object Call(object o, string name)
+        {
+            return o.GetType().GetMethod(name, BindingFlags.Instance | BindingFlags.NonPublic).Invoke(o, new object[] { null, EventArgs.Empty });
+        }
+
+        [Fact]
+        public void The_schedule_dialog_creates_the_send_and_type_tasks_and_deletes_them()
+        {
+            Assembly starter = Assembly.LoadFrom(Path.Combine(setup.Prog, "TORDEREL.IXVORO.BatchUploadStarter.dll"));
+            Type scheduledTasks = Assembly.LoadFrom(Path.Combine(setup.Prog, "WindowsTaskScheduler.dll")).GetType("WindowsTaskScheduler.ScheduledTasks");
+            Func<string, object> openTask = name => scheduledTasks.GetMethod("OpenTask").Invoke(Activator.CreateInstance(scheduledTasks), new object[] { name });
+            Func<object, string, string> field = (task, name) => (string)task.GetType().GetField(name).GetValue(task);
+            List<string> created = new List<string>();
+            Exception error = null;
+            Thread t = new Thread(() =>
+            {
+                // the schedule of each new task: OK
+                System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer { Interval = 300 };
+                timer.Tick += (s, e) =>
+                {
+                    foreach (Form f in Application.OpenForms.Cast<Form>().ToList())
+                        if (f.Visible && f.Text.StartsWith("Belegtransfer - "))
+                            ((Button)f.AcceptButton).PerformClick();
+                };
+                timer.Start();
+                try
+                {
+                    Form dlg = (Form)Activator.CreateInstance(starter.GetType("TORDEREL.IXVORO.UPLOAD.IxvoroScedular"));
+                    dlg.GetType().GetMethod("InitDialog").Invoke(dlg, null);
+                    dlg.Show();
+                    Call(dlg, "btnNeuSenden_Click");
+                    Call(dlg, "btnNeuBelegtyp_Click");
+                    foreach (string name in new[] { Constanten.TASK_NAME_SENDEN, Constanten.TASK_NAME_BELEGTYP })
+                    {
+                        object task = openTask(name);
+                        created.Add(Path.GetFileName(field(task, "ApplicationName")) + " " + field(task, "Parameters") + " " + ((System.Collections.IList)task.GetType().GetField("Triggers").GetValue(task)).Count);
+                    }
+                    Call(dlg, "btnLoeschenSenden_Click");
+                    Call(dlg, "btnLoeschenBelegtyp_Click");
+                    dlg.Close();
+                }
+                catch (Exception e) { error = e; }
+                timer.Stop();
+            });
+            t.SetApartmentState(ApartmentState.STA);
+            t.Start();
+            Assert.True(t.Join(60000), "window thread hangs");
+            if (error != null) throw new Exception("on the window thread", error);
+            Assert.Equal(new[] { "TORDEREL.IXVORO.Task.exe /t 1", "TORDEREL.IXVORO.Task.exe /s 1" }, created);
+            Assert.Null(openTask(Constanten.TASK_NAME_SENDEN));
+            Assert.Null(openTask(Constanten.TASK_NAME_BELEGTYP));
+        }
+    }
+}
