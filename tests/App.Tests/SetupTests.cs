@@ -3,9 +3,6 @@ using System.Collections.Generic;
 using System.Diagnostics;
 using System.IO;
 using System.Linq;
-using System.Reflection;
-using System.Threading;
-using System.Windows.Forms;
 using System.Xml.Linq;
 using TORDEREL.IXVORO.Contracts;
 using Xunit;
@@ -22,6 +19,7 @@ namespace App.Tests
     {
         public readonly string Temp = Path.Combine(Path.GetTempPath(), "Setup.Tests-" + Guid.NewGuid().ToString("N"));
         public readonly string Prog, Home, Config, Data, Reg, Tmp;
+        public string Output;
 
         public Setup()
         {
@@ -45,7 +43,7 @@ namespace App.Tests
         /// <summary>Runs mono with the arguments in the program folder as this user; the exit code.</summary>
         public int Mono(string args)
         {
-            ProcessStartInfo psi = new ProcessStartInfo("mono", args) { WorkingDirectory = Prog, UseShellExecute = false };
+            ProcessStartInfo psi = new ProcessStartInfo("mono", args) { WorkingDirectory = Prog, UseShellExecute = false, RedirectStandardOutput = true, RedirectStandardError = true };
             psi.EnvironmentVariables["HOME"] = Home;
             psi.EnvironmentVariables["XDG_CONFIG_HOME"] = Config;
             psi.EnvironmentVariables["XDG_DATA_HOME"] = Data;
@@ -54,9 +52,50 @@ namespace App.Tests
             psi.EnvironmentVariables["MONO_IOMAP"] = "all";
             using (Process p = Process.Start(psi))
             {
+                System.Threading.Tasks.Task<string> output = p.StandardOutput.ReadToEndAsync(), error = p.StandardError.ReadToEndAsync();
                 Assert.True(p.WaitForExit(90000), "mono " + args + " hangs");
+                Output = output.Result + error.Result;
                 return p.ExitCode;
             }
+        }
+
+        /// <summary>
+        /// Klick.exe in the program folder, run as this user: "u" starts BelegTransfer.exe /u and
+        /// answers its question with Yes; "p" opens the schedule dialog, calls the click handlers
+        /// named by the further arguments and closes it, confirming each task's schedule sheet.
+        /// </summary>
+        public int Klick(string args)
+        {
+            if (!File.Exists(Path.Combine(Prog, "Klick.exe")))
+            {
+                File.WriteAllText(Path.Combine(Prog, "Klick.cs"), @"using System; using System.Collections; using System.Reflection; using System.Windows.Forms;
+static class Klick { [STAThread] static int Main(string[] args) {
+  Timer t = new Timer(); t.Interval = 300;
+  t.Tick += delegate { foreach (Form f in new ArrayList(Application.OpenForms)) {
+    if (f.Text == ""Uninstall Belegtransfer"") foreach (Control c in f.Controls) if (c.Text == ""Yes"") ((Button)c).PerformClick();
+    if (f.Visible && f.Text.StartsWith(""Belegtransfer - "")) ((Button)f.AcceptButton).PerformClick(); } };
+  t.Start();
+  if (args[0] == ""u"")
+    return (int)Assembly.LoadFrom(""TORDEREL.IXVORO.BelegTransfer.exe"").GetType(""TORDEREL.IXVORO.UPLOAD.IXVOROUploadApp"").GetMethod(""Main"", BindingFlags.Static | BindingFlags.NonPublic).Invoke(null, new object[] { new[] { ""/u"" } });
+  Form dlg = (Form)Activator.CreateInstance(Assembly.LoadFrom(""TORDEREL.IXVORO.BatchUploadStarter.dll"").GetType(""TORDEREL.IXVORO.UPLOAD.IxvoroScedular""));
+  dlg.GetType().GetMethod(""InitDialog"").Invoke(dlg, null);
+  dlg.Show();
+  for (int i = 1; i < args.Length; i++)
+    dlg.GetType().GetMethod(args[i], BindingFlags.Instance | BindingFlags.NonPublic).Invoke(dlg, new object[] { null, EventArgs.Empty });
+  dlg.Close();
+  return 0;
+} }");
+                using (Process mcs = Process.Start(new ProcessStartInfo("mcs", "-r:System.Windows.Forms.dll Klick.cs") { WorkingDirectory = Prog, UseShellExecute = false }))
+                    mcs.WaitForExit();
+            }
+            return Mono("Klick.exe " + args);
+        }
+
+        /// <summary>The stand-in scheduler's tasks of this user: name, program file name, switch and number of triggers.</summary>
+        public string[] Tasks()
+        {
+            string file = Path.Combine(Data, "WindowsTaskScheduler", "Tasks.xml");
+            return XDocument.Load(file).Root.Elements("Task").Select(t => (string)t.Element("Name") + ": " + Path.GetFileName((string)t.Element("ApplicationName")) + " " + (string)t.Element("Parameters") + ", " + t.Element("Triggers").Elements().Count() + " trigger").ToArray();
         }
 
         public int InstallUtil(string args)
@@ -109,7 +148,7 @@ namespace App.Tests
             string protokoll = Path.Combine(daten, "LOG", "V1.0", "P_12345_1_4711" + Constanten.XML_PROTFILE_NAME);
             File.WriteAllText(protokoll, "<ProtokollObject />");
 
-            Assert.Equal(0, setup.InstallUtil(Install));
+            Assert.True(0 == setup.InstallUtil(Install), setup.Output);
             Assert.Equal(new[]
             {
                 ".config/Microsoft/Internet Explorer/Quick Launch/Belegtransfer V.3.2.lnk",
@@ -128,7 +167,7 @@ namespace App.Tests
                 Assert.Equal(9, werte.Count);
             }
 
-            Assert.Equal(0, setup.InstallUtil("/u"));
+            Assert.True(0 == setup.InstallUtil("/u"), setup.Output);
             Assert.Empty(Shortcuts());
             Assert.False(Directory.Exists(Path.Combine(startMenu, "Belegtransfer")));
             Assert.False(File.Exists(protokoll));
@@ -139,79 +178,29 @@ namespace App.Tests
         [Fact]
         public void Slash_u_deletes_the_scan_shortcut_and_the_two_tasks_and_writes_update_bat()
         {
-            Assert.Equal(0, setup.InstallUtil("/ALLUSERS=1 /DESKTOP_SHORTCUT= /DESKTOP_SHORTCUT2=1 /QUICKLAUNCH_SHORTCUT= /SENDEN_AN_SHORTCUT= /AUTOSTART_SHORTCUT="));
+            Assert.True(0 == setup.InstallUtil("/ALLUSERS=1 /DESKTOP_SHORTCUT= /DESKTOP_SHORTCUT2=1 /QUICKLAUNCH_SHORTCUT= /SENDEN_AN_SHORTCUT= /AUTOSTART_SHORTCUT="), setup.Output);
             string tasks = Path.Combine(setup.Data, "WindowsTaskScheduler", "Tasks.xml");
             Directory.CreateDirectory(Path.GetDirectoryName(tasks));
             new XElement("Tasks", new XElement("Task", new XElement("Name", Constanten.TASK_NAME_SENDEN)),
                 new XElement("Task", new XElement("Name", Constanten.TASK_NAME_BELEGTYP))).Save(tasks);
             // BelegTransfer.exe /u, its question answered with Yes
-            File.WriteAllText(Path.Combine(setup.Prog, "Ja.cs"), @"using System; using System.Reflection; using System.Windows.Forms;
-static class Ja { [STAThread] static int Main() {
-  Timer t = new Timer(); t.Interval = 300;
-  t.Tick += delegate { foreach (Form f in new System.Collections.ArrayList(Application.OpenForms)) if (f.Text == ""Uninstall Belegtransfer"") foreach (Control c in f.Controls) if (c.Text == ""Yes"") ((Button)c).PerformClick(); };
-  t.Start();
-  return (int)Assembly.LoadFrom(""TORDEREL.IXVORO.BelegTransfer.exe"").GetType(""TORDEREL.IXVORO.UPLOAD.IXVOROUploadApp"").GetMethod(""Main"", BindingFlags.Static | BindingFlags.NonPublic).Invoke(null, new object[] { new[] { ""/u"" } });
-} }");
-            using (Process mcs = Process.Start(new ProcessStartInfo("mcs", "-r:System.Windows.Forms.dll Ja.cs") { WorkingDirectory = setup.Prog, UseShellExecute = false }))
-                mcs.WaitForExit();
-
-            Assert.Equal(1, setup.Mono("Ja.exe")); // ErrorEnum.eCritical, always
+            Assert.Equal(1, setup.Klick("u")); // ErrorEnum.eCritical, always
             Assert.Empty(Shortcuts());
-            Assert.Empty(XDocument.Load(tasks).Root.Elements());
+            Assert.Empty(setup.Tasks());
             Assert.Contains("msiexec.exe /x {EC561A24-754E-44F1-B76F-2FDA3DF9E912} /qr", File.ReadAllText(Path.Combine(setup.Tmp, "update.bat")));
-        }
-
-        static object Call(object o, string name)
-        {
-            return o.GetType().GetMethod(name, BindingFlags.Instance | BindingFlags.NonPublic).Invoke(o, new object[] { null, EventArgs.Empty });
         }
 
         [Fact]
         public void The_schedule_dialog_creates_the_send_and_type_tasks_and_deletes_them()
         {
-            Assembly starter = Assembly.LoadFrom(Path.Combine(setup.Prog, "TORDEREL.IXVORO.BatchUploadStarter.dll"));
-            Type scheduledTasks = Assembly.LoadFrom(Path.Combine(setup.Prog, "WindowsTaskScheduler.dll")).GetType("WindowsTaskScheduler.ScheduledTasks");
-            Func<string, object> openTask = name => scheduledTasks.GetMethod("OpenTask").Invoke(Activator.CreateInstance(scheduledTasks), new object[] { name });
-            Func<object, string, string> field = (task, name) => (string)task.GetType().GetField(name).GetValue(task);
-            List<string> created = new List<string>();
-            Exception error = null;
-            Thread t = new Thread(() =>
+            Assert.True(0 == setup.Klick("p btnNeuSenden_Click btnNeuBelegtyp_Click"), setup.Output);
+            Assert.Equal(new[]
             {
-                // the schedule of each new task: OK
-                System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer { Interval = 300 };
-                timer.Tick += (s, e) =>
-                {
-                    foreach (Form f in Application.OpenForms.Cast<Form>().ToList())
-                        if (f.Visible && f.Text.StartsWith("Belegtransfer - "))
-                            ((Button)f.AcceptButton).PerformClick();
-                };
-                timer.Start();
-                try
-                {
-                    Form dlg = (Form)Activator.CreateInstance(starter.GetType("TORDEREL.IXVORO.UPLOAD.IxvoroScedular"));
-                    dlg.GetType().GetMethod("InitDialog").Invoke(dlg, null);
-                    dlg.Show();
-                    Call(dlg, "btnNeuSenden_Click");
-                    Call(dlg, "btnNeuBelegtyp_Click");
-                    foreach (string name in new[] { Constanten.TASK_NAME_SENDEN, Constanten.TASK_NAME_BELEGTYP })
-                    {
-                        object task = openTask(name);
-                        created.Add(Path.GetFileName(field(task, "ApplicationName")) + " " + field(task, "Parameters") + " " + ((System.Collections.IList)task.GetType().GetField("Triggers").GetValue(task)).Count);
-                    }
-                    Call(dlg, "btnLoeschenSenden_Click");
-                    Call(dlg, "btnLoeschenBelegtyp_Click");
-                    dlg.Close();
-                }
-                catch (Exception e) { error = e; }
-                timer.Stop();
-            });
-            t.SetApartmentState(ApartmentState.STA);
-            t.Start();
-            Assert.True(t.Join(60000), "window thread hangs");
-            if (error != null) throw new Exception("on the window thread", error);
-            Assert.Equal(new[] { "TORDEREL.IXVORO.Task.exe /t 1", "TORDEREL.IXVORO.Task.exe /s 1" }, created);
-            Assert.Null(openTask(Constanten.TASK_NAME_SENDEN));
-            Assert.Null(openTask(Constanten.TASK_NAME_BELEGTYP));
+                Constanten.TASK_NAME_SENDEN + ": TORDEREL.IXVORO.Task.exe /t, 1 trigger",
+                Constanten.TASK_NAME_BELEGTYP + ": TORDEREL.IXVORO.Task.exe /s, 1 trigger",
+            }, setup.Tasks());
+            Assert.True(0 == setup.Klick("p btnLoeschenSenden_Click btnLoeschenBelegtyp_Click"), setup.Output);
+            Assert.Empty(setup.Tasks());
         }
     }
 }
