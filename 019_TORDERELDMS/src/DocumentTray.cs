@@ -8,6 +8,8 @@
  * that seeds items that have no indexing yet.
  */
 using System;
+using TORDEREL.IXVORO;
+using TORDEREL.IXVORO.Base;
 using System.Drawing;
 using System.Collections;
 using System.Windows.Forms;

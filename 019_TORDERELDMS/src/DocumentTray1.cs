@@ -6,6 +6,8 @@
  * part stores the window layout when the form closes, in the format DocumentTray_Load reads.
  */
 using System;
+using TORDEREL.IXVORO;
+using TORDEREL.IXVORO.Base;
 using System.Windows.Forms;
 using System.IO;
 using System.Globalization;
@@ -535,7 +537,7 @@ namespace TORDEREL.DMS
 			}
 
 			string ablegeDirectory = myComponent.getScanDir(m_objSchablone.AuftragsID,m_objSchablone.Berater,m_objSchablone.Mandant,m_objSchablone.MandantName,m_objSchablone.Belegtyp);
-			BelegExport bExport = new BelegExport();
+			BelegExport2 bExport = new BelegExport2();
 			bExport.Init(m_objSchablone.Berater,m_objSchablone.Mandant,m_objSchablone.Belegtyp,ablegeDirectory,items);
 
 			bExport.ShowDialog(this);

@@ -7,6 +7,7 @@
  * Errors are logged and shown in a message box instead of being thrown.
  */
 using System;		
+using TORDEREL.IXVORO;
 using System.Drawing;
 using System.ComponentModel;
 using System.Windows.Forms;

@@ -8,6 +8,7 @@
  * closes the form.
  */
 using System;
+using TORDEREL.IXVORO;
 using TORDEREL.IXVORO.Contracts;
 using TORDEREL.IXVORO.ServiceLib;
 using System.Collections;

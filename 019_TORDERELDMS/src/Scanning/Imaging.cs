@@ -15,7 +15,7 @@ namespace TORDEREL.DMS.Scanning
 	/// Summary description for Imaging.
 	/// </summary>
 	[ComVisible(false)]
-	public class Imaging
+	public partial class Imaging
 	{
 		public Imaging()
 		{

@@ -6,6 +6,7 @@
  * string versions.
  */
 using System;
+using TORDEREL.IXVORO;
 using System.IO;
 using IWshRuntimeLibrary;
 

@@ -8,6 +8,7 @@
  * thread.
  */
 using System;
+using TORDEREL.IXVORO;
 using System.IO;
 using System.Windows.Forms;
 using TORDEREL.IXVORO.Contracts;

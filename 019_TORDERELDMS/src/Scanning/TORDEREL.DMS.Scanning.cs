@@ -18,7 +18,7 @@ using TORDEREL.Interop.ImgXTwain61;
 using TORDEREL.IXVORO.Base;
 using TORDEREL.IXVORO.Contracts;
 using TORDEREL.IXVORO.ServiceLib;
-using TORDEREL.DMS.MDE;
+using TORDEREL.IXVORO;
 
 namespace TORDEREL.DMS.Scanning
 {

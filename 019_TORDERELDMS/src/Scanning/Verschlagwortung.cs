@@ -2,6 +2,7 @@
 #define TRACE
 #endif
 using System;
+using TORDEREL.IXVORO;
 using System.Collections;
 using System.Drawing;
 using System.Windows.Forms;

@@ -8,10 +8,11 @@
  * get methods after ShowDialog returns.
  */
 using System;
+using TORDEREL.IXVORO;
 using System.Drawing;
 using System.Windows.Forms;
 
-using TORDEREL.IXVORO.Belegtransfer.Contracts;
+using TORDEREL.IXVORO.Contracts;
 
 
 namespace TORDEREL.DMS.Scanning

@@ -6,6 +6,7 @@
  * chosen row's columns are copied into the selected fields and ok is set. The caller reads the
  * result through the getters after InitDialog returns.
  */
+using TORDEREL.IXVORO;
 using TORDEREL.IXVORO.Contracts;
 using TORDEREL.IXVORO.ServiceLib;
 
