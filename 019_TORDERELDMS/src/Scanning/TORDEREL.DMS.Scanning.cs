@@ -170,6 +170,32 @@ namespace TORDEREL.DMS.Scanning
 
         #endregion
         /// <summary>
+        /// Builds the controls, fetches the services and creates the image and TWAIN objects; the
+        /// TWAIN events drive the scan. Without the TWAIN component m_objTwain stays null, which
+        /// Load reports.
+        /// </summary>
+        public ScanForm()
+        {
+            InitializeComponent();
+            myRegistry = (IMyRegistry)MyServiceProvider.getInstance().GetService(typeof(IMyRegistry));
+            myComponent = (IMyComponent)MyServiceProvider.getInstance().GetService(typeof(IMyComponent));
+            m_objImage = new ImgX6.ImgXClass();
+            try
+            {
+                m_objTwain = new ImgXTwainClass();
+                m_objTwain.ImageAcquired += new __ImgXTwain_ImageAcquiredEventHandler(OnImageAcquired);
+                m_objTwain.AcquireFinished += new __ImgXTwain_AcquireFinishedEventHandler(OnAcquireFinished);
+                m_objTwain.AcquireCanceled += new __ImgXTwain_AcquireCanceledEventHandler(OnAcquireCanceled);
+                m_objTwain.TwainError += new __ImgXTwain_TwainErrorEventHandler(OnTwainError);
+                m_objTwain.CanCloseTwain += new __ImgXTwain_CanCloseTwainEventHandler(OnCanCloseTwain);
+            }
+            catch (System.Exception e1)
+            {
+                ScanLog.WriteLog("Exception: " + e1.Message);
+                m_objTwain = null;
+            }
+        }
+        /// <summary>
         /// Creates and lays out all controls and wires their events. The checked states set here
         /// (Normal, black-and-white, feeder) apply until initScanDialog loads the stored options,
         /// and the CheckedChanged handlers wired here keep txtDPI and the stapling rule in step
@@ -868,7 +894,8 @@ namespace TORDEREL.DMS.Scanning
         }
         /// <summary>
         /// Exports the whole ImgX image to filename as TIFF; the multi-page argument follows the
-        /// stapling check box. In colour mode Packbits is set as TIF compression before the export.
+        /// stapling check box. Black-and-white is saved as G4, colour as a Packbits-compressed colour
+        /// TIFF.
         /// Always returns true; failures surface as exceptions from the export call.
         /// </summary>
         private bool saveImage(ref ImgX6.ImgX myImage, string filename)
@@ -876,7 +903,7 @@ namespace TORDEREL.DMS.Scanning
             if (optFarbe.Checked)
             {
                 myImage.TIFCompression = ImgX6.ImgX_TIFCompressionTypes.ImgXc_TIF_Packbits;
-                myImage.Export.ToFile(filename, ImgX6.ImgX_FileSaveTypes.ImgXn_Tiff_G4, 0, chkMultiTiff.Checked);
+                myImage.Export.ToFile(filename, ImgX6.ImgX_FileSaveTypes.imgTIFF, 0, chkMultiTiff.Checked);
             }
             else
             {
@@ -1176,7 +1203,7 @@ namespace TORDEREL.DMS.Scanning
                     if (txtScanner.Text.Trim().Length == 0)
                     {
                         System.Windows.Forms.Cursor.Current = System.Windows.Forms.Cursors.Default;
-                        MessageSingleton.getInstance().ShowErrorBox("Scanner verfügbar");
+                        MessageSingleton.getInstance().ShowErrorBox(LR.strScannerUnAvailable);
                         Close();
                     }
                     else
@@ -1235,15 +1262,15 @@ namespace TORDEREL.DMS.Scanning
             ScanLog.DeleteIndent();
         }
         /// <summary>
-        /// Releases the TWAIN and image COM objects; the fields still hold references afterwards,
+        /// Releases the TWAIN and image objects where they are COM objects; the fields still hold references afterwards,
         /// so nothing may use them after this point.
         /// </summary>
         private void Scaneinstellung_Closed(object sender, System.EventArgs e)
         {
             ScanLog.AddIndent();
             ScanLog.WriteLog("--> Scaneinstellung::Scaneinstellung_Closed");
-            Marshal.ReleaseComObject(m_objTwain);
-            Marshal.ReleaseComObject(m_objImage);
+            if (m_objTwain != null && Marshal.IsComObject(m_objTwain)) Marshal.ReleaseComObject(m_objTwain);
+            if (m_objImage != null && Marshal.IsComObject(m_objImage)) Marshal.ReleaseComObject(m_objImage);
             ScanLog.WriteLog("<-- Scaneinstellung::Scaneinstellung_Closed");
             ScanLog.DeleteIndent();
         }
@@ -1360,10 +1387,12 @@ namespace TORDEREL.DMS.Scanning
                 if ("".Equals(txtBerater.Text) || "".Equals(txtMandant.Text) || "".Equals(txtBelegtypen.Text))
                 {
                     MessageSingleton.getInstance().ShowErrorBox("Sie haben noch keinen Berater, Mandant bzw. Belegtyp ausgewählt!");
+                    ScanAbgebrochen();
                     return;
                 }
                 if (m_objTwain == null)
                 {
+                    ScanAbgebrochen();
                     return;
                 }
                 ScanLog.AddIndent();
@@ -1443,16 +1472,28 @@ namespace TORDEREL.DMS.Scanning
             }
             catch (System.Exception e1)
             {
-                // Any setup failure closes the session and shows the message.
+                // Any setup failure closes the session, shows the message and reports an abort.
                 m_objTwain.CloseTwain();
                 ScanLog.WriteLog("Exception: " + e1.Message);
                 MessageSingleton.getInstance().ShowErrorBox(e1.Message);
+                ScanAbgebrochen();
                 return;
             }
             finally
             {
                 ScanLog.WriteLog("<-- Scaneinstellung::cmdOK_Click");
                 ScanLog.DeleteIndent();
+            }
+        }
+        /// <summary>
+        /// Reports SCANNING_ABBORT when OK ends without starting a scan, so a caller waiting for
+        /// OnScanningFinished (ScanDirect) stops waiting.
+        /// </summary>
+        private void ScanAbgebrochen()
+        {
+            if (OnScanningFinished != null)
+            {
+                OnScanningFinished(this, new LeaveIndexMaskEventArgs(SCANNING_ABBORT));
             }
         }
         /// <summary>
@@ -2156,11 +2197,11 @@ namespace TORDEREL.DMS.Scanning
                 }
                 string argument = getScanOptions();
 
-                // Argument order: order id, option string, adviser, client, quoted receipt type,
-                // quoted shortcut name; the quotes keep parts with spaces together. Example: order
-                // 7, options 0000000, adviser 1001, client 20, type Kasse gives 7 0000000 1001 20
-                // "Kasse" followed by the quoted name.
-                argument = objDocument.AuftragsID + " " + argument + " " + objDocument.Berater + " " + objDocument.Mandant + " \"" + objDocument.Belegtyp + "\" \"" + strname + "\"";
+                // Argument order as Scan.exe reads its five arguments: option string, adviser,
+                // client, quoted receipt type, quoted shortcut name; the quotes keep parts with
+                // spaces together. Example: options 0000000, adviser 1001, client 20, type Kasse
+                // gives 0000000 1001 20 "Kasse" followed by the quoted name.
+                argument = argument + " " + objDocument.Berater + " " + objDocument.Mandant + " \"" + objDocument.Belegtyp + "\" \"" + strname + "\"";
                 initialPath = getAllUser("Desktop");
                 if (myComponent == null)
                 {
