@@ -100,6 +100,7 @@ namespace Scan.Tests
                 try { Get<IBelegtransferScanning>().DesktopScan(null, "1001", "20", belegtyp, "Scan"); }
                 catch (Exception e) { fehler = e; }
             });
+            t.IsBackground = true;
             t.SetApartmentState(ApartmentState.STA);
             t.Start();
             bool beendet = t.Join(TimeSpan.FromSeconds(60));
@@ -175,6 +176,13 @@ namespace Scan.Tests
             Assert.True(scan.DesktopScan(scan.Scanner(), "0010000", "Leer"));
             string ziel = scan.Ziel("Leer");
             Assert.False(Directory.Exists(ziel) && Directory.GetFiles(ziel).Length > 0);
+        }
+
+        [Fact]
+        public void DesktopScan_without_a_scanner_folder_ends_in_the_error_path()
+        {
+            Assert.True(scan.DesktopScan(Path.Combine(scan.Temp, "kein-scanner"), "0010000", "Ohne"));
+            Assert.False(Directory.Exists(scan.Ziel("Ohne")));
         }
     }
 }
