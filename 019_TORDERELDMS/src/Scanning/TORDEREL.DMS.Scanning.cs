@@ -1262,8 +1262,8 @@ namespace TORDEREL.DMS.Scanning
             ScanLog.DeleteIndent();
         }
         /// <summary>
-        /// Releases the TWAIN and image objects where they are COM objects; the fields still hold references afterwards,
-        /// so nothing may use them after this point.
+        /// Releases the TWAIN and image objects where they are COM objects; the fields still hold
+        /// references afterwards, so nothing may use them after this point.
         /// </summary>
         private void Scaneinstellung_Closed(object sender, System.EventArgs e)
         {
