@@ -38,7 +38,7 @@ namespace TORDEREL.DMS
 				TORDEREL.DMS.Scanning.Scanning s = new TORDEREL.DMS.Scanning.Scanning();
 				// Counted before the scan so it marks where the new files start in the sorted
 				// list.
-				int imageCount = System.IO.Directory.GetFiles(m_strPath,"*.tif").Length;
+				int imageCount = System.IO.Directory.Exists(m_strPath) ? System.IO.Directory.GetFiles(m_strPath,"*.tif").Length : 0;
 				if(s.ScanDialog(this,false,true,false,e.getVerschlagwortungFach()))
 				{
 					m_objSchablone=e.getVerschlagwortungFach();
@@ -140,8 +140,8 @@ namespace TORDEREL.DMS
 		/// <summary>
 		/// Deletes the selected receipts. It works out which item to select afterwards, removes the
 		/// items, selects that item (or the first one) and refreshes, and only then deletes the
-		/// files. The second test decides the result: m_intAktIndex ends as 0 when more than one
-		/// item exists and the first selected item has indexing, else -1.
+		/// files: the item before the first selected one, or, when the first item is selected, the
+		/// first remaining one.
 		/// </summary>
 		private void thumbnail1_OnDeleteSelectedItemsHandler(object source, TORDEREL.DMS.Scanning.DeleteSelectedItemsEventArgs e)
 		{
@@ -160,7 +160,7 @@ namespace TORDEREL.DMS
 						((ThumbnailItemWithDdma)thumbnail1.ThumbnailList.Items[hindex-1]).IndexingObject=(VerschlagwortungFach)((ThumbnailItemWithDdma)thumbnail1.ThumbnailList.Items[hindex]).IndexingObject.Clone();
 					}
 				}
-				if(thumbnail1.ThumbnailList.Items.Count>1)
+				else if(thumbnail1.ThumbnailList.Items.Count>1)
 				{
 					if(((ThumbnailItemWithDdma)thumbnail1.ThumbnailList.Items[hindex]).IndexingObject==null)
 						m_intAktIndex=-1;
@@ -299,7 +299,7 @@ namespace TORDEREL.DMS
 					catch(Exception ex)
 					{
 						ScanLog.WriteLog("Exception: "+ex.Message);
-						MessageSingleton.getInstance().ShowErrorBox("Die Datei:\r\n"+m_strPath+filenames[i]+" konnte nicht gelöscht werden!","TORDEREL Scan-Modul V.3.2");
+						MessageSingleton.getInstance().ShowErrorBox("Die Datei:\r\n"+m_strPath+filenames[i]+" konnte nicht verschoben werden!","TORDEREL Scan-Modul V.3.2");
 						setAllVisible(true);
 						LoadThumbnailList();
 						break;

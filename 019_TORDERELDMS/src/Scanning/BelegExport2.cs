@@ -383,9 +383,9 @@ namespace TORDEREL.DMS.Scanning
 					txtZielVerzeichnis.Focus();
 					return;
 				}
-				// Exact, case-sensitive string comparison, so only an identical spelling of the
-				// source folder is rejected.
-				if (m_QuellDir.Equals(txtZielVerzeichnis.Text))  
+				// Compared without case, trailing separator and separator kind, as the folder
+				// browser gives the path without the source folder's trailing backslash.
+				if (m_QuellDir.Replace('/', '\\').TrimEnd('\\').ToLower().Equals(txtZielVerzeichnis.Text.Replace('/', '\\').TrimEnd('\\').ToLower()))  
 				{
 					MessageSingleton.getInstance().ShowErrorBox("Das Zielverzeichnis entspricht dem Quellverzeichnis. Bitte wählen Sie ein anderes Verzeichnis!");
 					txtZielVerzeichnis.Focus();
@@ -428,9 +428,11 @@ namespace TORDEREL.DMS.Scanning
 							File.Delete(m_QuellDir + "\\" + file);
 							// noch Thumbnail löschen
 							m_isExported = true;
-							string thumbName = m_QuellDir + "\\thumb\\";
+							string thumbName = m_QuellDir + "\\thumb\\" + file;
 							if (File.Exists(thumbName))
 								File.Delete(thumbName);
+							if (File.Exists(m_QuellDir + file + ".idt"))
+								File.Delete(m_QuellDir + file + ".idt");
 						}
 					}
 					catch (Exception ex)

@@ -297,9 +297,9 @@ namespace TORDEREL.DMS.Scanning
 
                 lstBestand.Items.Clear(); 
 
-				// The path is built by plain concatenation, so the data directory string must end
-				// with a separator.
-				string sourceDir = myComponent.getDataDir() + "scan";
+				// The configured scan folder (IXVORO.INI SCANDIR, else the data folder's scan
+				// folder), where the tray's stacks lie.
+				string sourceDir = myComponent.getScanBasisDir();
 
 				ScanDirectory dirWalker = new ScanDirectory();
 				dirWalker.DirectoryEvent += new ScanDirectory.DirectoryEventHandler(scanDirectory_DirectoryEvent);
