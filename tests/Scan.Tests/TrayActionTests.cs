@@ -1,0 +1,246 @@
+using System;
+using System.Collections;
+using System.Diagnostics;
+using System.IO;
+using System.Linq;
+using System.Net;
+using System.Net.Sockets;
+using System.Reflection;
+using System.Windows.Forms;
+using BitMiracle.LibTiff.Classic;
+using TORDEREL.IXVORO.Contracts;
+using TORDEREL.IXVORO.ServiceLib;
+using Xunit;
+
+// the fixtures set the user folders through process-wide environment variables
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+namespace Scan.Tests
+{
+    /// <summary>
+    /// The tray's actions, run in an application domain of their own over a temp copy of the run
+    /// folder (its own service provider and IXVORO.INI, apart from the other fixtures): the
+    /// program's parts loaded as Scan.exe loads them, message boxes recorded.
+    /// </summary>
+    public class Aktionen : MarshalByRefObject
+    {
+        private Assembly dms;
+
+        public void Laden()
+        {
+            string prog = AppDomain.CurrentDomain.BaseDirectory;
+            foreach (string dll in new[] { "TORDEREL.IXVORO.Logging.dll", "TORDEREL.IXVORO.Common.dll", "TORDEREL.DMS.Scanning.dll", "TORDEREL.IXVORO.Http.dll" })
+                MyServiceProvider.getInstance().LoadDll(prog, dll);
+            AppDomain.CurrentDomain.GetAssemblies().First(a => a.GetName().Name == "TORDEREL.IXVORO.Common")
+                .GetType("TORDEREL.IXVORO.MessageSingleton").GetField("message", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, new Meldungen());
+            dms = AppDomain.CurrentDomain.GetAssemblies().First(a => a.GetName().Name == "TORDEREL.DMS.Scanning");
+        }
+
+        public string ScanDir(string berater, string mandant, string typ) =>
+            ((IMyComponent)MyServiceProvider.getInstance().GetService(typeof(IMyComponent))).getScanDir("", berater, mandant, "", typ);
+
+        private object Neu(string typ) => Activator.CreateInstance(dms.GetType(typ));
+
+        private static object Rufe(object o, string name, params object[] args) =>
+            o.GetType().GetMethod(name, BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Instance).Invoke(o, args);
+
+        private static void Setze(object o, string feld, Action<object> was) =>
+            was(o.GetType().GetField(feld, BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Instance).GetValue(o));
+
+        public void Binden(string[] dateien) => Rufe(Neu("TORDEREL.DMS.Scanning.Imaging"), "BindAll", new ArrayList(dateien));
+
+        public string[] Trennen(string datei) => ((ArrayList)Rufe(Neu("TORDEREL.DMS.Scanning.Imaging"), "Unbind", datei)).Cast<string>().ToArray();
+
+        public void Ablegen(string datei, string zielDir) =>
+            dms.GetType("TORDEREL.IXVORO.Base.IxvoroBase").GetMethod("MoveFile").Invoke(null, new object[] { datei, zielDir });
+
+        /// <summary>BelegExport2 as the tray fills it, "Quelldateien löschen" ticked, Exportieren.</summary>
+        public void Exportieren(string quellDir, string[] namen, string zielDir)
+        {
+            using (Form f = (Form)Neu("TORDEREL.DMS.Scanning.BelegExport2"))
+            {
+                Rufe(f, "Init", "1001", "20", "Export", quellDir, namen);
+                Setze(f, "txtZielVerzeichnis", t => ((TextBox)t).Text = zielDir);
+                Setze(f, "chkDeleteQuelle", c => ((CheckBox)c).Checked = true);
+                Rufe(f, "btnExportieren_Click", null, EventArgs.Empty);
+            }
+        }
+
+        public void Importieren(string quelle, string zielDir)
+        {
+            using (Form f = (Form)Neu("TORDEREL.DMS.Scanning.BelegImport"))
+            {
+                Rufe(f, "Init", "1001", "20", "Import", zielDir, quelle);
+                Rufe(f, "Importieren");
+            }
+        }
+
+        /// <summary>The send dialog with only the stack of the given folder ticked, Senden.</summary>
+        public bool Senden(string stapelDir)
+        {
+            using (Form f = (Form)Neu("TORDEREL.DMS.Scanning.ScanDirectoryViewForm"))
+            {
+                Rufe(f, "initDialog", true);
+                Setze(f, "lstStapel", l =>
+                {
+                    foreach (ListViewItem lvi in ((ListView)l).Items)
+                        lvi.Checked = Path.GetFullPath((string)lvi.Tag).TrimEnd('/') == Path.GetFullPath(stapelDir.Replace('\\', '/')).TrimEnd('/');
+                });
+                Rufe(f, "Senden");
+                return (bool)f.GetType().GetField("bAbbrechen").GetValue(f);
+            }
+        }
+    }
+
+    public class AktionenUmgebung : IDisposable
+    {
+        public readonly string Temp = Path.Combine(Path.GetTempPath(), "TrayActionTests-" + Guid.NewGuid().ToString("N"));
+        public readonly string Store;
+        public readonly Aktionen Aktionen;
+        private readonly Process server;
+        private readonly AppDomain domain;
+
+        public AktionenUmgebung()
+        {
+            string dir = Path.GetDirectoryName(new Uri(typeof(AktionenUmgebung).Assembly.CodeBase).LocalPath);
+            while (!File.Exists(Path.Combine(dir, "run", "TORDEREL.DMS.Scanning.dll")))
+                dir = Path.GetDirectoryName(dir);
+            string run = Path.Combine(dir, "run"), prog = Path.Combine(Temp, "prog");
+            // the other fixtures' parts in this domain, loaded before the second domain starts (loaded
+            // after it, their services were not found)
+            AppDomain.CurrentDomain.AssemblyResolve += (s, e) =>
+            {
+                string file = Path.Combine(run, new AssemblyName(e.Name).Name + ".dll");
+                return File.Exists(file) ? Assembly.LoadFrom(file) : null;
+            };
+            foreach (string dll in new[] { "TORDEREL.IXVORO.Logging.dll", "TORDEREL.IXVORO.Common.dll", "TORDEREL.DMS.Scanning.dll" })
+                MyServiceProvider.getInstance().LoadDll(run, dll);
+            Store = Path.Combine(Temp, "store");
+            Directory.CreateDirectory(prog);
+            foreach (string f in Directory.GetFiles(run).Where(f => f.EndsWith(".dll") || f.EndsWith(".config") || f.EndsWith(".so")))
+                File.Copy(f, Path.Combine(prog, Path.GetFileName(f)));
+
+            TcpListener free = new TcpListener(IPAddress.Loopback, 0);
+            free.Start();
+            int port = ((IPEndPoint)free.LocalEndpoint).Port;
+            free.Stop();
+            server = Process.Start(new ProcessStartInfo("mono", "TORDEREL.IXVORO.StandInServer.exe " + port + " \"" + Store + "\"")
+            {
+                WorkingDirectory = run, UseShellExecute = false, RedirectStandardOutput = true
+            });
+            Assert.StartsWith("READY", server.StandardOutput.ReadLine());
+            File.WriteAllText(Path.Combine(prog, "IXVORO.INI"), "[IXVORO]\nURL=http://127.0.0.1:" + port + "/ibw/servlet/Upload\n"
+                + "URLWS=http://127.0.0.1:" + port + "/ibwWS2/services/IbwWSService\nUSEEMPTYPROXY=1\n");
+            Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", Path.Combine(Temp, "config"));
+            Environment.SetEnvironmentVariable("XDG_DATA_HOME", Path.Combine(Temp, "local"));
+            Environment.SetEnvironmentVariable("IXVORO_SMARTCARD_CERT", Path.Combine(dir, "stubs", "native", "smartcard-test.der"));
+
+            domain = AppDomain.CreateDomain("TrayActionTests", null, new AppDomainSetup { ApplicationBase = prog });
+            Aktionen = (Aktionen)domain.CreateInstanceFromAndUnwrap(typeof(Aktionen).Assembly.Location, typeof(Aktionen).FullName);
+            Aktionen.Laden();
+        }
+
+        public void Dispose()
+        {
+            AppDomain.Unload(domain);
+            server.Kill();
+            server.WaitForExit();
+            Directory.Delete(Temp, true);
+        }
+    }
+
+    public class TrayActionTests : IClassFixture<AktionenUmgebung>
+    {
+        private readonly AktionenUmgebung u;
+
+        public TrayActionTests(AktionenUmgebung u)
+        {
+            this.u = u;
+        }
+
+        /// <summary>A stack folder of the scan folder holding single-page TIFFs b1.tif, b2.tif, ...</summary>
+        private string Stapel(string berater, string mandant, string typ, int anzahl)
+        {
+            string dir = u.Aktionen.ScanDir(berater, mandant, typ);
+            Directory.CreateDirectory(dir);
+            for (int i = 1; i <= anzahl; i++)
+                using (Tiff tif = Tiff.Open(dir + "b" + i + ".tif", "w"))
+                {
+                    tif.SetField(TiffTag.IMAGEWIDTH, 120);
+                    tif.SetField(TiffTag.IMAGELENGTH, 160);
+                    tif.SetField(TiffTag.BITSPERSAMPLE, 8);
+                    tif.SetField(TiffTag.SAMPLESPERPIXEL, 3);
+                    tif.SetField(TiffTag.PHOTOMETRIC, Photometric.RGB);
+                    tif.SetField(TiffTag.PLANARCONFIG, PlanarConfig.CONTIG);
+                    tif.SetField(TiffTag.ROWSPERSTRIP, 160);
+                    tif.SetField(TiffTag.XRESOLUTION, 200.0);
+                    tif.SetField(TiffTag.YRESOLUTION, 200.0);
+                    tif.SetField(TiffTag.RESOLUTIONUNIT, ResUnit.INCH);
+                    byte[] zeile = Enumerable.Repeat((byte)(i * 60), 360).ToArray();
+                    for (int y = 0; y < 160; y++) tif.WriteScanline(zeile, y);
+                }
+            return dir;
+        }
+
+        private static int Seiten(string file)
+        {
+            using (Tiff tif = Tiff.Open(file, "r")) return tif.NumberOfDirectories();
+        }
+
+        [Fact]
+        public void Merge_gives_one_two_page_tiff_and_split_gives_two_again()
+        {
+            string dir = Stapel("1001", "20", "Binden", 2);
+            u.Aktionen.Binden(new[] { dir + "b1.tif", dir + "b2.tif" });
+            Assert.Equal(2, Seiten(dir + "b1.tif"));
+
+            string[] teile = u.Aktionen.Trennen(dir + "b1.tif");
+            Assert.Equal(2, teile.Length);
+            Assert.All(teile, t => Assert.Equal(1, Seiten(t)));
+        }
+
+        [Fact]
+        public void Move_to_another_clients_folder_takes_the_idt_along()
+        {
+            string dir = Stapel("1001", "20", "Ablegen", 1), ziel = u.Aktionen.ScanDir("1001", "21", "Ablegen");
+            File.WriteAllText(dir + "b1.tif.idt", "<index/>");
+            u.Aktionen.Ablegen(dir + "b1.tif", ziel);
+            Assert.True(File.Exists(ziel + "b1.tif"));
+            Assert.True(File.Exists(ziel + "b1.tif.idt"));
+            Assert.Empty(Directory.GetFiles(dir));
+        }
+
+        [Fact]
+        public void Export_with_delete_sources_leaves_the_source_folder_empty()
+        {
+            string dir = Stapel("1001", "20", "Export", 2), ziel = Path.Combine(u.Temp, "export");
+            File.WriteAllText(dir + "b1.tif.idt", "<index/>");
+            Directory.CreateDirectory(dir + "thumb");
+            File.WriteAllText(dir + "thumb\\b1.tif", "thumb");
+            u.Aktionen.Exportieren(dir, new[] { "b1.tif", "b2.tif" }, ziel);
+            Assert.Equal(new[] { "b1.tif", "b2.tif" }, Directory.GetFiles(ziel).Select(Path.GetFileName).OrderBy(n => n));
+            Assert.Empty(Directory.GetFiles(dir, "*", SearchOption.AllDirectories));
+        }
+
+        [Fact]
+        public void Import_copies_a_folders_receipts_in()
+        {
+            string quelle = Path.Combine(u.Temp, "import"), ziel = u.Aktionen.ScanDir("1001", "20", "Import");
+            Directory.CreateDirectory(quelle);
+            File.WriteAllText(Path.Combine(quelle, "x1.tif"), "II*");
+            File.WriteAllText(Path.Combine(quelle, "x2.tif"), "II*");
+            u.Aktionen.Importieren(quelle, ziel);
+            Assert.Equal(new[] { "x1.tif", "x2.tif" }, Directory.GetFiles(ziel).Select(Path.GetFileName).OrderBy(n => n));
+        }
+
+        [Fact]
+        public void Sending_a_scan_folder_of_two_receipts_reaches_the_server()
+        {
+            string dir = Stapel("12345", "1", "Rechnungseingang", 2);
+            Assert.False(u.Aktionen.Senden(dir));
+            string[] felder = Directory.GetFiles(u.Store, "*.fields.txt").Select(File.ReadAllText).ToArray();
+            Assert.Equal(2, felder.Length);
+            Assert.All(felder, f => Assert.Contains("BELEGTYP=Rechnungseingang\n", f.Replace("\r", "")));
+        }
+    }
+}
