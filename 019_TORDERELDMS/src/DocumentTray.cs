@@ -319,7 +319,10 @@ namespace TORDEREL.DMS
 				ProgressManager.ShowProgressDialog(null);
 				Application.DoEvents();
 				DirectoryInfo di= new DirectoryInfo(m_strPath);
-				foreach(FileInfo fi in di.GetFiles("*.tif"))
+				FileInfo[] files = di.GetFiles("*.tif");
+				// Sorted by name as IxvoroBase.getDirSorted sorts: the directory order is not defined everywhere.
+				Array.Sort(files, delegate(FileInfo a, FileInfo b) { return string.Compare(a.Name, b.Name, StringComparison.OrdinalIgnoreCase); });
+				foreach(FileInfo fi in files)
 				{
 					// Only *.tif files without the System attribute are listed; the thumb
 					// subfolder is not searched, since GetFiles reads only the top directory.
@@ -403,7 +406,9 @@ namespace TORDEREL.DMS
 		/// </summary>
 		private System.Drawing.Image createThumbnail(System.IO.FileInfo datei)
 		{
-			string strThumbnail = m_strPath+"thumb\\"+datei.Name;
+			// From the file's own folder: System.Drawing reads and writes the cache under exactly
+			// this name, without the path mapping that the managed file calls get under Mono.
+			string strThumbnail = System.IO.Path.Combine(System.IO.Path.Combine(datei.DirectoryName,"thumb"),datei.Name);
 			Image thumb = null;
 			Image bmp = null;
 			try 
@@ -458,7 +463,7 @@ namespace TORDEREL.DMS
 		/// </summary>
 		private System.Drawing.Image createThumbnail_Atalasoft(System.IO.FileInfo datei)
 		{
-			string strThumbnail = m_strPath+"thumb\\"+datei.Name;
+			string strThumbnail = System.IO.Path.Combine(System.IO.Path.Combine(datei.DirectoryName,"thumb"),datei.Name);
 			try 
 			{
 				if(File.Exists(strThumbnail))
@@ -1154,8 +1159,8 @@ namespace TORDEREL.DMS
 				
 				// Pending edits belong to the items that were selected before
 				// (OldSelectedIndices). Yes accepts them: each is marked indexed, its backup is
-				// dropped, and the first one's data becomes the template and is written for that
-				// file. Any other answer restores each item from IndexingBackup with the backup's
+				// dropped and its data is written to its file; the first one's data becomes the
+				// template. Any other answer restores each item from IndexingBackup with the backup's
 				// indexed flag.
 				if(verschlagwortung1.StateChanged)
 				{
@@ -1167,11 +1172,11 @@ namespace TORDEREL.DMS
 							((ThumbnailItemWithDdma)thumbnail1.ThumbnailList.Items[i]).IndexingObject.IndexingBackup=null;
 							((ThumbnailItemWithDdma)thumbnail1.ThumbnailList.Items[i]).IndexingObject.IndexingExecuted=true;
 							thumbnail1.ThumbnailList.Items[i].StateImageIndex=0;
+							((ThumbnailItemWithDdma)thumbnail1.ThumbnailList.Items[i]).IndexingObject.WriteFile(m_strPath+thumbnail1.ThumbnailList.Items[i].Text);
 						}
 						// OldSelectedIndices holds the indexes as objects, so the first one is
 						// turned into an int through its text form.
 						m_objSchablone = (VerschlagwortungFach)((ThumbnailItemWithDdma)thumbnail1.ThumbnailList.Items[int.Parse(verschlagwortung1.OldSelectedIndices[0].ToString(),CultureInfo.InvariantCulture)]).IndexingObject.Clone();
-						m_objSchablone.WriteFile(m_strPath+thumbnail1.ThumbnailList.Items[int.Parse(verschlagwortung1.OldSelectedIndices[0].ToString(),CultureInfo.InvariantCulture)].Text);
 						this.cmdDMS.Enabled=true;
 					}
 					else

@@ -1,7 +1,8 @@
 /*
  * Base of VerschlagwortungFach: the indexing fields of one document as string values under string
  * keys, in the order they were added. WriteFile stores them beside a receipt as <file>.idt (XML),
- * ReadFile loads such a file back; a missing .idt leaves the values as they are.
+ * ReadFile loads such a file back and marks the indexing as done; a missing .idt leaves the values
+ * as they are.
  */
 using System;
 using System.Collections.Specialized;
@@ -62,6 +63,10 @@ namespace TORDEREL.DMS.Scanning
 			doc.Load(tifPath + ".idt");
 			foreach (XmlElement e in doc.DocumentElement.SelectNodes("Feld"))
 				m_values[e.GetAttribute("Name")] = e.InnerText;
+			// a stored indexing counts as done (the tray keeps it in a multiple selection)
+			VerschlagwortungFach fach = this as VerschlagwortungFach;
+			if (fach != null)
+				fach.CheckIndexing();
 		}
 	}
 }

@@ -753,7 +753,7 @@ namespace TORDEREL.DMS.Scanning
 			this.dateTimePickerBelegdatum.Visible = ((bool)(resources.GetObject("dateTimePickerBelegdatum.Visible")));
 			this.dateTimePickerBelegdatum.KeyPress += new System.Windows.Forms.KeyPressEventHandler(this.Verschlagwortung1_PlusKeyMethod);
 			this.dateTimePickerBelegdatum.KeyUp += new System.Windows.Forms.KeyEventHandler(this.Verschlagwortung_KeyUp);
-			this.dateTimePickerBelegdatum.KeyDown += new System.Windows.Forms.KeyEventHandler(this.Verschlagwortung_KeyUp);
+			this.dateTimePickerBelegdatum.KeyDown += new System.Windows.Forms.KeyEventHandler(this.Verschlagwortung_KeyDown);
 			this.dateTimePickerBelegdatum.Leave += new System.EventHandler(this.dateTimePickerBelegdatum_Leave);
 			this.dateTimePickerBelegdatum.ValueChanged += new System.EventHandler(this.dateTimePickerBelegdatum_ValueChanged);
 			// 
