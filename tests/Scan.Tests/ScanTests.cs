@@ -116,7 +116,15 @@ namespace Scan.Tests
         }
     }
 
-    public class ScanTests : IClassFixture<ScanFolder>
+    /// <summary>
+    /// The test classes of the scan module share one ScanFolder and run one after another: the
+    /// parts are loaded once per process and keep the folders of the first load.
+    /// </summary>
+    [CollectionDefinition("Scan")]
+    public class ScanCollection : ICollectionFixture<ScanFolder> { }
+
+    [Collection("Scan")]
+    public class ScanTests
     {
         private readonly ScanFolder scan;
 

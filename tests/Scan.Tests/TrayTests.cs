@@ -15,7 +15,8 @@ namespace Scan.Tests
     /// The document tray as IBelegtransferScanning.ShowDocumentTray opens it, driven on its own
     /// window thread: list, indexing (Übernehmen) and the reload of the indexing.
     /// </summary>
-    public class TrayTests : IClassFixture<ScanFolder>
+    [Collection("Scan")]
+    public class TrayTests
     {
         private readonly ScanFolder scan;
 
@@ -92,10 +93,10 @@ namespace Scan.Tests
         [Fact]
         public void The_tray_lists_the_tiffs_of_the_stack_in_name_order_with_thumbnails()
         {
-            string dir = Stapel("Liste", "b.tif", "c.tif", "a.tif");
+            string dir = Stapel("Liste", "c.tif", "d.tif", "a.tif");
             string[] namen = null;
             Korb("Liste", korb => namen = Liste(korb).Items.Cast<ListViewItem>().Select(i => i.Text).ToArray());
-            Assert.Equal(new[] { "a.tif", "b.tif", "c.tif" }, namen);
+            Assert.Equal(new[] { "a.tif", "c.tif", "d.tif" }, namen);
             Assert.Equal(3, Directory.GetFiles(dir + "thumb").Length);
         }
 

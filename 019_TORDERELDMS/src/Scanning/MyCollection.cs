@@ -46,7 +46,9 @@ namespace TORDEREL.DMS.Scanning
 			{
 				XmlElement e = doc.CreateElement("Feld");
 				e.SetAttribute("Name", (string)entry.Key);
-				e.InnerText = Convert.ToString(entry.Value);
+				string value = Convert.ToString(entry.Value);
+				if (value.Length > 0)
+					e.InnerText = value;
 				root.AppendChild(e);
 			}
 			doc.Save(tifPath + ".idt");

@@ -47,6 +47,9 @@ namespace TORDEREL.DMS.Scanning
 			ThumbnailList.View = View.LargeIcon;
 			ThumbnailList.StateImageList = new ImageList();
 			ThumbnailList.StateImageList.Images.Add(IndexedMark());
+			// drawn here, since Mono's ListView shows no state image outside check boxes
+			ThumbnailList.OwnerDraw = true;
+			ThumbnailList.DrawItem += DrawItem;
 			ThumbnailList.SelectedIndexChanged += delegate
 			{
 				if (OnSelectedThumbnailChangedHandler != null)
@@ -83,6 +86,27 @@ namespace TORDEREL.DMS.Scanning
 				b.Click += click;
 			toolBar.Items.Add(b);
 			return b;
+		}
+
+		/// <summary>
+		/// Ein Eintrag: Vorschaubild (große Symbole), Name (markiert hinterlegt) und bei
+		/// StateImageIndex 0 das Häkchen "verschlagwortet" oben links.
+		/// </summary>
+		private void DrawItem(object sender, DrawListViewItemEventArgs e)
+		{
+			ListViewItem item = e.Item;
+			Rectangle icon = item.GetBounds(ItemBoundsPortion.Icon);
+			ImageList bilder = ThumbnailList.View == View.LargeIcon ? ThumbnailList.LargeImageList : ThumbnailList.SmallImageList;
+			if (bilder != null && item.ImageIndex >= 0 && item.ImageIndex < bilder.Images.Count)
+				bilder.Draw(e.Graphics, icon.Left + (icon.Width - bilder.ImageSize.Width) / 2, icon.Top, item.ImageIndex);
+			Rectangle text = item.GetBounds(ItemBoundsPortion.Label);
+			if (item.Selected)
+				e.Graphics.FillRectangle(SystemBrushes.Highlight, text);
+			TextRenderer.DrawText(e.Graphics, item.Text, ThumbnailList.Font, text,
+				item.Selected ? SystemColors.HighlightText : ThumbnailList.ForeColor,
+				TextFormatFlags.HorizontalCenter | TextFormatFlags.EndEllipsis | TextFormatFlags.SingleLine);
+			if (item.StateImageIndex >= 0 && item.StateImageIndex < ThumbnailList.StateImageList.Images.Count)
+				ThumbnailList.StateImageList.Draw(e.Graphics, icon.Left, icon.Top, item.StateImageIndex);
 		}
 
 		private static Bitmap IndexedMark()
@@ -127,6 +151,8 @@ namespace TORDEREL.DMS.Scanning
 		public void FillNumberOfObjects()
 		{
 			lblAnzahl.Text = ThumbnailList.Items.Count + " Beleg(e)";
+			// the tray calls this after each refresh: marks set since then get drawn
+			ThumbnailList.Invalidate(true);
 		}
 
 		public void setListeView(bool liste)
