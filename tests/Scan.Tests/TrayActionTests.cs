@@ -12,8 +12,6 @@ using TORDEREL.IXVORO.Contracts;
 using TORDEREL.IXVORO.ServiceLib;
 using Xunit;
 
-// the fixtures set the user folders through process-wide environment variables
-[assembly: CollectionBehavior(DisableTestParallelization = true)]
 
 namespace Scan.Tests
 {
@@ -106,7 +104,7 @@ namespace Scan.Tests
             while (!File.Exists(Path.Combine(dir, "run", "TORDEREL.DMS.Scanning.dll")))
                 dir = Path.GetDirectoryName(dir);
             string run = Path.Combine(dir, "run"), prog = Path.Combine(Temp, "prog");
-            // the other fixtures' parts in this domain, loaded before the second domain starts (loaded
+            // the collection's parts in this domain, loaded before the second domain starts (loaded
             // after it, their services were not found)
             AppDomain.CurrentDomain.AssemblyResolve += (s, e) =>
             {
@@ -131,6 +129,7 @@ namespace Scan.Tests
             Assert.StartsWith("READY", server.StandardOutput.ReadLine());
             File.WriteAllText(Path.Combine(prog, "IXVORO.INI"), "[IXVORO]\nURL=http://127.0.0.1:" + port + "/ibw/servlet/Upload\n"
                 + "URLWS=http://127.0.0.1:" + port + "/ibwWS2/services/IbwWSService\nUSEEMPTYPROXY=1\n");
+            string config = Environment.GetEnvironmentVariable("XDG_CONFIG_HOME"), data = Environment.GetEnvironmentVariable("XDG_DATA_HOME");
             Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", Path.Combine(Temp, "config"));
             Environment.SetEnvironmentVariable("XDG_DATA_HOME", Path.Combine(Temp, "local"));
             Environment.SetEnvironmentVariable("IXVORO_SMARTCARD_CERT", Path.Combine(dir, "stubs", "native", "smartcard-test.der"));
@@ -138,6 +137,9 @@ namespace Scan.Tests
             domain = AppDomain.CreateDomain("TrayActionTests", null, new AppDomainSetup { ApplicationBase = prog });
             Aktionen = (Aktionen)domain.CreateInstanceFromAndUnwrap(typeof(Aktionen).Assembly.Location, typeof(Aktionen).FullName);
             Aktionen.Laden();
+            // the user folders are taken at the load; the other fixtures' stay as they were
+            Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", config);
+            Environment.SetEnvironmentVariable("XDG_DATA_HOME", data);
         }
 
         public void Dispose()
@@ -149,6 +151,7 @@ namespace Scan.Tests
         }
     }
 
+    [Collection("Scan")]
     public class TrayActionTests : IClassFixture<AktionenUmgebung>
     {
         private readonly AktionenUmgebung u;

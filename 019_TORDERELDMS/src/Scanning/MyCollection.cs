@@ -1,7 +1,8 @@
 /*
  * Base of VerschlagwortungFach: the indexing fields of one document as string values under string
  * keys, in the order they were added. WriteFile stores them beside a receipt as <file>.idt (XML),
- * ReadFile loads such a file back; a missing .idt leaves the values as they are.
+ * ReadFile loads such a file back and marks the indexing as done; a missing .idt leaves the values
+ * as they are.
  */
 using System;
 using System.Collections.Specialized;
@@ -45,7 +46,9 @@ namespace TORDEREL.DMS.Scanning
 			{
 				XmlElement e = doc.CreateElement("Feld");
 				e.SetAttribute("Name", (string)entry.Key);
-				e.InnerText = Convert.ToString(entry.Value);
+				string value = Convert.ToString(entry.Value);
+				if (value.Length > 0)
+					e.InnerText = value;
 				root.AppendChild(e);
 			}
 			doc.Save(tifPath + ".idt");
@@ -62,6 +65,10 @@ namespace TORDEREL.DMS.Scanning
 			doc.Load(tifPath + ".idt");
 			foreach (XmlElement e in doc.DocumentElement.SelectNodes("Feld"))
 				m_values[e.GetAttribute("Name")] = e.InnerText;
+			// a stored indexing counts as done (the tray keeps it in a multiple selection)
+			VerschlagwortungFach fach = this as VerschlagwortungFach;
+			if (fach != null)
+				fach.CheckIndexing();
 		}
 	}
 }
