@@ -54,6 +54,10 @@ namespace TORDEREL.IXVORO.UPLOAD
 		/// Set while the list is filled, so the ItemChecked events of the fill do not save.
 		/// </summary>
 		private bool isFilling = false;
+		/// <summary>
+		/// Seconds a watcher waits after a new file before it sends it (settings).
+		/// </summary>
+		private int waitBelegZugang = new EinstellungObject().iWaittimeBelegZugang;
 
 		public BeraterMandant()
 		{
@@ -192,6 +196,10 @@ namespace TORDEREL.IXVORO.UPLOAD
 			{
 				EinstellungObject eo = (EinstellungObject)ObjectXMLSerializer.Load(new EinstellungObject(), file);
 				movePfad = eo.moveQuellPfad;
+				waitBelegZugang = eo.iWaittimeBelegZugang;
+				// the upload reads the handling of sent files only once, when it is created
+				IUpload upload = (IUpload)MyServiceProvider.getInstance().GetService(typeof(IUpload));
+				upload.toDoWithQuellDateien(eo.iTodoWithQuellPfad, eo.moveQuellPfad, false);
 			}
 		}
 
@@ -283,19 +291,8 @@ namespace TORDEREL.IXVORO.UPLOAD
 						MessageSingleton.getInstance().ShowWarningBox("Das Verzeichnisse: " + row.verzeichnis + " enthält entweder keine Dateien oder Dateien in einem nicht unterstützten Format!");
 						continue;
 					}
-					string sollHaben = "";
-					string debKred = "";
-					if (row.jobxml == Constanten.JOBXML_ERECHNUNG)
-					{
-						TOBelegtyp[] belegtypen = myComponent.ReadSavedBelegtypen(row.berater, row.mandant);
-						if (belegtypen != null)
-							foreach (TOBelegtyp t in belegtypen)
-								if (t.belegtypBezeichnung == row.kategorie)
-								{
-									sollHaben = t.sollHaben;
-									debKred = t.ocrDebKred;
-								}
-					}
+					string sollHaben, debKred;
+					getBelegtypKonten(row, out sollHaben, out debKred);
 					upload.StartDirUpload("BELEGTRANSFER", row.verzeichnis, "/t", row.berater, row.mandant, row.auftrag, row.kategorie,
 						sollHaben, debKred, row.jobxml, row.jobDetailXml, 0, fileCount, checkBigFiles(row));
 				}
@@ -306,6 +303,26 @@ namespace TORDEREL.IXVORO.UPLOAD
 			{
 				log.Log(LevTypes.Error, "btnSenden_Click(): ", ex);
 				MessageSingleton.getInstance().ShowErrorBox("Fehler beim Senden der Daten! " + ex.Message);
+			}
+		}
+
+		/// <summary>
+		/// The e-invoice accounts of the row's document type, from the saved document types.
+		/// </summary>
+		private void getBelegtypKonten(ListViewRow row, out string sollHaben, out string debKred)
+		{
+			sollHaben = "";
+			debKred = "";
+			if (row.jobxml == Constanten.JOBXML_ERECHNUNG)
+			{
+				TOBelegtyp[] belegtypen = myComponent.ReadSavedBelegtypen(row.berater, row.mandant);
+				if (belegtypen != null)
+					foreach (TOBelegtyp t in belegtypen)
+						if (t.belegtypBezeichnung == row.kategorie)
+						{
+							sollHaben = t.sollHaben;
+							debKred = t.ocrDebKred;
+						}
 			}
 		}
 
@@ -388,19 +405,98 @@ namespace TORDEREL.IXVORO.UPLOAD
 
 		#region Ueberwachung
 
+		/// <summary>
+		/// The folders this process watches, by folder, with their rows: stopDirWatching of any
+		/// instance finds them.
+		/// </summary>
+		private static Hashtable monitore = new Hashtable();
+		private static Hashtable auftraege = new Hashtable();
+		private NotifyIcon notifyIcon;
+
+		/// <summary>
+		/// Watch mode (/w): watches the folders of the ticked rows of the job list, as the
+		/// scheduled task sends them, until the tray icon's Beenden.
+		/// </summary>
 		public void InitUeberwachung()
 		{
-			log.Log(LevTypes.Information, "InitUeberwachung()");
+			ReadEinstellungen();
+			ArrayList rows = myComponent.ReadFileListe();
+			if (rows != null)
+				foreach (ListViewRow row in rows)
+					if (row.select)
+						startMonitor(row);
+			showNotifyIcon();
 		}
 
-		public void startDirWatching(string arg1, string arg2, string arg3, string arg4)
+		/// <summary>
+		/// /watchDir folder adviser client document-type: watches one folder under a new job id.
+		/// </summary>
+		public void startDirWatching(string verzeichnis, string berater, string mandant, string belegtyp)
 		{
-			log.Log(LevTypes.Information, "startDirWatching(): " + arg1 + ", " + arg2 + ", " + arg3 + ", " + arg4);
+			ReadEinstellungen();
+			ListViewRow row = new ListViewRow();
+			row.verzeichnis = verzeichnis;
+			row.berater = berater;
+			row.mandant = mandant;
+			row.kategorie = belegtyp;
+			row.auftrag = DateTime.Now.Ticks.ToString();
+			startMonitor(row);
+			showNotifyIcon();
 		}
 
-		public void stopDirWatching(string arg)
+		/// <summary>
+		/// Stops the watcher of the folder, if this process runs one.
+		/// </summary>
+		public void stopDirWatching(string verzeichnis)
 		{
-			log.Log(LevTypes.Information, "stopDirWatching(): " + arg);
+			Monitor monitor = (Monitor)monitore[verzeichnis];
+			ListViewRow row = (ListViewRow)auftraege[verzeichnis];
+			if (monitor == null)
+			{
+				log.Log(LevTypes.Information, "stopDirWatching(): " + verzeichnis + " wird in diesem Prozess nicht überwacht");
+				return;
+			}
+			monitore.Remove(verzeichnis);
+			auftraege.Remove(verzeichnis);
+			monitor.SignalStop();
+			ProtokollSingleton.getInstance().putEntry(row.berater, row.mandant, row.auftrag, Constanten.LEERZEILEN_UEBERWACHUNG_END);
+		}
+
+		private void startMonitor(ListViewRow row)
+		{
+			// the watcher thread would end the process on a missing folder
+			if (!Directory.Exists(row.verzeichnis))
+			{
+				log.Log(LevTypes.Error, "startMonitor(): Verzeichnis nicht vorhanden: " + row.verzeichnis);
+				return;
+			}
+			string sollHaben, debKred;
+			getBelegtypKonten(row, out sollHaben, out debKred);
+			monitore[row.verzeichnis] = new Monitor(new onDirChange(onDirChanged), row.berater, row.mandant, row.kategorie,
+				sollHaben, debKred, row.auftrag, row.verzeichnis, row.jobxml, row.jobDetailXml, waitBelegZugang * 1000);
+			auftraege[row.verzeichnis] = row;
+			ProtokollSingleton.getInstance().putEntry(row.berater, row.mandant, row.auftrag, Constanten.LEERZEILEN_UEBERWACHUNG_START);
+		}
+
+		/// <summary>
+		/// The watch mode's tray icon; Beenden stops the watchers and ends the message loop.
+		/// </summary>
+		private void showNotifyIcon()
+		{
+			notifyIcon = new NotifyIcon();
+			notifyIcon.Icon = this.Icon;
+			notifyIcon.Text = Constanten.LINK_TEXT_UEBERWACHUNG;
+			notifyIcon.ContextMenuStrip = new ContextMenuStrip();
+			notifyIcon.ContextMenuStrip.Items.Add("&Beenden", null, new EventHandler(this.mnuUeberwachungBeenden_Click));
+			notifyIcon.Visible = true;
+		}
+
+		private void mnuUeberwachungBeenden_Click(object sender, EventArgs e)
+		{
+			foreach (string verzeichnis in new ArrayList(monitore.Keys))
+				stopDirWatching(verzeichnis);
+			notifyIcon.Visible = false;
+			Application.Exit();
 		}
 
 		/// <summary>

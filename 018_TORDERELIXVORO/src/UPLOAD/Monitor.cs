@@ -342,15 +342,15 @@ namespace TORDEREL.IXVORO.UPLOAD
 	    }
 
 		/// <summary>
-		/// Holds the list lock while isReadyForRead runs with 20000, so watcher callbacks and
-		/// RemoveItem block meanwhile.
+		/// isReadyForRead tries once a second, here for up to 20 seconds, while the list lock is
+		/// held, so RemoveItem and RemoveAll block meanwhile.
 		/// </summary>
 		private bool isReadProtected(FileInfo FullPath) {
 			bool	bret;
 
 			lock (FileList.SyncRoot)
 			{
-				bret = FileUtilities.isReadyForRead(FullPath.FullName, 20000);
+				bret = FileUtilities.isReadyForRead(FullPath.FullName, 20);
 			}
 			return bret;
 		}
