@@ -1007,6 +1007,8 @@ namespace TORDEREL.IXVORO.UPLOAD
                     // Sends the folder under the current adviser, client, job id and document
                     // type, with the fixed context "CONTEXT-MENUE" and the switch "/d".
                     upload.StartDirUpload("CONTEXT-MENUE", txtDirectory.Text, "/d", txtBerater.Text, txtMandant.Text, auftragID, txtBelegtypen.Text, "", "",0, 0, 0, beleganzahl, false);
+                    // the progress window has closed with the upload: its protocol can be shown
+                    btnProtokoll.Enabled = logbuch.isVorhanden(txtBerater.Text, txtMandant.Text, auftragID);
 				}
 			}
 			catch (Exception eq)
