@@ -74,7 +74,14 @@ namespace App.Tests
         }
     }
 
-    public class AppTests : IClassFixture<Programm>, IDisposable
+    /// <summary>
+    /// One program folder for all test classes: its parts are loaded once per process.
+    /// </summary>
+    [CollectionDefinition("Programm")]
+    public class ProgrammCollection : ICollectionFixture<Programm> { }
+
+    [Collection("Programm")]
+    public class AppTests : IDisposable
     {
         private readonly Programm run;
         // a folder below the user's documents, so the dialogs don't ask about it

@@ -1,0 +1,167 @@
+using System;
+using System.Collections.Generic;
+using System.Diagnostics;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Threading;
+using System.Windows.Forms;
+using TORDEREL.IXVORO.Contracts;
+using Xunit;
+
+namespace App.Tests
+{
+    /// <summary>
+    /// Folder watching (/watchDir) and the send dialog of the SendTo shortcut (/d), started as
+    /// BelegTransfer.exe starts them, against the stand-in server.
+    /// </summary>
+    [Collection("Programm")]
+    public class WatchTests : IDisposable
+    {
+        private const string SendeDialog = "Alle Belege des Verzeichnisses übertragen";
+        private readonly Programm run;
+        // below the user's documents, so the dialog doesn't ask about the folder
+        private readonly string belege = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.Personal), "WatchTests-" + Guid.NewGuid().ToString("N"));
+
+        public WatchTests(Programm run)
+        {
+            this.run = run;
+            Directory.CreateDirectory(belege);
+        }
+
+        public void Dispose()
+        {
+            Directory.Delete(belege, true);
+            // AppTests counts the uploads in the store
+            foreach (string f in Directory.GetFiles(run.Store).Where(f => f.Contains("_watch.pdf") || f.Contains("_senden.pdf")))
+                File.Delete(f);
+        }
+
+        static object Field(object o, string name)
+        {
+            return o.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(o);
+        }
+
+        int Main(params string[] args)
+        {
+            Assembly exe = Assembly.LoadFrom(Path.Combine(run.Prog, "TORDEREL.IXVORO.BelegTransfer.exe"));
+            return (int)exe.GetType("TORDEREL.IXVORO.UPLOAD.IXVOROUploadApp").GetMethod("Main", BindingFlags.Static | BindingFlags.NonPublic).Invoke(null, new object[] { args });
+        }
+
+        /// <summary>
+        /// Runs act on a window thread; every window it opens is handed to onForm once shown.
+        /// </summary>
+        static void OnWindowThread(Action act, Action<Form> onForm)
+        {
+            Exception error = null;
+            Thread t = new Thread(() =>
+            {
+                HashSet<Form> seen = new HashSet<Form>(Application.OpenForms.Cast<Form>());
+                System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer { Interval = 300 };
+                timer.Tick += (s, e) =>
+                {
+                    foreach (Form f in Application.OpenForms.Cast<Form>().ToList())
+                        if (f.Visible && seen.Add(f))
+                            onForm(f);
+                };
+                timer.Start();
+                try { act(); }
+                catch (Exception e) { error = e; }
+                timer.Stop();
+            });
+            t.SetApartmentState(ApartmentState.STA);
+            t.Start();
+            Assert.True(t.Join(120000), "window thread hangs");
+            if (error != null) throw new Exception("on the window thread", error);
+        }
+
+        string[] Uploads()
+        {
+            return Directory.GetFiles(run.Store, "*.fields.txt").Select(f => File.ReadAllText(f).Replace("\r", "")).ToArray();
+        }
+
+        [Fact]
+        public void A_file_dropped_into_a_watched_folder_is_sent_and_moved_as_the_settings_say()
+        {
+            string ziel = Path.Combine(run.Temp, "gesendet");
+            Directory.CreateDirectory(ziel);
+            File.WriteAllText(run.DataDir + Constanten.EINSTELLUNGSDATA, "<Einstellungen><moveQuellPfad>" + ziel + "</moveQuellPfad>"
+                + "<iTodoWithQuellPfad>1</iTodoWithQuellPfad><iWaittimeBelegZugang>3</iWaittimeBelegZugang></Einstellungen>");
+            string beleg = Path.Combine(belege, "watch.pdf");
+            // a process of its own: it watches until it is ended
+            Process watcher = Process.Start(new ProcessStartInfo("mono", "TORDEREL.IXVORO.BelegTransfer.exe /watchDir \"" + belege + "\" 12345 1 Rechnungseingang")
+                { WorkingDirectory = run.Prog, UseShellExecute = false });
+            try
+            {
+                Thread.Sleep(5000);
+                File.WriteAllText(beleg, "%PDF-1.4 watch");
+                for (int i = 0; i < 60 && Directory.GetFiles(ziel, "watch.pdf", SearchOption.AllDirectories).Length == 0; i++)
+                    Thread.Sleep(1000);
+            }
+            finally
+            {
+                watcher.Kill();
+                watcher.WaitForExit();
+            }
+            string feld = Assert.Single(Uploads(), u => u.Contains("_DATEINAME=watch.pdf\n"));
+            Assert.Contains("BERATER=12345\nMANDANT=1\n", feld);
+            Assert.Contains("BELEGTYP=Rechnungseingang\n", feld);
+            Assert.False(File.Exists(beleg));
+            Assert.Single(Directory.GetFiles(ziel, "watch.pdf", SearchOption.AllDirectories));
+        }
+
+        [Fact]
+        public void The_send_dialog_restores_the_last_entry_and_sends_the_folder()
+        {
+            File.WriteAllText(Path.Combine(belege, "senden.pdf"), "%PDF-1.4 senden");
+            File.WriteAllText(Path.Combine(run.Get<IMyComponent>().getLogDir(), "BerMdtVerz.xml"), "<AuftragsListe><Berater>12345</Berater><Mandant>2</Mandant>"
+                + "<Verzeichnis>/anderes</Verzeichnis><Kategorie>Rechnungsausgang</Kategorie><AuftragsID>4714</AuftragsID></AuftragsListe>");
+            string[] eintrag = null;
+            bool protokoll = false;
+            OnWindowThread(() => Main("/d", belege), f =>
+            {
+                if (f.Text != SendeDialog)
+                    return; // the progress window closes with the upload
+                eintrag = new[] { "txtBerater", "txtMandant", "txtBelegtypen", "txtDirectory" }.Select(n => ((TextBox)Field(f, n)).Text).ToArray();
+                f.BeginInvoke(new MethodInvoker(() =>
+                {
+                    f.GetType().GetMethod("btnDatenSenden_Click", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(f, new object[] { null, EventArgs.Empty });
+                    protokoll = ((Button)Field(f, "btnProtokoll")).Enabled;
+                    f.Close();
+                }));
+            });
+            Assert.Equal(new[] { "12345", "2", "Rechnungsausgang", belege }, eintrag);
+            string feld = Assert.Single(Uploads(), u => u.Contains("_DATEINAME=senden.pdf\n"));
+            Assert.Contains("BERATER=12345\nMANDANT=2\n", feld);
+            Assert.Contains("BELEGTYP=Rechnungsausgang\n", feld);
+            Assert.True(protokoll);
+        }
+
+        [Fact]
+        public void An_empty_folder_is_refused_with_the_dialogs_warning()
+        {
+            int vorher = Uploads().Length;
+            string meldung = null;
+            OnWindowThread(() => Main("/d", belege), f =>
+            {
+                if (f.Text == SendeDialog)
+                {
+                    ((TextBox)Field(f, "txtBerater")).Text = "12345";
+                    ((TextBox)Field(f, "txtMandant")).Text = "1";
+                    f.BeginInvoke(new MethodInvoker(() =>
+                    {
+                        f.GetType().GetMethod("btnDatenSenden_Click", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(f, new object[] { null, EventArgs.Empty });
+                        f.Close();
+                    }));
+                }
+                else
+                {
+                    meldung = (string)Field(f, "msgbox_text"); // Mono's message box
+                    f.Close();
+                }
+            });
+            Assert.Equal("Das Verzeichnisse: " + belege + " enthält entweder keine Dateien oder Dateien in einem nicht unterstützten Format!", meldung);
+            Assert.Equal(vorher, Uploads().Length);
+        }
+    }
+}
