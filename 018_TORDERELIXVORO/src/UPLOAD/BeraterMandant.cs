@@ -4,7 +4,9 @@
  * BeraterMandantBearbeiten and the list is saved back; the ticked rows are sent with
  * IUpload.StartDirUpload, and the window reports their progress as the IUploadStatus the upload
  * asks for. Extras opens the settings (IProgrammStart.ShowEinstellungen), the schedule dialog and
- * the system information (ISystemInfo); the protocol of a row is shown with LogBuch.
+ * the system information (ISystemInfo); the protocol of a row is shown with LogBuch. Without a
+ * window it watches folders (/w: the ticked rows, /watchDir: one folder) with a Monitor each and
+ * sends every new file with IUpload.StartUploadWatcher.
  */
 using System;
 using System.Collections;
