@@ -1,5 +1,4 @@
 using System;
-using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Xml;
@@ -10,23 +9,24 @@ using Xunit;
 namespace Core.Tests
 {
     /// <summary>
-    /// Loads Common and Logging from the run folder as the programs do, with IXVORO.INI and
-    /// TORDEREL.IXVORO.Log.xml beside them (files already there are put back afterwards) and the
-    /// user folders pointed at a temp folder.
+    /// Loads Common and Logging from a temp copy of the run folder as the programs do, with
+    /// IXVORO.INI and TORDEREL.IXVORO.Log.xml beside them and the user folders pointed at a temp
+    /// folder (in run/ itself the INI's SCANDIR would reach the test projects running beside).
     /// </summary>
     public class RunFolder : IDisposable
     {
         public readonly string Run;
         public readonly string Temp = Path.Combine(Path.GetTempPath(), "Core.Tests-" + Guid.NewGuid().ToString("N"));
-        private readonly Dictionary<string, byte[]> saved = new Dictionary<string, byte[]>();
 
         public RunFolder()
         {
             string dir = Path.GetDirectoryName(new Uri(typeof(RunFolder).Assembly.CodeBase).LocalPath);
             while (!File.Exists(Path.Combine(dir, "run", "TORDEREL.IXVORO.Common.dll")))
                 dir = Path.GetDirectoryName(dir);
-            Run = Path.Combine(dir, "run");
-            Directory.CreateDirectory(Temp);
+            Run = Path.Combine(Temp, "prog");
+            Directory.CreateDirectory(Run);
+            foreach (string f in Directory.GetFiles(Path.Combine(dir, "run")).Where(f => f.EndsWith(".dll") || f.EndsWith(".config") || f.EndsWith(".so")))
+                File.Copy(f, Path.Combine(Run, Path.GetFileName(f)));
             Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", Path.Combine(Temp, "config"));
             Environment.SetEnvironmentVariable("XDG_DATA_HOME", Path.Combine(Temp, "local"));
             Put("IXVORO.INI", "[ixvoro]\nUrl = http://127.0.0.1:8080/\nSCANDIR=" + Temp + "/scan\n");
@@ -37,9 +37,7 @@ namespace Core.Tests
 
         private void Put(string name, string text)
         {
-            string path = Path.Combine(Run, name);
-            saved[path] = File.Exists(path) ? File.ReadAllBytes(path) : null;
-            File.WriteAllText(path, text);
+            File.WriteAllText(Path.Combine(Run, name), text);
         }
 
         public T Get<T>()
@@ -49,11 +47,6 @@ namespace Core.Tests
 
         public void Dispose()
         {
-            foreach (var s in saved)
-            {
-                if (s.Value == null) File.Delete(s.Key);
-                else File.WriteAllBytes(s.Key, s.Value);
-            }
             Directory.Delete(Temp, true);
         }
     }
