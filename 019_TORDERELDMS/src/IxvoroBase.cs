@@ -54,11 +54,15 @@ namespace TORDEREL.IXVORO.Base
 		}
 
 		/// <summary>
-		/// Verschiebt den Beleg (samt .idt) in das Zielverzeichnis.
+		/// Verschiebt den Beleg (samt .idt) in das Zielverzeichnis; sein Thumbnail in der Quelle wird
+		/// gelöscht, sonst erbte es ein späterer Beleg gleichen Namens.
 		/// </summary>
 		public static void MoveFile(string filename, string zielDir)
 		{
 			FileUtilities.MoveFile(filename, zielDir);
+			string thumb = FileUtilities.getDir(filename) + "\\thumb\\" + FileUtilities.getFilenameOhnePfad(filename);
+			if (File.Exists(thumb))
+				File.Delete(thumb);
 		}
 
 		public static string ByteToReadableFormat(long byteValue, string format)

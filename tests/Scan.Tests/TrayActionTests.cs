@@ -203,14 +203,16 @@ namespace Scan.Tests
         }
 
         [Fact]
-        public void Move_to_another_clients_folder_takes_the_idt_along()
+        public void Move_to_another_clients_folder_takes_the_idt_along_and_drops_the_thumbnail()
         {
             string dir = Stapel("1001", "20", "Ablegen", 1), ziel = u.Aktionen.ScanDir("1001", "21", "Ablegen");
             File.WriteAllText(dir + "b1.tif.idt", "<index/>");
+            Directory.CreateDirectory(dir + "thumb");
+            File.WriteAllText(dir + "thumb\\b1.tif", "thumb");
             u.Aktionen.Ablegen(dir + "b1.tif", ziel);
             Assert.True(File.Exists(ziel + "b1.tif"));
             Assert.True(File.Exists(ziel + "b1.tif.idt"));
-            Assert.Empty(Directory.GetFiles(dir));
+            Assert.Empty(Directory.GetFiles(dir, "*", SearchOption.AllDirectories));
         }
 
         [Fact]
