@@ -42,7 +42,7 @@ namespace TORDEREL.IXVORO.Logging
             this.m_sDomain = sDomain;
         }
 
-        protected internal void Init(string sProgDir)
+        protected void Init(string sProgDir)
         {
             try
             {

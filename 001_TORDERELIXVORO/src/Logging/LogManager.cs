@@ -1,18 +1,17 @@
 /*
  * Loads an XML logging configuration once from the current working directory into a cached
  * document, and hands out one logger per domain name. Each logger is created on first request and
- * the same object is returned afterwards; the domain's Writer setting picks a file, debug or event
- * log writer. Configuration values are looked up by domain: the matching Domain element is found,
- * or the default domain's element if there is none, and the setting is searched from there
- * upwards through its ancestors. All state is static and set up by the static constructor, so the
- * file is read only once per process and later edits take effect only after a restart.
+ * the same object is returned afterwards. Configuration values are looked up by domain: the
+ * matching Domain element is found, or the default domain's element if there is none, and the
+ * setting is searched from there upwards through its ancestors. All state is static and set up by
+ * the static constructor, so the file is read only once per process and later edits take effect
+ * only after a restart.
  */
 using System;
 using System.Collections;
 using System.IO;
 using System.Xml;
 using Microsoft.Win32;
-using TORDEREL.IXVORO.Contracts;
 
 namespace TORDEREL.IXVORO.Logging
 {
@@ -85,34 +84,22 @@ namespace TORDEREL.IXVORO.Logging
 
 		/// <summary>
 		/// Writers are cached by domain name, so repeated calls with "TORDEREL.IXVORO.Upload" return
-		/// the same writer instance. The domain's Writer setting (DebugTrace, File or EventLog)
-		/// picks the kind; without one it is a FileWriter. A new writer takes its level from the
-		/// configuration file in the current working directory.
+		/// the same FileWriter instance.
 		/// </summary>
 		public static ILogger GetLogger ( string sDomain )
 		{
 			GenericWriter	theWriter	= null;
 
-			Writers writer;
-			if ( !Enum.TryParse ( GetConfigNodeValue ( sDomain, Nodes.Writer ), true, out writer ) )
-			{
-				writer = Writers.File;
-			}
-			Hashtable hashWriters = writer == Writers.DebugTrace ? m_hashDebugWriters : writer == Writers.EventLog ? m_hashEventLogWriters : m_hashFileWriters;
-
 			// prüfe, ob der Logger für diese Domain schon erzeugt wurde
-			if ( hashWriters.ContainsKey ( sDomain ) )
+			if ( m_hashFileWriters.ContainsKey ( sDomain ) )
 			{
-				theWriter	= hashWriters[ sDomain ] as GenericWriter;
+				theWriter	= m_hashFileWriters[ sDomain ] as GenericWriter;
 			}
 			else
 			{
 				// neuen Logger anlegen und in HashTable aufnehmen
-				if ( writer == Writers.DebugTrace )		theWriter = new DebugWriter ( sDomain );
-				else if ( writer == Writers.EventLog )	theWriter = new EventLogWriter ( sDomain );
-				else									theWriter = new FileWriter ( sDomain );
-				theWriter.Init ( Directory.GetCurrentDirectory() );
-				hashWriters.Add ( sDomain, theWriter );
+				theWriter		= new FileWriter ( sDomain );
+				m_hashFileWriters.Add ( sDomain, theWriter );
 			}
 
 			return theWriter;
