@@ -36,11 +36,6 @@ namespace WindowsTaskScheduler
                 serializer.Serialize(fs, tasks);
         }
 
-        public string[] GetTaskNames()
-        {
-            return Read().ConvertAll(t => t.Name).ToArray();
-        }
-
         /// <summary>The task of that name, or null if there is none.</summary>
         public Task OpenTask(string name)
         {
