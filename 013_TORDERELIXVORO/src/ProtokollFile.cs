@@ -51,7 +51,7 @@ namespace TORDEREL.IXVORO
             }
             else
             {
-                putEntry(ber, mdt, auftrag, "#" + errorNr.ToString("0000") + "F: " + text);
+                putEntry(ber, mdt, auftrag, "#000" + System.Convert.ToString(errorNr) + "F: " + text);
             }
 
            

@@ -101,7 +101,7 @@ namespace Core.Tests
             string[] e = Eintraege("A1");
             Assert.Equal(3, e.Length);
             Assert.Equal("**** dritter", e[0]);
-            Assert.EndsWith(" - #0896F: zweiter", e[1]);
+            Assert.EndsWith(" - #000896F: zweiter", e[1]);
             Assert.EndsWith(" - erster", e[2]);
         }
 

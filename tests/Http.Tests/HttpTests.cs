@@ -126,8 +126,8 @@ namespace Http.Tests
             Assert.True(p.Get<IUpload>().StartDirUpload("Test", dir, "/t", "12345", "99", "A2", "Rechnungseingang", "S", "K", 0, 0, 0, 2, false));
 
             string[] protokoll = Protokoll("99", "A2");
-            Assert.Equal(2, protokoll.Count(l => l.Contains("#0900F: Fehler")));
-            Assert.Contains(protokoll, l => l.Contains("#0896F: ") && l.Contains("Anzahl Dateien: 0 von: 2"));
+            Assert.Equal(2, protokoll.Count(l => l.Contains("#000900F: Fehler")));
+            Assert.Contains(protokoll, l => l.Contains("#000896F: ") && l.Contains("Anzahl Dateien: 0 von: 2"));
             Assert.Equal(2, Directory.GetFiles(dir, "*.pdf").Length);
             Assert.Empty(Directory.GetFiles(dir, "*.ses"));
         }
