@@ -237,9 +237,8 @@ namespace TORDEREL.IXVORO {
 
         /// <summary>
         /// Fetches uri with GET after PrepareRequest has probed it for one redirect, and asks the
-        /// stream for exactly ContentLength bytes, then closes the response. On any failure the
-        /// response is closed and the error is rethrown inside a IXVOROHttpException tagged
-        /// GetFileViaHttp.
+        /// stream for exactly ContentLength bytes. On any failure the response is closed and the
+        /// error is rethrown inside a IXVOROHttpException tagged GetFileViaHttp.
         /// </summary>
         public byte[] GetFileViaHttp(string uri) {
             // Erzeugung eines Streams, wenn moeglich
@@ -261,7 +260,6 @@ namespace TORDEREL.IXVORO {
 
                 // Das Ergebnis wird einem Byte-Array zugeordnet und zurueckgegeben
                 returnByteArray = reader2.ReadBytes((int)myHttpWebResponse.ContentLength);
-                myHttpWebResponse.Close();
             }
             catch (Exception ex) {
                 if (myHttpWebResponse != null) {
@@ -530,7 +528,6 @@ namespace TORDEREL.IXVORO {
             } else {
                 _RedirectionDone = false;
             }
-            myHttpWebResponse.Close();
             return redirUri;
         }
     }
