@@ -1,7 +1,7 @@
 /*
- * HTML help of the scan module (Scan-Modul.chm, a topic number per dialog). Compiled HTML help is
- * a Windows host feature that does not exist here: showing a topic does nothing, and a help
- * request counts as handled.
+ * HTML help of the scan module (Scan-Modul.chm, a topic number per dialog), shown through Windows
+ * Forms' help for the owner window. Mono's Windows Forms has no compiled HTML help: there the call
+ * shows nothing. A help request that was answered counts as handled.
  */
 using System;
 using System.Windows.Forms;
@@ -12,6 +12,7 @@ namespace TORDEREL.DMS.Base
 	{
 		public static void Show(IntPtr owner, string helpFile, int topicId)
 		{
+			System.Windows.Forms.Help.ShowHelp(Control.FromHandle(owner), helpFile, HelpNavigator.TopicId, topicId.ToString());
 		}
 
 		public static void ShowDirect(IntPtr owner, string helpFile, int topicId, ref HelpEventArgs hlpevent)
