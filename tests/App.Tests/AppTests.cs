@@ -2,8 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
-using System.Net;
-using System.Net.Sockets;
 using System.Diagnostics;
 using System.Reflection;
 using System.Threading;
@@ -11,6 +9,7 @@ using System.Windows.Forms;
 using System.Xml;
 using TORDEREL.IXVORO.Contracts;
 using TORDEREL.IXVORO.ServiceLib;
+using Tests.Shared;
 using Xunit;
 
 namespace App.Tests
@@ -25,7 +24,7 @@ namespace App.Tests
     {
         public readonly string Temp = Path.Combine(Path.GetTempPath(), "App.Tests-" + Guid.NewGuid().ToString("N"));
         public readonly string Prog, Store, DataDir;
-        private readonly Process server;
+        private readonly StandIn server;
 
         public Programm()
         {
@@ -39,26 +38,25 @@ namespace App.Tests
             foreach (string f in Directory.GetFiles(run).Where(f => f.EndsWith(".dll") || f.EndsWith(".exe") || f.EndsWith(".config") || f.EndsWith(".so")))
                 File.Copy(f, Path.Combine(Prog, Path.GetFileName(f)));
 
-            TcpListener free = new TcpListener(IPAddress.Loopback, 0);
-            free.Start();
-            int port = ((IPEndPoint)free.LocalEndpoint).Port;
-            free.Stop();
-            ProcessStartInfo psi = new ProcessStartInfo("mono", "TORDEREL.IXVORO.StandInServer.exe " + port + " \"" + Store + "\"")
-            {
-                WorkingDirectory = run, UseShellExecute = false, RedirectStandardOutput = true
-            };
-            server = Process.Start(psi);
-            Assert.StartsWith("READY", server.StandardOutput.ReadLine());
+            server = new StandIn(run, Store);
 
             Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", Path.Combine(Temp, "config"));
             Environment.SetEnvironmentVariable("XDG_DATA_HOME", Path.Combine(Temp, "local"));
             Environment.SetEnvironmentVariable("IXVORO_SMARTCARD_CERT", Path.Combine(dir, "stubs", "native", "smartcard-test.der"));
-            File.WriteAllText(Path.Combine(Prog, "IXVORO.INI"), "[IXVORO]\nURL=http://127.0.0.1:" + port + "/ibw/servlet/Upload\n"
-                + "URLWS=http://127.0.0.1:" + port + "/ibwWS2/services/IbwWSService\nUSEEMPTYPROXY=1\n");
+            server.WriteIni(Prog);
             File.WriteAllText(Path.Combine(Prog, "TORDEREL.IXVORO.Log.xml"), "<Logging><Domain Name=\"TORDEREL.IXVORO.Upload\"><Level>40</Level><ExactLevelMatch>false</ExactLevelMatch></Domain></Logging>");
             foreach (string dll in new[] { "TORDEREL.IXVORO.Http.dll", "TORDEREL.IXVORO.Common.dll", "TORDEREL.IXVORO.Logging.dll", "TORDEREL.IXVORO.BatchUploadStarter.dll" })
                 MyServiceProvider.getInstance().LoadDll(Prog, dll);
             DataDir = Get<IMyComponent>().getDataDir();
+        }
+
+        /// <summary>
+        /// The exe's own start, in this process: its LoadDll calls find the parts already loaded.
+        /// </summary>
+        public int Main(params string[] args)
+        {
+            Assembly exe = Assembly.LoadFrom(Path.Combine(Prog, "TORDEREL.IXVORO.BelegTransfer.exe"));
+            return (int)exe.GetType("TORDEREL.IXVORO.UPLOAD.IXVOROUploadApp").GetMethod("Main", BindingFlags.Static | BindingFlags.NonPublic).Invoke(null, new object[] { args });
         }
 
         public T Get<T>()
@@ -68,8 +66,7 @@ namespace App.Tests
 
         public void Dispose()
         {
-            server.Kill();
-            server.WaitForExit();
+            server.Dispose();
             Directory.Delete(Temp, true);
         }
     }
@@ -104,7 +101,7 @@ namespace App.Tests
             return o.GetType().GetMethod(name, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic).Invoke(o, args);
         }
 
-        static object Field(object o, string name)
+        internal static object Field(object o, string name)
         {
             return o.GetType().GetField(name, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic).GetValue(o);
         }
@@ -118,7 +115,7 @@ namespace App.Tests
         /// Runs act on a window thread; every window it opens is handed to onForm once shown. Returns
         /// the titles of these windows.
         /// </summary>
-        static List<string> OnWindowThread(Action act, Action<Form> onForm)
+        internal static List<string> OnWindowThread(Action act, Action<Form> onForm)
         {
             List<string> titles = new List<string>();
             Exception error = null;
@@ -149,21 +146,12 @@ namespace App.Tests
             return titles;
         }
 
-        /// <summary>
-        /// The exe's own start, in this process: its LoadDll calls find the parts already loaded.
-        /// </summary>
-        int Main(params string[] args)
-        {
-            Assembly exe = Assembly.LoadFrom(Path.Combine(run.Prog, "TORDEREL.IXVORO.BelegTransfer.exe"));
-            return (int)exe.GetType("TORDEREL.IXVORO.UPLOAD.IXVOROUploadApp").GetMethod("Main", BindingFlags.Static | BindingFlags.NonPublic).Invoke(null, new object[] { args });
-        }
-
         [Fact]
         public void Start_finds_IAppUtil_and_hands_the_arguments_to_UploadStart()
         {
             int rc = 0;
             // /d with a folder: UploadStart opens the send dialog for it
-            List<string> titles = OnWindowThread(() => rc = Main("/d", belege), f => f.Close());
+            List<string> titles = OnWindowThread(() => rc = run.Main("/d", belege), f => f.Close());
             Assert.Equal(0, rc);
             Assert.Equal(new[] { "Alle Belege des Verzeichnisses übertragen" }, titles);
         }
@@ -172,7 +160,7 @@ namespace App.Tests
         public void A_single_unknown_switch_is_refused_with_its_exit_code()
         {
             int rc = 0;
-            List<string> titles = OnWindowThread(() => rc = Main("/x"), f => f.Close());
+            List<string> titles = OnWindowThread(() => rc = run.Main("/x"), f => f.Close());
             Assert.Equal(2, rc); // ErrorEnum.eCantStartProgram
             Assert.Single(titles);
         }

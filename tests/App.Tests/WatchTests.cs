@@ -37,43 +37,6 @@ namespace App.Tests
                 File.Delete(f);
         }
 
-        static object Field(object o, string name)
-        {
-            return o.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(o);
-        }
-
-        int Main(params string[] args)
-        {
-            Assembly exe = Assembly.LoadFrom(Path.Combine(run.Prog, "TORDEREL.IXVORO.BelegTransfer.exe"));
-            return (int)exe.GetType("TORDEREL.IXVORO.UPLOAD.IXVOROUploadApp").GetMethod("Main", BindingFlags.Static | BindingFlags.NonPublic).Invoke(null, new object[] { args });
-        }
-
-        /// <summary>
-        /// Runs act on a window thread; every window it opens is handed to onForm once shown.
-        /// </summary>
-        static void OnWindowThread(Action act, Action<Form> onForm)
-        {
-            Exception error = null;
-            Thread t = new Thread(() =>
-            {
-                HashSet<Form> seen = new HashSet<Form>(Application.OpenForms.Cast<Form>());
-                System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer { Interval = 300 };
-                timer.Tick += (s, e) =>
-                {
-                    foreach (Form f in Application.OpenForms.Cast<Form>().ToList())
-                        if (f.Visible && seen.Add(f))
-                            onForm(f);
-                };
-                timer.Start();
-                try { act(); }
-                catch (Exception e) { error = e; }
-                timer.Stop();
-            });
-            t.SetApartmentState(ApartmentState.STA);
-            t.Start();
-            Assert.True(t.Join(120000), "window thread hangs");
-            if (error != null) throw new Exception("on the window thread", error);
-        }
 
         string[] Uploads()
         {
@@ -118,15 +81,15 @@ namespace App.Tests
                 + "<Verzeichnis>/anderes</Verzeichnis><Kategorie>Rechnungsausgang</Kategorie><AuftragsID>4714</AuftragsID></AuftragsListe>");
             string[] eintrag = null;
             bool protokoll = false;
-            OnWindowThread(() => Main("/d", belege), f =>
+            AppTests.OnWindowThread(() => run.Main("/d", belege), f =>
             {
                 if (f.Text != SendeDialog)
                     return; // the progress window closes with the upload
-                eintrag = new[] { "txtBerater", "txtMandant", "txtBelegtypen", "txtDirectory" }.Select(n => ((TextBox)Field(f, n)).Text).ToArray();
+                eintrag = new[] { "txtBerater", "txtMandant", "txtBelegtypen", "txtDirectory" }.Select(n => ((TextBox)AppTests.Field(f, n)).Text).ToArray();
                 f.BeginInvoke(new MethodInvoker(() =>
                 {
                     f.GetType().GetMethod("btnDatenSenden_Click", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(f, new object[] { null, EventArgs.Empty });
-                    protokoll = ((Button)Field(f, "btnProtokoll")).Enabled;
+                    protokoll = ((Button)AppTests.Field(f, "btnProtokoll")).Enabled;
                     f.Close();
                 }));
             });
@@ -142,12 +105,12 @@ namespace App.Tests
         {
             int vorher = Uploads().Length;
             string meldung = null;
-            OnWindowThread(() => Main("/d", belege), f =>
+            AppTests.OnWindowThread(() => run.Main("/d", belege), f =>
             {
                 if (f.Text == SendeDialog)
                 {
-                    ((TextBox)Field(f, "txtBerater")).Text = "12345";
-                    ((TextBox)Field(f, "txtMandant")).Text = "1";
+                    ((TextBox)AppTests.Field(f, "txtBerater")).Text = "12345";
+                    ((TextBox)AppTests.Field(f, "txtMandant")).Text = "1";
                     f.BeginInvoke(new MethodInvoker(() =>
                     {
                         f.GetType().GetMethod("btnDatenSenden_Click", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(f, new object[] { null, EventArgs.Empty });
@@ -156,7 +119,7 @@ namespace App.Tests
                 }
                 else
                 {
-                    meldung = (string)Field(f, "msgbox_text"); // Mono's message box
+                    meldung = (string)AppTests.Field(f, "msgbox_text"); // Mono's message box
                     f.Close();
                 }
             });

@@ -2,10 +2,9 @@ using System;
 using System.Diagnostics;
 using System.IO;
 using System.Linq;
-using System.Net;
-using System.Net.Sockets;
 using TORDEREL.IXVORO.Contracts;
 using TORDEREL.IXVORO.ServiceLib;
+using Tests.Shared;
 using Xunit;
 
 namespace Http.Tests
@@ -20,7 +19,7 @@ namespace Http.Tests
     {
         public readonly string Temp = Path.Combine(Path.GetTempPath(), "Http.Tests-" + Guid.NewGuid().ToString("N"));
         public readonly string Store, Moved, DataDir;
-        private readonly Process server;
+        private readonly StandIn server;
 
         public Programm()
         {
@@ -35,22 +34,12 @@ namespace Http.Tests
             foreach (string f in Directory.GetFiles(run).Where(f => f.EndsWith(".dll") || f.EndsWith(".config") || f.EndsWith(".so")))
                 File.Copy(f, Path.Combine(prog, Path.GetFileName(f)));
 
-            TcpListener free = new TcpListener(IPAddress.Loopback, 0);
-            free.Start();
-            int port = ((IPEndPoint)free.LocalEndpoint).Port;
-            free.Stop();
-            ProcessStartInfo psi = new ProcessStartInfo("mono", "TORDEREL.IXVORO.StandInServer.exe " + port + " \"" + Store + "\"")
-            {
-                WorkingDirectory = run, UseShellExecute = false, RedirectStandardOutput = true
-            };
-            server = Process.Start(psi);
-            Assert.StartsWith("READY", server.StandardOutput.ReadLine());
+            server = new StandIn(run, Store);
 
             Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", Path.Combine(Temp, "config"));
             Environment.SetEnvironmentVariable("XDG_DATA_HOME", Path.Combine(Temp, "local"));
             Environment.SetEnvironmentVariable("IXVORO_SMARTCARD_CERT", Path.Combine(dir, "stubs", "native", "smartcard-test.der"));
-            File.WriteAllText(Path.Combine(prog, "IXVORO.INI"), "[IXVORO]\nURL=http://127.0.0.1:" + port + "/ibw/servlet/Upload\n"
-                + "URLWS=http://127.0.0.1:" + port + "/ibwWS2/services/IbwWSService\nUSEEMPTYPROXY=1\n");
+            server.WriteIni(prog);
             File.WriteAllText(Path.Combine(prog, "TORDEREL.IXVORO.Log.xml"), "<Logging><Domain Name=\"TORDEREL.IXVORO.Upload\"><Level>40</Level><ExactLevelMatch>false</ExactLevelMatch></Domain></Logging>");
             foreach (string dll in new[] { "TORDEREL.IXVORO.Common.dll", "TORDEREL.IXVORO.Logging.dll", "TORDEREL.IXVORO.Http.dll" })
                 MyServiceProvider.getInstance().LoadDll(prog, dll);
@@ -72,8 +61,7 @@ namespace Http.Tests
 
         public void Dispose()
         {
-            server.Kill();
-            server.WaitForExit();
+            server.Dispose();
             Directory.Delete(Temp, true);
         }
     }
@@ -144,10 +132,7 @@ namespace Http.Tests
         [Fact]
         public void Unreachable_server_is_IoRequestNotReached()
         {
-            TcpListener free = new TcpListener(IPAddress.Loopback, 0);
-            free.Start();
-            int port = ((IPEndPoint)free.LocalEndpoint).Port;
-            free.Stop();
+            int port = StandIn.FreePort();
             Exception e = Assert.ThrowsAny<Exception>(() => p.Get<IHttpTransfer>().PingServer(new Uri("http://127.0.0.1:" + port + "/ibwWS2/services/IbwWSService")));
             Assert.Equal("IXVOROHttpException", e.GetType().Name);
             Assert.StartsWith("#0003F", e.Message);

@@ -3,13 +3,12 @@ using System.Collections;
 using System.Diagnostics;
 using System.IO;
 using System.Linq;
-using System.Net;
-using System.Net.Sockets;
 using System.Reflection;
 using System.Windows.Forms;
 using BitMiracle.LibTiff.Classic;
 using TORDEREL.IXVORO.Contracts;
 using TORDEREL.IXVORO.ServiceLib;
+using Tests.Shared;
 using Xunit;
 
 
@@ -95,7 +94,7 @@ namespace Scan.Tests
         public readonly string Temp = Path.Combine(Path.GetTempPath(), "TrayActionTests-" + Guid.NewGuid().ToString("N"));
         public readonly string Store;
         public readonly Aktionen Aktionen;
-        private readonly Process server;
+        private readonly StandIn server;
         private readonly AppDomain domain;
 
         public AktionenUmgebung()
@@ -118,17 +117,8 @@ namespace Scan.Tests
             foreach (string f in Directory.GetFiles(run).Where(f => f.EndsWith(".dll") || f.EndsWith(".config") || f.EndsWith(".so")))
                 File.Copy(f, Path.Combine(prog, Path.GetFileName(f)));
 
-            TcpListener free = new TcpListener(IPAddress.Loopback, 0);
-            free.Start();
-            int port = ((IPEndPoint)free.LocalEndpoint).Port;
-            free.Stop();
-            server = Process.Start(new ProcessStartInfo("mono", "TORDEREL.IXVORO.StandInServer.exe " + port + " \"" + Store + "\"")
-            {
-                WorkingDirectory = run, UseShellExecute = false, RedirectStandardOutput = true
-            });
-            Assert.StartsWith("READY", server.StandardOutput.ReadLine());
-            File.WriteAllText(Path.Combine(prog, "IXVORO.INI"), "[IXVORO]\nURL=http://127.0.0.1:" + port + "/ibw/servlet/Upload\n"
-                + "URLWS=http://127.0.0.1:" + port + "/ibwWS2/services/IbwWSService\nUSEEMPTYPROXY=1\n");
+            server = new StandIn(run, Store);
+            server.WriteIni(prog);
             string config = Environment.GetEnvironmentVariable("XDG_CONFIG_HOME"), data = Environment.GetEnvironmentVariable("XDG_DATA_HOME");
             Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", Path.Combine(Temp, "config"));
             Environment.SetEnvironmentVariable("XDG_DATA_HOME", Path.Combine(Temp, "local"));
@@ -145,8 +135,7 @@ namespace Scan.Tests
         public void Dispose()
         {
             AppDomain.Unload(domain);
-            server.Kill();
-            server.WaitForExit();
+            server.Dispose();
             Directory.Delete(Temp, true);
         }
     }

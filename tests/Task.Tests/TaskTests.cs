@@ -2,10 +2,9 @@ using System;
 using System.Diagnostics;
 using System.IO;
 using System.Linq;
-using System.Net;
-using System.Net.Sockets;
 using TORDEREL.IXVORO.Contracts;
 using TORDEREL.IXVORO.ServiceLib;
+using Tests.Shared;
 using Xunit;
 
 namespace Task.Tests
@@ -19,7 +18,7 @@ namespace Task.Tests
     {
         public readonly string Temp = Path.Combine(Path.GetTempPath(), "Task.Tests-" + Guid.NewGuid().ToString("N"));
         public readonly string Run, Store, Data;
-        private readonly Process server;
+        private readonly StandIn server;
 
         public TaskRun()
         {
@@ -38,14 +37,8 @@ namespace Task.Tests
             Environment.SetEnvironmentVariable("MONO_IOMAP", "all");
             Environment.SetEnvironmentVariable("IXVORO_SMARTCARD_CERT", Path.Combine(dir, "stubs/native/smartcard-test.der"));
 
-            TcpListener l = new TcpListener(IPAddress.Loopback, 0);
-            l.Start();
-            int port = ((IPEndPoint)l.LocalEndpoint).Port;
-            l.Stop();
-            server = Start("TORDEREL.IXVORO.StandInServer.exe", port + " " + Store + " " + Path.Combine(dir, "run/StandInServer.data"));
-            Assert.StartsWith("READY", server.StandardOutput.ReadLine());
-            string url = "http://127.0.0.1:" + port;
-            File.WriteAllText(Path.Combine(Run, "IXVORO.INI"), "[IXVORO]\nURL=" + url + "/upload\nURLWS=" + url + "/ibwWS2/services/IbwWSService\nUSEEMPTYPROXY=1\n");
+            server = new StandIn(Path.Combine(dir, "run"), Store);
+            server.WriteIni(Run);
             MyServiceProvider.getInstance().LoadDll(Run, "TORDEREL.IXVORO.Common.dll");
             MyServiceProvider.getInstance().LoadDll(Run, "TORDEREL.IXVORO.Logging.dll");
         }
@@ -79,7 +72,6 @@ namespace Task.Tests
 
         public void Dispose()
         {
-            server.Kill();
             server.Dispose();
             Directory.Delete(Temp, true);
         }
