@@ -54,6 +54,10 @@ namespace TORDEREL.IXVORO.ServiceLib
 			// it again.
 			if(!dlls.Contains(dllName))
 			{
+				// Where the separator is '/', a folder's closing backslash would stay in the joined
+				// path and hide the DLL's .dll.config (its dllmap) from the runtime.
+				if(Path.DirectorySeparatorChar != '\\')
+					folder = folder.TrimEnd('\\');
 				Utility.Load(Path.Combine(folder, dllName), serviceProvider);
 				dlls.Add(dllName);
 			}

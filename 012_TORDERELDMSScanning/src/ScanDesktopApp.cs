@@ -53,14 +53,13 @@ namespace TORDEREL.DMS.Scanning
             // failure leaves Main without a message box.
             try
             {
-                // Initialisieren des ServiceProviders. LoadDll joins folder and name itself; a folder
-                // ending in a backslash would hide each DLL's .dll.config (its dllmap) from Mono.
-                MyServiceProvider.getInstance().LoadDll(Application.StartupPath, "TORDEREL.IXVORO.Logging.dll");// Standard Dlls
+                // Initialisieren des ServiceProviders
+                MyServiceProvider.getInstance().LoadDll(Application.StartupPath + "\\", "TORDEREL.IXVORO.Logging.dll");// Standard Dlls
                 // All LoadDll calls come before the first GetService call, so the service lookups
                 // below run only after every module has been loaded.
-                MyServiceProvider.getInstance().LoadDll(Application.StartupPath, "TORDEREL.IXVORO.Common.dll");
-                MyServiceProvider.getInstance().LoadDll(Application.StartupPath, "TORDEREL.DMS.Scanning.dll");
-                MyServiceProvider.getInstance().LoadDll(Application.StartupPath, "TORDEREL.IXVORO.Http.dll");
+                MyServiceProvider.getInstance().LoadDll(Application.StartupPath + "\\", "TORDEREL.IXVORO.Common.dll");
+                MyServiceProvider.getInstance().LoadDll(Application.StartupPath + "\\", "TORDEREL.DMS.Scanning.dll");
+                MyServiceProvider.getInstance().LoadDll(Application.StartupPath + "\\", "TORDEREL.IXVORO.Http.dll");
 
                 // Objekt-Zugriff
                 IMyRegistry sreg = (IMyRegistry)MyServiceProvider.getInstance().GetService(typeof(IMyRegistry));
