@@ -84,6 +84,7 @@ namespace TORDEREL.DMS.Scanning
                     // logging and component services are never fetched in this case.
                     TORDERELScan scanDialog = new TORDERELScan();
                     scanDialog.ShowDialog();
+                    scanDialog.Dispose();
                     return 0;
                 }
 
@@ -156,6 +157,7 @@ namespace TORDEREL.DMS.Scanning
                     // Scan-Dialog anzeigen
                     TORDERELScan manualScanDialog = new TORDERELScan();
                     manualScanDialog.ShowDialog();
+                    manualScanDialog.Dispose();
 
                     // Even after both dialogs close normally, this mode exits with -1, the same
                     // code the catch returns.

@@ -30,29 +30,33 @@ namespace TORDEREL.IXVORO
             if (mandanten == null)
                 return null;
 
-            IxvoroMdtAuswahl dlg = new IxvoroMdtAuswahl();
-            if (!dlg.InitDialog(mandanten, selectedBerater, selectedMandant))
-                return null;
-            dlg.ShowDialog(parent);
-            if (dlg.isAbbrechen)
-                return null;
-
-            result = DialogResult.OK;
-            foreach (TOBelegMandant mdt in mandanten)
+            using (IxvoroMdtAuswahl dlg = new IxvoroMdtAuswahl())
             {
-                if (mdt.bnr.ToString().Equals(dlg.strBerater) && mdt.mnr.ToString().Equals(dlg.strMandant))
-                    return mdt;
+                if (!dlg.InitDialog(mandanten, selectedBerater, selectedMandant))
+                    return null;
+                dlg.ShowDialog(parent);
+                if (dlg.isAbbrechen)
+                    return null;
+
+                result = DialogResult.OK;
+                foreach (TOBelegMandant mdt in mandanten)
+                {
+                    if (mdt.bnr.ToString().Equals(dlg.strBerater) && mdt.mnr.ToString().Equals(dlg.strMandant))
+                        return mdt;
+                }
             }
             return null;
         }
 
         string IAuswahlDialogs.ShowBelegtypAuswahl(Form parent, string selectedBerater, string selectedMandant, string selectedBelegtyp, bool bIsERechnung)
         {
-            frmBelegtypen dlg = new frmBelegtypen();
-            dlg.Init(selectedBerater, selectedMandant, selectedBelegtyp, bIsERechnung);
-            dlg.ShowDialog(parent);
-            result = dlg.ok ? DialogResult.OK : DialogResult.Cancel;
-            return dlg.getBelegtyp();
+            using (frmBelegtypen dlg = new frmBelegtypen())
+            {
+                dlg.Init(selectedBerater, selectedMandant, selectedBelegtyp, bIsERechnung);
+                dlg.ShowDialog(parent);
+                result = dlg.ok ? DialogResult.OK : DialogResult.Cancel;
+                return dlg.getBelegtyp();
+            }
         }
 
         DialogResult IAuswahlDialogs.getDialogResult()

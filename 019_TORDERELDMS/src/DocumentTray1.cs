@@ -252,7 +252,7 @@ namespace TORDEREL.DMS
 				}
 				else
 				{
-					frmAblegen daDialog = new frmAblegen();
+					using frmAblegen daDialog = new frmAblegen();
 					daDialog.InitDialog(this,m_objSchablone.Belegtyp,m_objSchablone.Berater,m_objSchablone.Mandant);
 					if(daDialog.ok)
 					{
@@ -336,7 +336,7 @@ namespace TORDEREL.DMS
 		private void verschlagwortung1_OnFilterHandler(object sender, TORDEREL.DMS.Scanning.LeaveScanningMaskEventArgs e)
 		{
 			m_objSchablone=e.getVerschlagwortungFach();
-			frmBestandsAuswahl bAuswahl = new frmBestandsAuswahl();
+			using frmBestandsAuswahl bAuswahl = new frmBestandsAuswahl();
 			bAuswahl.InitDialog(this,"Belegtyp filtern",false,m_objSchablone.Belegtyp,m_objSchablone.Berater,m_objSchablone.Mandant);
 			string newPath = null;
 			if(bAuswahl.ok)
@@ -496,6 +496,7 @@ namespace TORDEREL.DMS
 			bImport.ShowDialog(this);
 
 			initDir=bImport.txtQuellVerzeichnis.Text;
+			bImport.Dispose();
 			if(bImport.bIsImported)
 			{
 				LoadThumbnailList();
@@ -541,6 +542,7 @@ namespace TORDEREL.DMS
 			bExport.Init(m_objSchablone.Berater,m_objSchablone.Mandant,m_objSchablone.Belegtyp,ablegeDirectory,items);
 
 			bExport.ShowDialog(this);
+			bExport.Dispose();
 
 			if(bExport.m_isExported)
 			{

@@ -194,6 +194,31 @@ namespace App.Tests
             Assert.Equal("0", row.GetAttribute("jobDetailXml"));
         }
 
+        /// <summary>
+        /// A closed modal dialog left undisposed is disposed by its finalizer, which lays it out
+        /// again after its fonts were finalized: the exception ends the program at the next
+        /// collection (each upload makes one). The test host ignores exceptions of finalizers, so
+        /// the test looks at the dialog instead.
+        /// </summary>
+        [Fact]
+        public void The_folder_dialog_is_disposed_once_closed()
+        {
+            Form dialog = null;
+            // Übernehmen with the fields empty is refused with a box, answered; then Abbrechen
+            OnWindowThread(() =>
+            {
+                Form main = (Form)Activator.CreateInstance(UploadType("BeraterMandant"));
+                Call(main, "InitDialog");
+                Call(main, "btnHinzufuegen_Click", null, EventArgs.Empty);
+            }, f =>
+            {
+                if (f.GetType().Name != "BeraterMandantBearbeiten")
+                    f.Close();
+                else f.BeginInvoke(new Action(() => { Call(dialog = f, "btnSchliessen_Click", null, EventArgs.Empty); f.Close(); }));
+            });
+            Assert.True(dialog.IsDisposed);
+        }
+
         [Fact]
         public void Accepting_the_settings_writes_the_three_settings_files()
         {

@@ -249,6 +249,7 @@ namespace TORDEREL.IXVORO.UPLOAD
 			dlg.ShowDialog(this);
 			if (dlg.isChanged)
 				SaveListe();
+			dlg.Dispose();
 		}
 
 		private void btnAendern_Click(object sender, EventArgs e)
@@ -263,6 +264,7 @@ namespace TORDEREL.IXVORO.UPLOAD
 			dlg.ShowDialog(this);
 			if (dlg.isChanged)
 				SaveListe();
+			dlg.Dispose();
 		}
 
 		private void lstVerzeichnisse_ItemChecked(object sender, ItemCheckedEventArgs e)
@@ -368,6 +370,7 @@ namespace TORDEREL.IXVORO.UPLOAD
 			else
 				MessageSingleton.getInstance().ShowWarningBox("Für den Berater: " + row.berater + ", Mandant: " + row.mandant
 					+ " sind noch keine Protokollinformationen vorhanden!");
+			logbuch.Dispose();
 		}
 
 		private void btnBeenden_Click(object sender, EventArgs e)
@@ -387,6 +390,7 @@ namespace TORDEREL.IXVORO.UPLOAD
 			IxvoroScedular dlg = new IxvoroScedular();
 			dlg.InitDialog();
 			dlg.ShowDialog(this);
+			dlg.Dispose();
 		}
 
 		private void mnuSystemInfo_Click(object sender, EventArgs e)

@@ -128,6 +128,7 @@ namespace TORDEREL.IXVORO.UPLOAD
 			{
 				if(components != null)
 					components.Dispose();
+				logbuch.Dispose();
 			}
 			base.Dispose( disposing );
 		}
@@ -1311,6 +1312,7 @@ namespace TORDEREL.IXVORO.UPLOAD
                         }
                     }
                 }
+				frmBelegtypen.Dispose();
 			}
 			catch (Exception eq)
 			{

@@ -527,11 +527,11 @@ namespace TORDEREL.IXVORO.UPLOAD
             {
                 // The log is shown only when the password dialog reports a valid entry through
                 // isEntry; cancelling returns without a message.
-                OnlyPasswort pass = new OnlyPasswort();
+                using OnlyPasswort pass = new OnlyPasswort();
                 pass.ShowDialog(this);
                 if (!pass.isEntry) return;
 
-                LogBuch logbuch = new LogBuch();
+                using LogBuch logbuch = new LogBuch();
                 // The path is built by plain concatenation, so the log directory text must end
                 // with a separator; for example "Logs\" gives "Logs\TORDEREL.IXVORO.txt".
                 logbuch.ShowLogbuch(lblLogpfad.Text + "TORDEREL.IXVORO.txt");
@@ -671,11 +671,11 @@ namespace TORDEREL.IXVORO.UPLOAD
         {
             try
             {
-                OnlyPasswort pass = new OnlyPasswort();
+                using OnlyPasswort pass = new OnlyPasswort();
                 pass.ShowDialog(this);
                 if (!pass.isEntry) return;
 
-                LogBuch logbuch = new LogBuch();
+                using LogBuch logbuch = new LogBuch();
                 // Same password check and path rule as btnLogdatei_Click, but for the scanning
                 // log.
                 logbuch.ShowLogbuch(lblLogpfad.Text + "Scanning.log");

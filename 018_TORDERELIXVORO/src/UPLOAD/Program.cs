@@ -1141,7 +1141,7 @@ namespace TORDEREL.IXVORO.UPLOAD
 			if (e.Button == MouseButtons.Right)
 			{
 				ReadEinstellungen();
-				EinstellungsInfos einstellungsinfos = new EinstellungsInfos();
+				using EinstellungsInfos einstellungsinfos = new EinstellungsInfos();
 				einstellungsinfos.init(waitWatchingTimeReadOnly);
 				einstellungsinfos.ShowDialog(this);
 				if (einstellungsinfos.isAbbrechen)

@@ -33,7 +33,7 @@ namespace TORDEREL.IXVORO.UPLOAD
 
 		void IProgrammStart.ShowEinstellungen(Form parent, bool bNoUeberwachung)
 		{
-			Einstellungen dlg = new Einstellungen();
+			using Einstellungen dlg = new Einstellungen();
 			IMyComponent myComp = (IMyComponent)TORDEREL.IXVORO.ServiceLib.MyServiceProvider.getInstance().GetService(typeof(IMyComponent));
             EinstellungObject eo = null;
             // Without a saved settings file the dialog gets fixed values: action code 0, no move
@@ -93,7 +93,7 @@ namespace TORDEREL.IXVORO.UPLOAD
 
 		void IProgrammStart.ShowProtokoll(Form parent, string header, string strBerater, string strMandant, string AuftragId)
 		{
-			LogBuch dlg = new LogBuch();
+			using LogBuch dlg = new LogBuch();
 			// The log dialog opens only when entries exist for this adviser, client and order;
 			// otherwise a warning names the adviser and client.
 			if (dlg.isVorhanden(strBerater, strMandant, AuftragId))
@@ -185,6 +185,7 @@ namespace TORDEREL.IXVORO.UPLOAD
 						BeraterMandantBearbeiten berMdtDialog = new BeraterMandantBearbeiten();
 						berMdtDialog.InitVerzeichnisUpload(args[0]);
 						berMdtDialog.ShowDialog();
+						berMdtDialog.Dispose();
 						return 0;
 					}
 					else
@@ -216,6 +217,7 @@ namespace TORDEREL.IXVORO.UPLOAD
 					// The dialog is shown only when InitVerzeichnisUpload reports success.
 					if (berMdtDialog.InitVerzeichnisUpload(arg))
 						berMdtDialog.ShowDialog();
+					berMdtDialog.Dispose();
 				}
 				else if (String.Compare(args[0], "/watchDir", true) != 0)
 					MessageBox.Show(String.Format("Parameter ungültig: {0},{1}", args[0], args[1]));

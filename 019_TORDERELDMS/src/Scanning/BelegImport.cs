@@ -35,7 +35,7 @@ namespace TORDEREL.DMS.Scanning
 			btnSuchen.SetBounds(378, 11, 30, 22);
 			btnSuchen.Click += delegate
 			{
-				FolderBrowserDialog fbd = new FolderBrowserDialog();
+				using FolderBrowserDialog fbd = new FolderBrowserDialog();
 				fbd.SelectedPath = txtQuellVerzeichnis.Text;
 				if (fbd.ShowDialog(this) == DialogResult.OK)
 					txtQuellVerzeichnis.Text = fbd.SelectedPath;

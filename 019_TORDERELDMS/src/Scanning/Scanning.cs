@@ -237,7 +237,7 @@ namespace TORDEREL.DMS.Scanning
                         FileInfo[] fi = di.GetFiles("*.*");
                         if (fi != null && fi.Length > 0)
                         {
-                            ScanDokumentenkorbAbfrage frmDokumentenKorbAbfrage = new ScanDokumentenkorbAbfrage();
+                            using ScanDokumentenkorbAbfrage frmDokumentenKorbAbfrage = new ScanDokumentenkorbAbfrage();
                             // For example, advisor 12, client 345 and type Rechnung give the title
                             // "Scannen für 12/345  'Rechnung'".
                             frmDokumentenKorbAbfrage.Text = "Scannen für " + objDocument.Berater + "/" + objDocument.Mandant +

@@ -27,7 +27,7 @@ namespace TORDEREL.DMS.Scanning
         }
         string IBelegtransferScanning.BelegImport(Form parent, string berater, string mandant, string belegtyp, string ScanPath, string lastSelectedDir)
         {
-            BelegImport bd = new BelegImport();
+            using BelegImport bd = new BelegImport();
             bd.Init(berater, mandant, belegtyp, ScanPath, lastSelectedDir);            
             bd.ShowDialog(parent);
             // Returned whether the dialog was confirmed or cancelled, so the caller can remember
@@ -38,7 +38,7 @@ namespace TORDEREL.DMS.Scanning
 
         bool IBelegtransferScanning.DatenSenden(Form parent)
         {
-            ScanDirectoryViewForm scanSendeForm = new ScanDirectoryViewForm();
+            using ScanDirectoryViewForm scanSendeForm = new ScanDirectoryViewForm();
             scanSendeForm.initDialog(true);
             scanSendeForm.ShowDialog(parent);
 

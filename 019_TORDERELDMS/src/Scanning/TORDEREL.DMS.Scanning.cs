@@ -2184,7 +2184,7 @@ namespace TORDEREL.DMS.Scanning
                     strname = strname + " Duplex";
                 }
 
-                Verknuepfung frmVerknuepfung = new Verknuepfung();
+                using Verknuepfung frmVerknuepfung = new Verknuepfung();
                 frmVerknuepfung.InitDialog(this, strname);
                 // Leaving the naming dialog without OK writes nothing.
                 if (frmVerknuepfung.ok)
@@ -2279,6 +2279,7 @@ namespace TORDEREL.DMS.Scanning
                 // fields keep their values.
                 ptgIxvoroMdtAuswahl.InitDialog(arrauswahl, txtBerater.Text, txtMandant.Text);
                 ptgIxvoroMdtAuswahl.ShowDialog(this);
+                ptgIxvoroMdtAuswahl.Dispose();
 
                 System.Windows.Forms.Cursor.Current = System.Windows.Forms.Cursors.Default;
                 if (ptgIxvoroMdtAuswahl.isAbbrechen)

@@ -1825,7 +1825,7 @@ namespace TORDEREL.IXVORO
 			}
 
 			// Testmaske anzeigen
-			AuthentifikationDialog authDialog = new AuthentifikationDialog();
+			using AuthentifikationDialog authDialog = new AuthentifikationDialog();
 			authDialog.InitDialog();
             // modal durchfuehren!
             authDialog.ShowDialog();
