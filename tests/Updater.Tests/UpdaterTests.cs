@@ -98,14 +98,22 @@ namespace Updater.Tests
         }
 
         [Fact]
-        public void SystemInfoShow_WithoutRegistryPath_StartsNothingAndDoesNotThrow()
+        public void SystemInfoShow_StartsTheProgramOfTheMSInfoPathValue()
         {
-            Assert.Null(Registry.LocalMachine.OpenSubKey(@"Software\Microsoft\Shared Tools\MSInfo"));
-            Assert.Null(Registry.LocalMachine.OpenSubKey(@"Software\Microsoft\Shared Tools Location"));
-            MyServiceProvider.getInstance().LoadDll(runFolder, "TORDEREL.IXVORO.SystemInfo.dll");
-            ISystemInfo info = (ISystemInfo)MyServiceProvider.getInstance().GetService(typeof(ISystemInfo));
+            // The program is a script here, so starting it leaves a mark.
+            string mark = Path.Combine(startFolder, "started");
+            string program = Path.Combine(startFolder, "msinfo");
+            File.WriteAllText(program, "#!/bin/sh\ntouch '" + mark + "'\n");
+            Process.Start("chmod", "+x '" + program + "'").WaitForExit();
+            using (RegistryKey key = Registry.LocalMachine.CreateSubKey(@"Software\Microsoft\Shared Tools\MSInfo"))
+                key.SetValue("Path", program);
 
-            info.Show();
+            // as the main window's Extras > Systeminformationen does
+            MyServiceProvider.getInstance().LoadDll(runFolder, Constanten.DLLNAME_SYSTEMINFO);
+            ((ISystemInfo)MyServiceProvider.getInstance().GetService(typeof(ISystemInfo))).Show();
+            for (int i = 0; i < 50 && !File.Exists(mark); i++) System.Threading.Thread.Sleep(100);
+            Registry.LocalMachine.DeleteSubKeyTree(@"Software\Microsoft\Shared Tools\MSInfo", false);
+            Assert.True(File.Exists(mark));
         }
     }
 }
