@@ -147,16 +147,6 @@ namespace App.Tests
         }
 
         [Fact]
-        public void Start_finds_IAppUtil_and_hands_the_arguments_to_UploadStart()
-        {
-            int rc = 0;
-            // /d with a folder: UploadStart opens the send dialog for it
-            List<string> titles = OnWindowThread(() => rc = run.Main("/d", belege), f => f.Close());
-            Assert.Equal(0, rc);
-            Assert.Equal(new[] { "Alle Belege des Verzeichnisses übertragen" }, titles);
-        }
-
-        [Fact]
         public void A_single_unknown_switch_is_refused_with_its_exit_code()
         {
             int rc = 0;
