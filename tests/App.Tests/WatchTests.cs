@@ -78,7 +78,7 @@ namespace App.Tests
         {
             File.WriteAllText(Path.Combine(belege, "senden.pdf"), "%PDF-1.4 senden");
             File.WriteAllText(Path.Combine(run.Get<IMyComponent>().getLogDir(), "BerMdtVerz.xml"), "<AuftragsListe><Berater>12345</Berater><Mandant>2</Mandant>"
-                + "<Verzeichnis>/anderes</Verzeichnis><Kategorie>Rechnungsausgang</Kategorie><AuftragsID>4714</AuftragsID></AuftragsListe>");
+                + "<Verzeichnis>/anderes</Verzeichnis><Kategorie>Bank</Kategorie><AuftragsID>4714</AuftragsID></AuftragsListe>");
             string[] eintrag = null;
             bool protokoll = false;
             AppTests.OnWindowThread(() => run.Main("/d", belege), f =>
@@ -93,10 +93,11 @@ namespace App.Tests
                     f.Close();
                 }));
             });
-            Assert.Equal(new[] { "12345", "2", "Rechnungsausgang", belege }, eintrag);
+            Assert.Equal(new[] { "12345", "2", "Bank", belege }, eintrag);
             string feld = Assert.Single(Uploads(), u => u.Contains("_DATEINAME=senden.pdf\n"));
             Assert.Contains("BERATER=12345\nMANDANT=2\n", feld);
-            Assert.Contains("BELEGTYP=Rechnungsausgang\n", feld);
+            Assert.Contains("BELEGTYP=Bank\n", feld);
+            Assert.Contains("_ANTWORT=IXVORO;0;1;1;0;", feld); // the server took it
             Assert.True(protokoll);
         }
 
