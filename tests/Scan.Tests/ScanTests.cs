@@ -181,7 +181,19 @@ namespace Scan.Tests
         [Fact]
         public void DesktopScan_with_an_empty_scanner_ends_in_the_error_path()
         {
-            Assert.True(scan.DesktopScan(scan.Scanner(), "0010000", "Leer"));
+            // the tray would open after a finished scan (no settings file); an aborted one skips it
+            string einstellungen = scan.Get<IMyComponent>().getDataDir() + Constanten.EINSTELLUNGSDATA;
+            File.Delete(einstellungen);
+            scan.Meldungen.Texte.Clear();
+            try
+            {
+                Assert.True(scan.DesktopScan(scan.Scanner(), "0010000", "Leer"), "no abort: the tray opened");
+            }
+            finally
+            {
+                ObjectXMLSerializer.Save(new EinstellungObject { bScanDokumentenkorbVerknuepfung = false }, einstellungen);
+            }
+            Assert.Empty(scan.Meldungen.Texte);
             string ziel = scan.Ziel("Leer");
             Assert.False(Directory.Exists(ziel) && Directory.GetFiles(ziel).Length > 0);
         }
@@ -189,7 +201,10 @@ namespace Scan.Tests
         [Fact]
         public void DesktopScan_without_a_scanner_folder_ends_in_the_error_path()
         {
+            scan.Meldungen.Texte.Clear();
             Assert.True(scan.DesktopScan(Path.Combine(scan.Temp, "kein-scanner"), "0010000", "Ohne"));
+            // no scanner, so no resolution read: OK's start fails on the empty dpi box, the form reports it
+            Assert.Equal(new[] { "Input string was not in a correct format." }, scan.Meldungen.Texte);
             Assert.False(Directory.Exists(scan.Ziel("Ohne")));
         }
     }
