@@ -8,7 +8,6 @@ using System.Threading;
 using System.Windows.Forms;
 using System.Xml;
 using TORDEREL.IXVORO.Contracts;
-using TORDEREL.IXVORO.ServiceLib;
 using Tests.Shared;
 using Xunit;
 
@@ -20,33 +19,22 @@ namespace App.Tests
     /// server started from run/ on a free port, IXVORO.INI pointing URL and URLWS at it; the
     /// smart-card stand-in reading the test certificate; the user folders in a temp folder.
     /// </summary>
-    public class Programm : IDisposable
+    public class Programm : ProgramFolder
     {
-        public readonly string Temp = Path.Combine(Path.GetTempPath(), "App.Tests-" + Guid.NewGuid().ToString("N"));
-        public readonly string Prog, Store, DataDir;
+        public readonly string Store, DataDir;
         private readonly StandIn server;
 
-        public Programm()
+        public Programm() : base("App.Tests")
         {
-            string dir = AppDomain.CurrentDomain.BaseDirectory;
-            while (!File.Exists(Path.Combine(dir, "run", "TORDEREL.IXVORO.BelegTransfer.exe")))
-                dir = Path.GetDirectoryName(dir);
-            string run = Path.Combine(dir, "run");
-            Prog = Path.Combine(Temp, "prog");
             Store = Path.Combine(Temp, "store");
-            Directory.CreateDirectory(Prog);
-            foreach (string f in Directory.GetFiles(run).Where(f => f.EndsWith(".dll") || f.EndsWith(".exe") || f.EndsWith(".config") || f.EndsWith(".so")))
-                File.Copy(f, Path.Combine(Prog, Path.GetFileName(f)));
+            Copy();
 
-            server = new StandIn(run, Store);
+            server = new StandIn(Run, Store);
 
-            Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", Path.Combine(Temp, "config"));
-            Environment.SetEnvironmentVariable("XDG_DATA_HOME", Path.Combine(Temp, "local"));
-            Environment.SetEnvironmentVariable("IXVORO_SMARTCARD_CERT", Path.Combine(dir, "stubs", "native", "smartcard-test.der"));
+            User();
             server.WriteIni(Prog);
-            File.WriteAllText(Path.Combine(Prog, "TORDEREL.IXVORO.Log.xml"), "<Logging><Domain Name=\"TORDEREL.IXVORO.Upload\"><Level>40</Level><ExactLevelMatch>false</ExactLevelMatch></Domain></Logging>");
-            foreach (string dll in new[] { "TORDEREL.IXVORO.Http.dll", "TORDEREL.IXVORO.Common.dll", "TORDEREL.IXVORO.Logging.dll", "TORDEREL.IXVORO.BatchUploadStarter.dll" })
-                MyServiceProvider.getInstance().LoadDll(Prog, dll);
+            Log(40);
+            Load(Prog, "TORDEREL.IXVORO.Http.dll", "TORDEREL.IXVORO.Common.dll", "TORDEREL.IXVORO.Logging.dll", "TORDEREL.IXVORO.BatchUploadStarter.dll");
             DataDir = Get<IMyComponent>().getDataDir();
         }
 
@@ -59,15 +47,10 @@ namespace App.Tests
             return (int)exe.GetType("TORDEREL.IXVORO.UPLOAD.IXVOROUploadApp").GetMethod("Main", BindingFlags.Static | BindingFlags.NonPublic).Invoke(null, new object[] { args });
         }
 
-        public T Get<T>()
-        {
-            return (T)MyServiceProvider.getInstance().GetService(typeof(T));
-        }
-
-        public void Dispose()
+        public override void Dispose()
         {
             server.Dispose();
-            Directory.Delete(Temp, true);
+            base.Dispose();
         }
     }
 

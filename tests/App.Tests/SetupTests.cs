@@ -5,6 +5,7 @@ using System.IO;
 using System.Linq;
 using System.Xml.Linq;
 using TORDEREL.IXVORO.Contracts;
+using Tests.Shared;
 using Xunit;
 
 namespace App.Tests
@@ -15,29 +16,22 @@ namespace App.Tests
     /// for the installer and /u, which run as processes. The machine store holds the Dokumentviewer
     /// key, so the installer does not ask about it. The user's desktop is ~/Desktop.
     /// </summary>
-    public class Setup : IDisposable
+    public class Setup : ProgramFolder
     {
-        public readonly string Temp = Path.Combine(Path.GetTempPath(), "Setup.Tests-" + Guid.NewGuid().ToString("N"));
-        public readonly string Prog, Home, Config, Data, Reg, Tmp;
+        public readonly string Home, Config, Data, Reg, Tmp;
         public string Output;
 
-        public Setup()
+        public Setup() : base("Setup.Tests")
         {
-            string dir = AppDomain.CurrentDomain.BaseDirectory;
-            while (!File.Exists(Path.Combine(dir, "run", "TORDEREL.IXVORO.BelegTransfer.exe")))
-                dir = Path.GetDirectoryName(dir);
-            Prog = Path.Combine(Temp, "prog");
             Home = Path.Combine(Temp, "home");
             Config = Path.Combine(Home, ".config");
             Data = Path.Combine(Home, ".local", "share");
             Reg = Path.Combine(Temp, "reg");
             Tmp = Path.Combine(Temp, "tmp");
-            Directory.CreateDirectory(Prog);
+            Copy();
             Directory.CreateDirectory(Tmp);
             Directory.CreateDirectory(Path.Combine(Home, "Desktop")); // a Windows profile has one; /u fails without
             Directory.CreateDirectory(Path.Combine(Reg, "LocalMachine", "software", "dateveg", "components", "r0000063", "versions", "1.0"));
-            foreach (string f in Directory.GetFiles(Path.Combine(dir, "run")).Where(f => f.EndsWith(".dll") || f.EndsWith(".exe") || f.EndsWith(".config") || f.EndsWith(".so")))
-                File.Copy(f, Path.Combine(Prog, Path.GetFileName(f)));
         }
 
         /// <summary>Runs mono with the arguments in the program folder as this user; the exit code.</summary>
@@ -110,11 +104,6 @@ static class Klick { [STAThread] static int Main(string[] args) {
             if (!File.Exists(file))
                 return new Dictionary<string, string>();
             return XDocument.Load(file).Root.Elements("value").ToDictionary(v => (string)v.Attribute("name"), v => v.Value);
-        }
-
-        public void Dispose()
-        {
-            Directory.Delete(Temp, true);
         }
     }
 

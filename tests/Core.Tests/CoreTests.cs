@@ -3,7 +3,7 @@ using System.IO;
 using System.Linq;
 using System.Xml;
 using TORDEREL.IXVORO.Contracts;
-using TORDEREL.IXVORO.ServiceLib;
+using Tests.Shared;
 using Xunit;
 
 namespace Core.Tests
@@ -13,41 +13,15 @@ namespace Core.Tests
     /// IXVORO.INI and TORDEREL.IXVORO.Log.xml beside them and the user folders pointed at a temp
     /// folder (in run/ itself the INI's SCANDIR would reach the test projects running beside).
     /// </summary>
-    public class RunFolder : IDisposable
+    public class RunFolder : ProgramFolder
     {
-        public readonly string Run;
-        public readonly string Temp = Path.Combine(Path.GetTempPath(), "Core.Tests-" + Guid.NewGuid().ToString("N"));
-
-        public RunFolder()
+        public RunFolder() : base("Core.Tests")
         {
-            string dir = Path.GetDirectoryName(new Uri(typeof(RunFolder).Assembly.CodeBase).LocalPath);
-            while (!File.Exists(Path.Combine(dir, "run", "TORDEREL.IXVORO.Common.dll")))
-                dir = Path.GetDirectoryName(dir);
-            Run = Path.Combine(Temp, "prog");
-            Directory.CreateDirectory(Run);
-            foreach (string f in Directory.GetFiles(Path.Combine(dir, "run")).Where(f => f.EndsWith(".dll") || f.EndsWith(".config") || f.EndsWith(".so")))
-                File.Copy(f, Path.Combine(Run, Path.GetFileName(f)));
-            Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", Path.Combine(Temp, "config"));
-            Environment.SetEnvironmentVariable("XDG_DATA_HOME", Path.Combine(Temp, "local"));
-            Put("IXVORO.INI", "[ixvoro]\nUrl = http://127.0.0.1:8080/\nSCANDIR=" + Temp + "/scan\n");
-            Put("TORDEREL.IXVORO.Log.xml", "<Logging><Domain Name=\"TORDEREL.IXVORO.Upload\"><Level>30</Level><ExactLevelMatch>false</ExactLevelMatch></Domain></Logging>");
-            MyServiceProvider.getInstance().LoadDll(Run, "TORDEREL.IXVORO.Common.dll");
-            MyServiceProvider.getInstance().LoadDll(Run, "TORDEREL.IXVORO.Logging.dll");
-        }
-
-        private void Put(string name, string text)
-        {
-            File.WriteAllText(Path.Combine(Run, name), text);
-        }
-
-        public T Get<T>()
-        {
-            return (T)MyServiceProvider.getInstance().GetService(typeof(T));
-        }
-
-        public void Dispose()
-        {
-            Directory.Delete(Temp, true);
+            Copy();
+            User();
+            File.WriteAllText(Path.Combine(Prog, "IXVORO.INI"), "[ixvoro]\nUrl = http://127.0.0.1:8080/\nSCANDIR=" + Temp + "/scan\n");
+            Log(30);
+            Load(Prog, "TORDEREL.IXVORO.Common.dll", "TORDEREL.IXVORO.Logging.dll");
         }
     }
 

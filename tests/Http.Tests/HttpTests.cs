@@ -3,7 +3,6 @@ using System.Diagnostics;
 using System.IO;
 using System.Linq;
 using TORDEREL.IXVORO.Contracts;
-using TORDEREL.IXVORO.ServiceLib;
 using Tests.Shared;
 using Xunit;
 
@@ -15,34 +14,24 @@ namespace Http.Tests
     /// started from run/ on a free port; IXVORO.INI pointing URL and URLWS at it; the smart-card
     /// stand-in reading the test certificate; Einstellungen.xml moving sent sources to a folder.
     /// </summary>
-    public class Programm : IDisposable
+    public class Programm : ProgramFolder
     {
-        public readonly string Temp = Path.Combine(Path.GetTempPath(), "Http.Tests-" + Guid.NewGuid().ToString("N"));
         public readonly string Store, Moved, DataDir;
         private readonly StandIn server;
 
-        public Programm()
+        public Programm() : base("Http.Tests")
         {
-            string dir = AppDomain.CurrentDomain.BaseDirectory;
-            while (!File.Exists(Path.Combine(dir, "run", "TORDEREL.IXVORO.Http.dll")))
-                dir = Path.GetDirectoryName(dir);
-            string run = Path.Combine(dir, "run"), prog = Path.Combine(Temp, "prog");
             Store = Path.Combine(Temp, "store");
             Moved = Path.Combine(Temp, "moved");
-            Directory.CreateDirectory(prog);
+            Copy();
             Directory.CreateDirectory(Moved);
-            foreach (string f in Directory.GetFiles(run).Where(f => f.EndsWith(".dll") || f.EndsWith(".config") || f.EndsWith(".so")))
-                File.Copy(f, Path.Combine(prog, Path.GetFileName(f)));
 
-            server = new StandIn(run, Store);
+            server = new StandIn(Run, Store);
 
-            Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", Path.Combine(Temp, "config"));
-            Environment.SetEnvironmentVariable("XDG_DATA_HOME", Path.Combine(Temp, "local"));
-            Environment.SetEnvironmentVariable("IXVORO_SMARTCARD_CERT", Path.Combine(dir, "stubs", "native", "smartcard-test.der"));
-            server.WriteIni(prog);
-            File.WriteAllText(Path.Combine(prog, "TORDEREL.IXVORO.Log.xml"), "<Logging><Domain Name=\"TORDEREL.IXVORO.Upload\"><Level>40</Level><ExactLevelMatch>false</ExactLevelMatch></Domain></Logging>");
-            foreach (string dll in new[] { "TORDEREL.IXVORO.Common.dll", "TORDEREL.IXVORO.Logging.dll", "TORDEREL.IXVORO.Http.dll" })
-                MyServiceProvider.getInstance().LoadDll(prog, dll);
+            User();
+            server.WriteIni(Prog);
+            Log(40);
+            Load(Prog, "TORDEREL.IXVORO.Common.dll", "TORDEREL.IXVORO.Logging.dll", "TORDEREL.IXVORO.Http.dll");
 
             DataDir = Get<IMyComponent>().getDataDir();
             ObjectXMLSerializer.Save(new EinstellungObject { iTodoWithQuellPfad = Constanten.QUELLFILE_VERSCHIEBEN, moveQuellPfad = Moved },
@@ -54,15 +43,10 @@ namespace Http.Tests
             Get<IMyIxvoroTools>().ReadMessageResponse();
         }
 
-        public T Get<T>()
-        {
-            return (T)MyServiceProvider.getInstance().GetService(typeof(T));
-        }
-
-        public void Dispose()
+        public override void Dispose()
         {
             server.Dispose();
-            Directory.Delete(Temp, true);
+            base.Dispose();
         }
     }
 

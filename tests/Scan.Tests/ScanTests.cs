@@ -9,7 +9,7 @@ using System.Threading;
 using System.Windows.Forms;
 using BitMiracle.LibTiff.Classic;
 using TORDEREL.IXVORO.Contracts;
-using TORDEREL.IXVORO.ServiceLib;
+using Tests.Shared;
 using Xunit;
 
 namespace Scan.Tests
@@ -37,36 +37,27 @@ namespace Scan.Tests
     /// Loads Logging, Common and DMS.Scanning from the run folder as Scan.exe does, with the user
     /// folders in a temp folder and Einstellungen.xml saying not to open the tray after a scan.
     /// </summary>
-    public class ScanFolder : IDisposable
+    public class ScanFolder : ProgramFolder
     {
-        public readonly string Temp = Path.Combine(Path.GetTempPath(), "Scan.Tests-" + Guid.NewGuid().ToString("N"));
         public readonly Meldungen Meldungen = new Meldungen();
 
-        public ScanFolder()
+        public ScanFolder() : base("Scan.Tests")
         {
-            string dir = Path.GetDirectoryName(new Uri(typeof(ScanFolder).Assembly.CodeBase).LocalPath);
-            while (!File.Exists(Path.Combine(dir, "run", "TORDEREL.DMS.Scanning.dll")))
-                dir = Path.GetDirectoryName(dir);
-            string run = Path.Combine(dir, "run");
+            string run = Run;
             // the parts' own references (TORDEREL.DMS, ImgX6, ...) come from the run folder, as for Scan.exe
             AppDomain.CurrentDomain.AssemblyResolve += (s, e) =>
             {
                 string file = Path.Combine(run, new AssemblyName(e.Name).Name + ".dll");
                 return File.Exists(file) ? Assembly.LoadFrom(file) : null;
             };
-            Directory.CreateDirectory(Temp);
-            Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", Path.Combine(Temp, "config"));
-            Environment.SetEnvironmentVariable("XDG_DATA_HOME", Path.Combine(Temp, "local"));
-            foreach (string dll in new[] { "TORDEREL.IXVORO.Logging.dll", "TORDEREL.IXVORO.Common.dll", "TORDEREL.DMS.Scanning.dll" })
-                MyServiceProvider.getInstance().LoadDll(run, dll);
+            User();
+            Load(run, "TORDEREL.IXVORO.Logging.dll", "TORDEREL.IXVORO.Common.dll", "TORDEREL.DMS.Scanning.dll");
             AppDomain.CurrentDomain.GetAssemblies().First(a => a.GetName().Name == "TORDEREL.IXVORO.Common")
                 .GetType("TORDEREL.IXVORO.MessageSingleton").GetField("message", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, Meldungen);
             EinstellungObject einstellung = new EinstellungObject();
             einstellung.bScanDokumentenkorbVerknuepfung = false;
             ObjectXMLSerializer.Save(einstellung, Get<IMyComponent>().getDataDir() + Constanten.EINSTELLUNGSDATA);
         }
-
-        public T Get<T>() => (T)MyServiceProvider.getInstance().GetService(typeof(T));
 
         /// <summary>A scanner folder holding the given pages (PNG files p1, p2, ...).</summary>
         public string Scanner(params Color[] seiten)
@@ -109,11 +100,6 @@ namespace Scan.Tests
         }
 
         public string Ziel(string belegtyp) => Get<IMyComponent>().getScanDir("", "1001", "20", "", belegtyp);
-
-        public void Dispose()
-        {
-            Directory.Delete(Temp, true);
-        }
     }
 
     /// <summary>

@@ -25,9 +25,7 @@ namespace Scan.Tests
 
         public void Laden()
         {
-            string prog = AppDomain.CurrentDomain.BaseDirectory;
-            foreach (string dll in new[] { "TORDEREL.IXVORO.Logging.dll", "TORDEREL.IXVORO.Common.dll", "TORDEREL.DMS.Scanning.dll", "TORDEREL.IXVORO.Http.dll" })
-                MyServiceProvider.getInstance().LoadDll(prog, dll);
+            ProgramFolder.Load(AppDomain.CurrentDomain.BaseDirectory, "TORDEREL.IXVORO.Logging.dll", "TORDEREL.IXVORO.Common.dll", "TORDEREL.DMS.Scanning.dll", "TORDEREL.IXVORO.Http.dll");
             AppDomain.CurrentDomain.GetAssemblies().First(a => a.GetName().Name == "TORDEREL.IXVORO.Common")
                 .GetType("TORDEREL.IXVORO.MessageSingleton").GetField("message", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, new Meldungen());
             dms = AppDomain.CurrentDomain.GetAssemblies().First(a => a.GetName().Name == "TORDEREL.DMS.Scanning");
@@ -89,20 +87,16 @@ namespace Scan.Tests
         }
     }
 
-    public class AktionenUmgebung : IDisposable
+    public class AktionenUmgebung : ProgramFolder
     {
-        public readonly string Temp = Path.Combine(Path.GetTempPath(), "TrayActionTests-" + Guid.NewGuid().ToString("N"));
         public readonly string Store;
         public readonly Aktionen Aktionen;
         private readonly StandIn server;
         private readonly AppDomain domain;
 
-        public AktionenUmgebung()
+        public AktionenUmgebung() : base("TrayActionTests")
         {
-            string dir = Path.GetDirectoryName(new Uri(typeof(AktionenUmgebung).Assembly.CodeBase).LocalPath);
-            while (!File.Exists(Path.Combine(dir, "run", "TORDEREL.DMS.Scanning.dll")))
-                dir = Path.GetDirectoryName(dir);
-            string run = Path.Combine(dir, "run"), prog = Path.Combine(Temp, "prog");
+            string run = Run;
             // the collection's parts in this domain, loaded before the second domain starts (loaded
             // after it, their services were not found)
             AppDomain.CurrentDomain.AssemblyResolve += (s, e) =>
@@ -110,21 +104,16 @@ namespace Scan.Tests
                 string file = Path.Combine(run, new AssemblyName(e.Name).Name + ".dll");
                 return File.Exists(file) ? Assembly.LoadFrom(file) : null;
             };
-            foreach (string dll in new[] { "TORDEREL.IXVORO.Logging.dll", "TORDEREL.IXVORO.Common.dll", "TORDEREL.DMS.Scanning.dll" })
-                MyServiceProvider.getInstance().LoadDll(run, dll);
+            Load(run, "TORDEREL.IXVORO.Logging.dll", "TORDEREL.IXVORO.Common.dll", "TORDEREL.DMS.Scanning.dll");
             Store = Path.Combine(Temp, "store");
-            Directory.CreateDirectory(prog);
-            foreach (string f in Directory.GetFiles(run).Where(f => f.EndsWith(".dll") || f.EndsWith(".config") || f.EndsWith(".so")))
-                File.Copy(f, Path.Combine(prog, Path.GetFileName(f)));
+            Copy();
 
             server = new StandIn(run, Store);
-            server.WriteIni(prog);
+            server.WriteIni(Prog);
             string config = Environment.GetEnvironmentVariable("XDG_CONFIG_HOME"), data = Environment.GetEnvironmentVariable("XDG_DATA_HOME");
-            Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", Path.Combine(Temp, "config"));
-            Environment.SetEnvironmentVariable("XDG_DATA_HOME", Path.Combine(Temp, "local"));
-            Environment.SetEnvironmentVariable("IXVORO_SMARTCARD_CERT", Path.Combine(dir, "stubs", "native", "smartcard-test.der"));
+            User();
 
-            domain = AppDomain.CreateDomain("TrayActionTests", null, new AppDomainSetup { ApplicationBase = prog });
+            domain = AppDomain.CreateDomain("TrayActionTests", null, new AppDomainSetup { ApplicationBase = Prog });
             Aktionen = (Aktionen)domain.CreateInstanceFromAndUnwrap(typeof(Aktionen).Assembly.Location, typeof(Aktionen).FullName);
             Aktionen.Laden();
             // the user folders are taken at the load; the other fixtures' stay as they were
@@ -132,11 +121,11 @@ namespace Scan.Tests
             Environment.SetEnvironmentVariable("XDG_DATA_HOME", data);
         }
 
-        public void Dispose()
+        public override void Dispose()
         {
             AppDomain.Unload(domain);
             server.Dispose();
-            Directory.Delete(Temp, true);
+            base.Dispose();
         }
     }
 

@@ -3,7 +3,6 @@ using System.Diagnostics;
 using System.IO;
 using System.Linq;
 using TORDEREL.IXVORO.Contracts;
-using TORDEREL.IXVORO.ServiceLib;
 using Tests.Shared;
 using Xunit;
 
@@ -14,39 +13,29 @@ namespace Task.Tests
     /// runs as a process on a free port with its own store. The user folders point at a temp
     /// folder; the smart-card stand-in hands back the test certificate.
     /// </summary>
-    public class TaskRun : IDisposable
+    public class TaskRun : ProgramFolder
     {
-        public readonly string Temp = Path.Combine(Path.GetTempPath(), "Task.Tests-" + Guid.NewGuid().ToString("N"));
-        public readonly string Run, Store, Data;
+        public readonly string Store, Data;
         private readonly StandIn server;
 
-        public TaskRun()
+        public TaskRun() : base("Task.Tests")
         {
-            string dir = Path.GetDirectoryName(new Uri(typeof(TaskRun).Assembly.CodeBase).LocalPath);
-            while (!File.Exists(Path.Combine(dir, "run", "TORDEREL.IXVORO.Task.exe")))
-                dir = Path.GetDirectoryName(dir);
-            Run = Path.Combine(Temp, "run");
             Store = Path.Combine(Temp, "store");
             Data = Path.Combine(Temp, "config/TORDEREL/DATEN/Belegtransfer/DATA");
-            Directory.CreateDirectory(Run);
+            Copy();
             Directory.CreateDirectory(Data);
-            foreach (string f in Directory.GetFiles(Path.Combine(dir, "run")))
-                File.Copy(f, Path.Combine(Run, Path.GetFileName(f)));
-            Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", Path.Combine(Temp, "config"));
-            Environment.SetEnvironmentVariable("XDG_DATA_HOME", Path.Combine(Temp, "local"));
+            User();
             Environment.SetEnvironmentVariable("MONO_IOMAP", "all");
-            Environment.SetEnvironmentVariable("IXVORO_SMARTCARD_CERT", Path.Combine(dir, "stubs/native/smartcard-test.der"));
 
-            server = new StandIn(Path.Combine(dir, "run"), Store);
-            server.WriteIni(Run);
-            MyServiceProvider.getInstance().LoadDll(Run, "TORDEREL.IXVORO.Common.dll");
-            MyServiceProvider.getInstance().LoadDll(Run, "TORDEREL.IXVORO.Logging.dll");
+            server = new StandIn(Run, Store);
+            server.WriteIni(Prog);
+            Load(Prog, "TORDEREL.IXVORO.Common.dll", "TORDEREL.IXVORO.Logging.dll");
         }
 
         private Process Start(string exe, string args)
         {
             ProcessStartInfo psi = new ProcessStartInfo("mono", exe + " " + args);
-            psi.WorkingDirectory = Run;
+            psi.WorkingDirectory = Prog;
             psi.UseShellExecute = false;
             psi.RedirectStandardOutput = true;
             return Process.Start(psi);
@@ -65,15 +54,10 @@ namespace Task.Tests
             }
         }
 
-        public T Get<T>()
-        {
-            return (T)MyServiceProvider.getInstance().GetService(typeof(T));
-        }
-
-        public void Dispose()
+        public override void Dispose()
         {
             server.Dispose();
-            Directory.Delete(Temp, true);
+            base.Dispose();
         }
     }
 

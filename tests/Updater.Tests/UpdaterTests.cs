@@ -4,6 +4,7 @@ using System.IO;
 using Microsoft.Win32;
 using TORDEREL.IXVORO.Contracts;
 using TORDEREL.IXVORO.ServiceLib;
+using Tests.Shared;
 using Xunit;
 
 namespace Updater.Tests
@@ -12,7 +13,7 @@ namespace Updater.Tests
     {
         const string IndicatorKey = @"SYSTEM\CurrentControlSet\Services\PerfProc\Performance";
         const string AppKey = @"SOFTWARE\IXVORO_BelegTransfer";
-        readonly string runFolder = FindRunFolder();
+        readonly string runFolder = ProgramFolder.Run;
         readonly string startFolder = Path.Combine(Path.GetTempPath(), "updater-" + Guid.NewGuid().ToString("N"));
         readonly string batFile = Path.Combine(Path.GetTempPath(), "update.bat");
 
@@ -28,14 +29,6 @@ namespace Updater.Tests
         {
             Registry.CurrentUser.DeleteSubKeyTree(AppKey, false);
             Directory.Delete(startFolder, true);
-        }
-
-        static string FindRunFolder()
-        {
-            DirectoryInfo dir = new DirectoryInfo(AppDomain.CurrentDomain.BaseDirectory);
-            while (!File.Exists(Path.Combine(dir.FullName, "run", "TORDEREL.IXVORO.Updater.exe")))
-                dir = dir.Parent;
-            return Path.Combine(dir.FullName, "run");
         }
 
         // Starts the updater as the user does (mono, MONO_IOMAP=all) and returns its exit code.
