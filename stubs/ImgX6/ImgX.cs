@@ -72,7 +72,8 @@ namespace ImgX6
         internal ImgXPage(Image source, int colors)
         {
             Bitmap = new Bitmap(source.Width, source.Height, PixelFormat.Format24bppRgb);
-            Bitmap.SetResolution(source.HorizontalResolution, source.VerticalResolution);
+            if (source.HorizontalResolution > 0 && source.VerticalResolution > 0)
+                Bitmap.SetResolution(source.HorizontalResolution, source.VerticalResolution);
             using (Graphics g = Graphics.FromImage(Bitmap))
             {
                 g.Clear(Color.White);

@@ -68,7 +68,7 @@ namespace Scan.Tests
 
         public T Get<T>() => (T)MyServiceProvider.getInstance().GetService(typeof(T));
 
-        /// <summary>A scanner folder holding the given pages (PNG files p1, p2, ...).</summary>
+        /// <summary>A scanner folder holding the given pages (p1.png, p2.jpg, p3.tif, p4.png, ...; JPEG and TIFF without a resolution).</summary>
         public string Scanner(params Color[] seiten)
         {
             string dir = Path.Combine(Temp, "scanner-" + Guid.NewGuid().ToString("N"));
@@ -81,7 +81,7 @@ namespace Scan.Tests
                         g.Clear(Color.White);
                         using (Brush b = new SolidBrush(seiten[i])) g.FillRectangle(b, 20, 20, 160, 120);
                     }
-                    bmp.Save(Path.Combine(dir, "p" + (i + 1) + ".png"), ImageFormat.Png);
+                    bmp.Save(Path.Combine(dir, "p" + (i + 1) + new[] { ".png", ".jpg", ".tif" }[i % 3]), new[] { ImageFormat.Png, ImageFormat.Jpeg, ImageFormat.Tiff }[i % 3]);
                 }
             return dir;
         }
