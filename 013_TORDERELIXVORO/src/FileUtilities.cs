@@ -1517,12 +1517,12 @@ namespace TORDEREL.IXVORO
 		/// <returns></returns>
 		public static string getDir(String pfad)
 		{
-			// Returns "" when there is no backslash or when the only one is the first character.
-			// Otherwise StringUtils.Left receives the position of the last backslash.
-			int ii = pfad.LastIndexOf("\\");
+			// Returns "" when there is no separator (\ or /) or when the only one is the first character.
+			// Otherwise StringUtils.Left receives the position of the last separator.
+			int ii = pfad.LastIndexOfAny(new char[] { '\\', '/' });
 			if (ii <= 0)
 				return "";
-			return StringUtils.Left(pfad, pfad.LastIndexOf("\\"));
+			return StringUtils.Left(pfad, ii);
 		}
 
 		/// <summary>

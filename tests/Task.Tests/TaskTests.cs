@@ -111,12 +111,14 @@ namespace Task.Tests
         [Fact]
         public void T_uploads_the_folder_of_each_order_and_ends_after_the_uploads()
         {
-            WriteList(Folder("a"), Folder("b"));
+            string a = Folder("a");
+            WriteList(a, Folder("b"));
             Assert.True(run.Task("/t"));
             string[][] uploads = Directory.GetFiles(run.Store, "*.fields.txt").Select(File.ReadAllLines).ToArray();
             Assert.Equal(2, uploads.Length);
             Assert.Contains(uploads, u => u.Contains("MANDANT=1") && u.Any(s => s.EndsWith("a.pdf")));
             Assert.Contains(uploads, u => u.Contains("MANDANT=2") && u.Any(s => s.EndsWith("b.pdf")));
+            Assert.Contains("Im Verzeichnis: \"" + a + "\" wurden: 1 Belege", File.ReadAllText(Path.Combine(run.Temp, "config/TORDEREL/DATEN/Belegtransfer/LOG/V1.0/P_12345_1_A1_protokoll2.xml")));
         }
 
         [Fact]
