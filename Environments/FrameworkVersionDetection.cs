@@ -1,8 +1,6 @@
 /*
- * Answers whether a .NET runtime of version 1.1 or 2.0 (or a later, compatible one) is installed:
- * the setup registry value Install=1 under NET Framework Setup\NDP\v1.1.4322 or v2.0.50727, or
- * the runtime executing this check, which is there by definition (it is what runs the installer
- * under a later framework, or under Mono, where those keys do not exist).
+ * Answers whether a .NET runtime of version 1.1 or 2.0 is installed: the setup registry value
+ * Install=1 under HKLM\SOFTWARE\Microsoft\NET Framework Setup\NDP\v1.1.4322 or v2.0.50727.
  */
 using System;
 using Microsoft.Win32;
@@ -14,7 +12,7 @@ namespace TORDEREL.IXVORO.Environments
     {
         public bool IsDotnetInstalled()
         {
-            return IsInstalled("v1.1.4322") || IsInstalled("v2.0.50727") || Environment.Version.Major >= 2;
+            return IsInstalled("v1.1.4322") || IsInstalled("v2.0.50727");
         }
 
         private static bool IsInstalled(string version)

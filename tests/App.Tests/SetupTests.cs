@@ -13,7 +13,8 @@ namespace App.Tests
     /// A program folder (copy of run/) and a user of its own: home, XDG folders, temp folder and
     /// the Mono registry (user store below HOME, machine store MONO_REGISTRY_PATH) in a temp folder,
     /// for the installer and /u, which run as processes. The machine store holds the Dokumentviewer
-    /// key, so the installer does not ask about it. The user's desktop is ~/Desktop.
+    /// key, so the installer does not ask about it, and the .NET 2.0 setup value, written as the
+    /// README writes it, without which it refuses. The user's desktop is ~/Desktop.
     /// </summary>
     public class Setup : IDisposable
     {
@@ -36,6 +37,9 @@ namespace App.Tests
             Directory.CreateDirectory(Tmp);
             Directory.CreateDirectory(Path.Combine(Home, "Desktop")); // a Windows profile has one; /u fails without
             Directory.CreateDirectory(Path.Combine(Reg, "LocalMachine", "software", "dateveg", "components", "r0000063", "versions", "1.0"));
+            using (Process p = Process.Start(new ProcessStartInfo("csharp", "-e 'Microsoft.Win32.Registry.SetValue(@\"HKEY_LOCAL_MACHINE\\SOFTWARE\\Microsoft\\NET Framework Setup\\NDP\\v2.0.50727\", \"Install\", 1);'")
+                { UseShellExecute = false, EnvironmentVariables = { ["MONO_REGISTRY_PATH"] = Reg } }))
+                p.WaitForExit();
             foreach (string f in Directory.GetFiles(Path.Combine(dir, "run")).Where(f => f.EndsWith(".dll") || f.EndsWith(".exe") || f.EndsWith(".config") || f.EndsWith(".so")))
                 File.Copy(f, Path.Combine(Prog, Path.GetFileName(f)));
         }
@@ -173,6 +177,16 @@ static class Klick { [STAThread] static int Main(string[] args) {
             Assert.False(File.Exists(protokoll));
             // only the program folder stays
             Assert.Equal(new[] { "ProgPfad" }, setup.Werte(false).Keys);
+        }
+
+        [Fact]
+        public void Install_without_the_framework_setup_value_refuses_and_rolls_back()
+        {
+            Directory.Delete(Path.Combine(setup.Reg, "LocalMachine", "software", "microsoft"), true);
+            Assert.Equal(1, setup.InstallUtil(Install));
+            Assert.Contains("Rollback done", setup.Output);
+            Assert.Empty(Shortcuts());
+            Assert.Empty(setup.Werte(false));
         }
 
         [Fact]
