@@ -73,7 +73,7 @@ namespace WindowsTaskScheduler
             switch (Interval)
             {
                 case TriggerInterval.Taeglich: return "Täglich um " + Start.ToString("HH:mm") + ", ab " + Start.ToString("dd.MM.yyyy");
-                case TriggerInterval.Woechentlich: return "Wöchentlich am " + Start.ToString("dddd") + " um " + Start.ToString("HH:mm") + ", ab " + Start.ToString("dd.MM.yyyy");
+                case TriggerInterval.Woechentlich: return "Wöchentlich am " + Start.ToString("dddd", new System.Globalization.CultureInfo("de-DE")) + " um " + Start.ToString("HH:mm") + ", ab " + Start.ToString("dd.MM.yyyy");
                 default: return "Einmal am " + Start.ToString("dd.MM.yyyy") + " um " + Start.ToString("HH:mm");
             }
         }
