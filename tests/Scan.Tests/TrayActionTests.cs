@@ -224,7 +224,8 @@ namespace Scan.Tests
             File.WriteAllText(Path.Combine(quelle, "x1.tif"), "II*");
             File.WriteAllText(Path.Combine(quelle, "x2.tif"), "II*");
             u.Aktionen.Importieren(quelle, ziel);
-            Assert.Equal(new[] { "x1.tif", "x2.tif" }, Directory.GetFiles(ziel).Select(Path.GetFileName).OrderBy(n => n));
+            // named as the stack names its scans, so that later scans sort after them
+            Assert.Equal(2, Directory.GetFiles(ziel).Count(f => System.Text.RegularExpressions.Regex.IsMatch(Path.GetFileName(f), @"^\d{8}_\d{9}\.tif$")));
         }
 
         [Fact]

@@ -1,8 +1,8 @@
 /*
  * Imports receipts: copies the TIFF files of a source folder chosen by the user into the scan
- * folder of the current adviser/client/receipt type. A file whose name already exists there gets
- * a time-stamped name. bIsImported tells the caller whether anything was copied; the source folder
- * stays in txtQuellVerzeichnis for the next import.
+ * folder of the current adviser/client/receipt type, each under a time-stamped name as the stack
+ * names its scans, so that later scans sort after it. bIsImported tells the caller whether
+ * anything was copied; the source folder stays in txtQuellVerzeichnis for the next import.
  */
 using System.Drawing;
 using System.IO;
@@ -73,10 +73,7 @@ namespace TORDEREL.DMS.Scanning
 			int anzahl = 0;
 			foreach (string datei in IxvoroBase.getDirSorted(quelle))
 			{
-				string ziel = Path.Combine(m_zielDir, Path.GetFileName(datei));
-				if (File.Exists(ziel))
-					ziel = Path.Combine(m_zielDir, IxvoroBase.getFilenameFromDateTime() + ".tif");
-				File.Copy(datei, ziel);
+				File.Copy(datei, Path.Combine(m_zielDir, IxvoroBase.getFilenameFromDateTime() + ".tif"));
 				anzahl++;
 			}
 			bIsImported = anzahl > 0;
