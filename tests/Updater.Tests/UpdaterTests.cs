@@ -102,7 +102,7 @@ namespace Updater.Tests
                 key.SetValue("Path", program);
 
             // as the main window's Extras > Systeminformationen does
-            MyServiceProvider.getInstance().LoadDll(runFolder, Constanten.DLLNAME_SYSTEMINFO);
+            ProgramFolder.Load(runFolder, Constanten.DLLNAME_SYSTEMINFO);
             ((ISystemInfo)MyServiceProvider.getInstance().GetService(typeof(ISystemInfo))).Show();
             for (int i = 0; i < 50 && !File.Exists(mark); i++) System.Threading.Thread.Sleep(100);
             Registry.LocalMachine.DeleteSubKeyTree(@"Software\Microsoft\Shared Tools\MSInfo", false);
