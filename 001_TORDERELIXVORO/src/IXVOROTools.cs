@@ -200,7 +200,7 @@ namespace TORDEREL.IXVORO
 				catch
 				{
 					// Reached only if building the paths above throws.
-					iniFile = new IniFile( Application.LocalUserAppDataPath + ixvoroIni );
+					iniFile = new IniFile( Path.Combine( Application.LocalUserAppDataPath, ixvoroIni ) );
 				}
 			}
 
