@@ -108,20 +108,21 @@ namespace TORDEREL.IXVORO.Logging
 		// search the node upwards from the given node. if found, then return that node as XmlNode
 		private static XmlNode SelectNodeRecursive ( XmlNode node, string sConfigNodeName )
 		{
-			// The ".//" prefix makes the query match the name at any depth below the node being
-			// searched, not only as a direct child.
+			// The ".//" prefix makes the query match the name at any depth below the Domain
+			// element, not only as a direct child.
 			if ( !sConfigNodeName.StartsWith ( ".//" ) )
 			{
 				sConfigNodeName = ".//" + sConfigNodeName;
 			}
 
 			// Each step to a parent widens the search. A setting inside the Domain element is
-			// found before anything outside it. Once the search widens, the first match in
-			// document order under that ancestor wins. The loop ends after the document node,
+			// found before anything outside it. Once the search widens, only direct children of
+			// that ancestor are matched. The loop ends after the document node,
 			// whose ParentNode is null.
 			for ( XmlNode theNode = node; theNode != null; theNode = theNode.ParentNode )
 			{
-				XmlNode theChildNode = theNode.SelectSingleNode ( sConfigNodeName );
+				string sQuery = ( theNode == node ) ? sConfigNodeName : sConfigNodeName.Substring ( 3 );
+				XmlNode theChildNode = theNode.SelectSingleNode ( sQuery );
 				if ( theChildNode != null )
 				{
 					return theChildNode;
