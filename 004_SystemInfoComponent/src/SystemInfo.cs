@@ -56,6 +56,7 @@ namespace SystemInfo.Component {
 
                 if (lmKey != null) {
                     regValue = lmKey.GetValue("Path");
+                    lmKey.Close();
                 }
 
                 if (regValue == null) {
@@ -65,6 +66,7 @@ namespace SystemInfo.Component {
 
                     if (lmKey != null) {
                         regValue = lmKey.GetValue("MSInfo");
+                        lmKey.Close();
 
                         if (regValue != null) {
                             msinfo = Path.Combine(regValue.ToString(), "MSInfo32.exe");
