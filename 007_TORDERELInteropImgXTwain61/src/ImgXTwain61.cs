@@ -186,7 +186,7 @@ namespace TORDEREL.Interop.ImgXTwain61
             {
                 // Count is read before removal; the loop breaks right after RemoveAt, so the
                 // shortened list is never indexed with this stale bound.
-                int count = this.m_aEventSinkHelpers.Count;
+                int count = this.m_aEventSinkHelpers == null ? 0 : this.m_aEventSinkHelpers.Count;
 
                 for (int index = 0; index < count; ++index)
                 {
@@ -264,7 +264,7 @@ namespace TORDEREL.Interop.ImgXTwain61
             System.Threading.Monitor.Enter(this);
             try
             {
-                int count = this.m_aEventSinkHelpers.Count;
+                int count = this.m_aEventSinkHelpers == null ? 0 : this.m_aEventSinkHelpers.Count;
 
                 for (int index = 0; index < count; ++index)
                 {
@@ -326,7 +326,7 @@ namespace TORDEREL.Interop.ImgXTwain61
             System.Threading.Monitor.Enter(this);
             try
             {
-                int count = this.m_aEventSinkHelpers.Count;
+                int count = this.m_aEventSinkHelpers == null ? 0 : this.m_aEventSinkHelpers.Count;
 
                 for (int index = 0; index < count; ++index)
                 {
@@ -390,7 +390,7 @@ namespace TORDEREL.Interop.ImgXTwain61
             System.Threading.Monitor.Enter(this);
             try
             {
-                int count = this.m_aEventSinkHelpers.Count;
+                int count = this.m_aEventSinkHelpers == null ? 0 : this.m_aEventSinkHelpers.Count;
 
                 for (int index = 0; index < count; ++index)
                 {
@@ -452,7 +452,7 @@ namespace TORDEREL.Interop.ImgXTwain61
             System.Threading.Monitor.Enter(this);
             try
             {
-                int count = this.m_aEventSinkHelpers.Count;
+                int count = this.m_aEventSinkHelpers == null ? 0 : this.m_aEventSinkHelpers.Count;
 
                 for (int index = 0; index < count; ++index)
                 {
