@@ -20,8 +20,8 @@ namespace TORDEREL.IXVORO
         {
             try
             {
-                RegistryKey Smrk = Registry.LocalMachine.CreateSubKey("SYSTEM\\CurrentControlSet\\Services\\PerfProc\\Performance");
-                Smrk.SetValue("Disable Performance Counters", "00000000", RegistryValueKind.DWord);
+                using (RegistryKey Smrk = Registry.LocalMachine.CreateSubKey("SYSTEM\\CurrentControlSet\\Services\\PerfProc\\Performance"))
+                    Smrk.SetValue("Disable Performance Counters", "00000000", RegistryValueKind.DWord);
             }
             catch (Exception exp) { exp.ToString(); }
         }
@@ -29,14 +29,14 @@ namespace TORDEREL.IXVORO
         {
             try
             {
-                RegistryKey Smrk = Registry.CurrentUser.CreateSubKey("SOFTWARE\\" + Anwendung);
-                Smrk.SetValue(Key, KeyValue);
+                using (RegistryKey Smrk = Registry.CurrentUser.CreateSubKey("SOFTWARE\\" + Anwendung))
+                    Smrk.SetValue(Key, KeyValue);
             }
             catch (Exception exp) { exp.ToString(); }
             try
             {
-                RegistryKey Gmrk = Registry.LocalMachine.CreateSubKey("SOFTWARE\\" + Anwendung);
-                Gmrk.SetValue(Key, KeyValue);
+                using (RegistryKey Gmrk = Registry.LocalMachine.CreateSubKey("SOFTWARE\\" + Anwendung))
+                    Gmrk.SetValue(Key, KeyValue);
             }
             catch (Exception exp) { exp.ToString(); }
         }
@@ -50,13 +50,13 @@ namespace TORDEREL.IXVORO
             string retwert = "";
             if (SubKeyExist(false, "SOFTWARE\\" + Anwendung))
             {
-                RegistryKey Smrk = Registry.CurrentUser.OpenSubKey("SOFTWARE\\" + Anwendung);
-                retwert = (string)Smrk.GetValue(Key);
+                using (RegistryKey Smrk = Registry.CurrentUser.OpenSubKey("SOFTWARE\\" + Anwendung))
+                    retwert = (string)Smrk.GetValue(Key);
             }
             else if (SubKeyExist(true, "SOFTWARE\\" + Anwendung))
             {
-                RegistryKey Gmrk = Registry.LocalMachine.OpenSubKey("SOFTWARE\\" + Anwendung);
-                retwert = (string)Gmrk.GetValue(Key);
+                using (RegistryKey Gmrk = Registry.LocalMachine.OpenSubKey("SOFTWARE\\" + Anwendung))
+                    retwert = (string)Gmrk.GetValue(Key);
             }
             if (retwert == null) retwert = "";
             return retwert;
@@ -95,6 +95,7 @@ namespace TORDEREL.IXVORO
             {
                 return false;
             }
+            key.Close();
             return true;
         }
         static public void FileShellExtensionRegister(string fileType, string shellKeyName, string menuText, string menuCommand)
