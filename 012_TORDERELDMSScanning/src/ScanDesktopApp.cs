@@ -132,11 +132,11 @@ namespace TORDEREL.DMS.Scanning
                                     // out to pos - pos2, so mbn is "100-2000-Name".
                                     string mbn = order.Substring(pos2, order.Length - (pos2+1) - belegtyp.Length);
                                     // For "100-2000-Name" this gives berater "100", mandant "2000"
-                                    // and client "Name". A name without '-' makes values[1] throw,
-                                    // which the outer catch reports.
+                                    // and client "Name". A name without '-' gives an empty mandant
+                                    // and client.
                                     string[] values = mbn.Split('-');
                                     berater = values[0];
-                                    mandant = values[1];
+                                    mandant = values.Length > 1 ? values[1] : "";
                                     if(values.Length > 2)
                                         client = values[2];
                                     else
