@@ -63,7 +63,7 @@ namespace TORDEREL.IXVORO
                 {
                     File.Delete(filename);
                 }
-                FileStream fileStream = new FileStream(filename, FileMode.Create, FileAccess.Write);
+                using FileStream fileStream = new FileStream(filename, FileMode.Create, FileAccess.Write);
                 
                 MyServiceProvider.getInstance().LoadDll(ComponentSingleton.getInstance().getProgDir(), "TORDEREL.IXVORO.MessageBoxExLib.dll");
                 IMessageBoxManager messageBoxManager = (IMessageBoxManager)MyServiceProvider.getInstance().GetService(typeof(IMessageBoxManager));
@@ -90,7 +90,7 @@ namespace TORDEREL.IXVORO
                     LogFile.getLogger().Log(LevTypes.Error, "Die Datei " + filename + " ist nicht vorhanden!");
                     return;
                 }
-                FileStream fileStream = new FileStream(filename, FileMode.Open, FileAccess.Read);
+                using FileStream fileStream = new FileStream(filename, FileMode.Open, FileAccess.Read);
 
                 MyServiceProvider.getInstance().LoadDll(ComponentSingleton.getInstance().getProgDir(), "TORDEREL.IXVORO.MessageBoxExLib.dll");
                 IMessageBoxManager messageBoxManager = (IMessageBoxManager)MyServiceProvider.getInstance().GetService(typeof(IMessageBoxManager));
@@ -133,7 +133,7 @@ namespace TORDEREL.IXVORO
                 }
                 catch
                 {
-                    iniFile = new IniFile(Application.LocalUserAppDataPath + filename);
+                    iniFile = new IniFile(System.IO.Path.Combine(Application.LocalUserAppDataPath, filename));
                 }
             }
             return iniFile;
@@ -242,7 +242,7 @@ namespace TORDEREL.IXVORO
                     }
                     File.Delete(path);
                 }
-                StreamWriter sw = File.CreateText(path);
+                using StreamWriter sw = File.CreateText(path);
                 sw.WriteLine(data);
                 sw.Close();
             }
