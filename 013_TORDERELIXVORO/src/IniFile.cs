@@ -121,14 +121,14 @@ namespace TORDEREL.IXVORO
         /// Value written to the commented-out entry when Value is empty or "0".
         public static void WriteSetting(string Filename, string Section, string Entry, string Value, string defaultValue)
         {
-            System.IO.StreamWriter sw = new System.IO.StreamWriter(Filename + "~", false);
+            using System.IO.StreamWriter sw = new System.IO.StreamWriter(Filename + "~", false);
             bool Found = false;
             bool ValueSet = false;
 
             if (System.IO.File.Exists(Filename))
             {
                 string sLine = "";
-                System.IO.StreamReader sr = new System.IO.StreamReader(Filename);
+                using System.IO.StreamReader sr = new System.IO.StreamReader(Filename);
 
                 while ((sLine = sr.ReadLine()) != null)
                 {
@@ -226,7 +226,7 @@ namespace TORDEREL.IXVORO
         {
             if (System.IO.File.Exists(Filename))
             {
-                System.IO.StreamReader sr = new System.IO.StreamReader(Filename);
+                using System.IO.StreamReader sr = new System.IO.StreamReader(Filename);
                 string sLine = "";
                 string Result = Default;
                 bool SectionFound = false;
