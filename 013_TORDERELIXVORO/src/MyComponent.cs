@@ -363,6 +363,7 @@ namespace TORDEREL.IXVORO
 			// Guarded so the folder work runs only once, even though several members call init.
 			if(this.isInit==true) return;
 
+			StreamWriter sw = null;
 			try
 			{
 				//Pfad zum Programmverzeichnis (wo BelegTransfer.EXE, HCP- Dateien etc liegen)
@@ -428,7 +429,7 @@ namespace TORDEREL.IXVORO
 				{ Directory.CreateDirectory(logDir); }
 
 				//Schreibtest
-				StreamWriter sw = System.IO.File.CreateText(test);
+				sw = System.IO.File.CreateText(test);
 				sw.WriteLine("Schreibtest");
 
 				//Liste-Datei verschieben von lokalem (noroaming) nach "normales" (roaming) Anwendungsverzeichnis
@@ -466,6 +467,7 @@ namespace TORDEREL.IXVORO
 			}
 			catch(Exception)
 			{
+				if(sw != null) { sw.Close(); }
 				// progDir, logDir and scanDir keep whatever was set before the failure.
 				dataDir = "";
 			}
