@@ -85,14 +85,14 @@ namespace TORDEREL.IXVORO
 
         DialogResult IMyMessageBox.ShowWarningBox(String text, String header)
         {
-            // Asterisk is the information icon, not the exclamation icon, so warning boxes look
-            // like information boxes.
-            return ShowMessageBox(text, header, MessageBoxButtons.OK, MessageBoxIcon.Asterisk);        
+            // Exclamation is the warning icon, so warning boxes look different from information
+            // boxes.
+            return ShowMessageBox(text, header, MessageBoxButtons.OK, MessageBoxIcon.Exclamation);        
         }
 
         DialogResult IMyMessageBox.ShowWarningBox(String text)
         {
-            return ShowMessageBox(text, _HEADER_ , MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
+            return ShowMessageBox(text, _HEADER_ , MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
         }
 
         DialogResult IMyMessageBox.ShowYesNoAbfrageBox(String text)
@@ -120,7 +120,7 @@ namespace TORDEREL.IXVORO
 
         DialogResult IMyMessageBox.ShowWarningBox(uint id, IWin32Window owner, String text, bool bTimeout, bool bSaveAnswer)
         {
-            return ShowMessageBox(id, owner, text, _HEADER_, MessageBoxButtons.OK, MessageBoxIcon.Asterisk, bTimeout, bSaveAnswer);
+            return ShowMessageBox(id, owner, text, _HEADER_, MessageBoxButtons.OK, MessageBoxIcon.Exclamation, bTimeout, bSaveAnswer);
         }
         #endregion
     }
