@@ -77,7 +77,7 @@ namespace TORDEREL.IXVORO
 		{
 			try
 			{
-				RegistryKey myKey = Registry.CurrentUser.CreateSubKey(@"SOFTWARE\" + Anwendung);
+				using RegistryKey myKey = Registry.CurrentUser.CreateSubKey(@"SOFTWARE\" + Anwendung);
 				myKey.SetValue(Key, KeyValue);
 			}
 			catch (Exception e)
@@ -87,7 +87,7 @@ namespace TORDEREL.IXVORO
 
 			try
 			{
-				RegistryKey myKey = Registry.LocalMachine.CreateSubKey(@"SOFTWARE\" + Anwendung);
+				using RegistryKey myKey = Registry.LocalMachine.CreateSubKey(@"SOFTWARE\" + Anwendung);
 				myKey.SetValue(Key, KeyValue);
 			}
 			catch (Exception e)
@@ -107,12 +107,12 @@ namespace TORDEREL.IXVORO
 
 			if(SubKeyExist (false, @"SOFTWARE\" + Anwendung))
 			{
-				RegistryKey myKeyCU = Registry.CurrentUser.OpenSubKey(@"SOFTWARE\" + Anwendung);
+				using RegistryKey myKeyCU = Registry.CurrentUser.OpenSubKey(@"SOFTWARE\" + Anwendung);
 				result = (string) myKeyCU.GetValue(Key);			
 			}
 			else if(SubKeyExist (true, @"SOFTWARE\" + Anwendung))
 			{
-				RegistryKey myKeyLM = Registry.LocalMachine.OpenSubKey(@"SOFTWARE\" + Anwendung);
+				using RegistryKey myKeyLM = Registry.LocalMachine.OpenSubKey(@"SOFTWARE\" + Anwendung);
 				result = (string) myKeyLM.GetValue(Key);
 			}
 			else
@@ -161,6 +161,8 @@ namespace TORDEREL.IXVORO
 
 			if(null == key)
 				return false;
+
+			key.Close();
 
 			return true;
 		}
