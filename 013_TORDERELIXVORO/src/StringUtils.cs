@@ -528,9 +528,9 @@ namespace TORDEREL.IXVORO
 		/// </summary>
 		public static string CaseInsenstiveReplace(string val, char charToReplace, char replacement) 
 		{ 
-			// The character is used as a regex pattern without escaping, so a metacharacter such
-			// as '.' matches any character; IgnoreCase makes 'a' also replace 'A'.
-			Regex regEx = new Regex(charToReplace.ToString(), RegexOptions.IgnoreCase | RegexOptions.Multiline);
+			// The character is escaped, so a metacharacter such as '.' matches only itself;
+			// IgnoreCase makes 'a' also replace 'A'.
+			Regex regEx = new Regex(Regex.Escape(charToReplace.ToString()), RegexOptions.IgnoreCase | RegexOptions.Multiline);
 			return regEx.Replace(val, replacement.ToString());
 		}
 
@@ -562,7 +562,7 @@ namespace TORDEREL.IXVORO
 		/// </summary>
 		public static string ReplaceFirst(string val, char charToReplace, char replacement) 
 		{ 
-			Regex regEx = new Regex(charToReplace.ToString(), RegexOptions.Multiline);
+			Regex regEx = new Regex(Regex.Escape(charToReplace.ToString()), RegexOptions.Multiline);
 			return regEx.Replace(val, replacement.ToString(), 1);
 		}
 		#endregion
@@ -732,7 +732,7 @@ namespace TORDEREL.IXVORO
 			// \r and \n are matched separately, so with addSpace a \r\n line break becomes two
 			// spaces.
 			string replacement = (addSpace) ? " " : string.Empty;
-			Regex removeNewLines = new Regex(@"[\r|\n]", RegexOptions.IgnoreCase | RegexOptions.Multiline);
+			Regex removeNewLines = new Regex(@"[\r\n]", RegexOptions.IgnoreCase | RegexOptions.Multiline);
 			return removeNewLines.Replace(input, replacement);
 		}
 		#endregion
@@ -846,7 +846,7 @@ namespace TORDEREL.IXVORO
 			StringBuilder sb = new StringBuilder(val.Length);
 			foreach(string word in words)
 			{
-				if(ignoreShortWords && word != words[0] && ignore.Contains(word.ToLower()))
+				if(word.Length == 0 || (ignoreShortWords && word != words[0] && ignore.Contains(word.ToLower())))
 				{
 					sb.Append(word + " ");
 				}
@@ -947,8 +947,8 @@ namespace TORDEREL.IXVORO
 					if(i != 0 && charCounter > charCount) 
 					{
 						sb.Append(breakText);
-						// and reset the counters
-						charCounter = 0;
+						// and restart the counter with the current word
+						charCounter = words[i].Length + 1;
 					}
 					
 					sb.Append(words[i] + ' ');
@@ -988,9 +988,15 @@ namespace TORDEREL.IXVORO
 				// FileMode.Create overwrites an existing file; BinaryFormatter writes the string,
 				// so only a BinaryFormatter can read it back.
 				Stream stream = new FileStream(filePath, FileMode.Create, FileAccess.Write);
-				IFormatter formatter = new BinaryFormatter();
-				formatter.Serialize(stream, val);
-				stream.Close();
+				try
+				{
+					IFormatter formatter = new BinaryFormatter();
+					formatter.Serialize(stream, val);
+				}
+				finally
+				{
+					stream.Close();
+				}
 			}
 			catch(Exception e) 
 			{
