@@ -76,7 +76,7 @@ namespace ThumbGenerator
 			string Result = null;
 			try
 			{					
-				XmlTextReader reader    = new XmlTextReader(configFileName);
+				using XmlTextReader reader    = new XmlTextReader(configFileName);
 				// With no resolver, external resources referenced by the file are not loaded.
 				reader.XmlResolver = null;
 				XmlDocument  document  = new XmlDocument();
@@ -144,10 +144,11 @@ namespace ThumbGenerator
                 while (xPathIterator.MoveNext()) 
                 {						
                     XPathNavigator nav2 = xPathIterator.Current.Clone();				
-                    // Looks for the attribute in the element's own namespace. If the attribute is
-                    // absent, MoveToAttribute returns false and the navigator stays on the
-                    // element, so Result becomes the element's string value.
-                    nav2.MoveToAttribute(Attribute, nav2.NamespaceURI);
+                    // Looks for the attribute with no namespace first, then in the element's own
+                    // namespace. If the attribute is absent, MoveToAttribute returns false and the
+                    // navigator stays on the element, so Result becomes the element's string value.
+                    if (!nav2.MoveToAttribute(Attribute, string.Empty))
+                        nav2.MoveToAttribute(Attribute, nav2.NamespaceURI);
                     Result = nav2.Value;
                 }
             }
