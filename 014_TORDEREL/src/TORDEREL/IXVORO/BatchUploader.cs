@@ -158,6 +158,7 @@ namespace TORDEREL.IXVORO
         int IUpload.StartFileUpload(string strHerkunft, string strFileName, string strBerater, string strMandant, string strAuftragID, string strBelegTyp, string belegTypSollHaben, string belegTypDebKred, int iAktIndex, int iGesamtAnzahl, DateTime dtime)
         {
             UploadParameter p = new UploadParameter(strHerkunft, null, strFileName, false, false, strBerater, strMandant, strAuftragID, strBelegTyp, belegTypSollHaben, belegTypDebKred, 0, 0, "", "", "", "", "", "", "", iAktIndex, iGesamtAnzahl, dtime,null);
+            Interlocked.Increment(ref this.m_NumThreadsStarted);
             return DoFileUploadWorker(p);   
         }
 
@@ -282,12 +283,10 @@ namespace TORDEREL.IXVORO
                 iTryCOunt++;
                 Thread.Sleep(50);
             }
-            // After 200 unsuccessful polls the counter is forced back to 0, so later calls find
-            // free slots again, and this call returns -1 without sending anything.
+            // After 200 unsuccessful polls this call returns -1 without sending anything.
             if (iTryCOunt >= MAX_TRY_THREAD)
             {
                 logging.Log(LevTypes.high, "Erfolglos warten auf freien Thread" + m_NumThreadsStarted);
-                m_NumThreadsStarted = 0;
                 return -1;
             }
 
@@ -452,11 +451,11 @@ namespace TORDEREL.IXVORO
             }
             finally
             {
-                // Runs on every exit: clears the shared flag, frees the worker slot taken in
-                // StartUploadThread, clears the status view and removes the file from
-                // param.fileList when the caller supplied one.
-                doTransfering = false;
-                Interlocked.Decrement(ref m_NumThreadsStarted);
+                // Runs on every exit: frees the worker slot taken before the call, clears the
+                // shared flag once no other worker of this instance is running, clears the status
+                // view and removes the file from param.fileList when the caller supplied one.
+                if (Interlocked.Decrement(ref m_NumThreadsStarted) <= 0)
+                    doTransfering = false;
                 if (this.listview != null)
                 {
                     this.listview.UpdateNotify("", false);
