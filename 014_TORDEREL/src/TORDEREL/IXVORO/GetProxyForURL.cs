@@ -79,6 +79,23 @@ namespace TORDEREL.IXVORO {
             ref WINHTTP_AUTOPROXY_OPTIONS pAutoProxyOptions,
             ref WINHTTP_PROXY_INFO pProxyInfo);
 
+        [StructLayout(LayoutKind.Sequential)]
+        private struct WINHTTP_PROXY_INFO_NATIVE {
+            public Int32 dwAccessType;
+            public IntPtr lpszProxy;
+            public IntPtr lpszProxyBypass;
+        }
+
+        [DllImport("winhttp.dll", EntryPoint = "WinHttpGetProxyForUrl", CharSet = CharSet.Unicode, SetLastError = true)]
+        private static extern Boolean WinHttpGetProxyForUrl(
+            IntPtr hSession,
+            string lpcwszUrl,
+            ref WINHTTP_AUTOPROXY_OPTIONS pAutoProxyOptions,
+            ref WINHTTP_PROXY_INFO_NATIVE pProxyInfo);
+
+        [DllImport("kernel32.dll")]
+        private static extern IntPtr GlobalFree(IntPtr hMem);
+
         /// <summary>
         /// Zero pointers tell WinHttpOpen there is no named proxy and no bypass list.
         /// </summary>
@@ -104,7 +121,13 @@ namespace TORDEREL.IXVORO {
             AutoProxyOptions.dwAutoDetectFlags = WINHTTP_AUTO_DETECT_TYPE_DHCP | WINHTTP_AUTO_DETECT_TYPE_DNS_A;
 
             // Call WinHttpGetProxyForUrl using already set up options and proxy info
-            WinHttpGetProxyForUrl(hSession, url, ref AutoProxyOptions, ref ProxyInfo);
+            WINHTTP_PROXY_INFO_NATIVE NativeProxyInfo = new WINHTTP_PROXY_INFO_NATIVE();
+            WinHttpGetProxyForUrl(hSession, url, ref AutoProxyOptions, ref NativeProxyInfo);
+            ProxyInfo.dwAccessType = NativeProxyInfo.dwAccessType;
+            ProxyInfo.lpszProxy = Marshal.PtrToStringUni(NativeProxyInfo.lpszProxy);
+            ProxyInfo.lpszProxyBypass = Marshal.PtrToStringUni(NativeProxyInfo.lpszProxyBypass);
+            if (NativeProxyInfo.lpszProxy != IntPtr.Zero) GlobalFree(NativeProxyInfo.lpszProxy);
+            if (NativeProxyInfo.lpszProxyBypass != IntPtr.Zero) GlobalFree(NativeProxyInfo.lpszProxyBypass);
 
             // Close WinHttp session
             WinHttpCloseHandle(hSession);
