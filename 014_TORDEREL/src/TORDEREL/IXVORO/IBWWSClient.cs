@@ -203,6 +203,15 @@ namespace TORDEREL.IXVORO
             // settings are applied again to the same instance.
             httpRequest.ClientCertificates.Add(httptransfer.getAuthenticateCertificate());
         }
+
+        /// <summary>
+        /// True when the web call was answered with HTTP 407.
+        /// </summary>
+        private static bool isProxyAuthRequired(WebException e)
+        {
+            HttpWebResponse response = e.Response as HttpWebResponse;
+            return response != null && response.StatusCode == HttpStatusCode.ProxyAuthenticationRequired;
+        }
        
         #endregion
 
@@ -216,8 +225,8 @@ namespace TORDEREL.IXVORO
         /// <returns>TOBelegMandant[] - Rückgabearray entsprechen den ansonsten benötigten Mandantenparametern plus obigen Belegtypen plus Ablagestruktur</returns>
         TOBelegMandant[] IIBWWS.getBelegMandanten()
         {
-            // Follows the pattern shared by all calls below: init, certificate check, web call. An
-            // HttpException with 407 triggers one retry with User/Password. Any other HTTP status,
+            // Follows the pattern shared by all calls below: init, certificate check, web call. A
+            // WebException with 407 triggers one retry with User/Password. Any other HTTP status,
             // a foreign SOAP fault and any other exception, including one from init, each become a
             // IXVOROHttpException.
             try
@@ -233,22 +242,21 @@ namespace TORDEREL.IXVORO
 
                 return ws.getBelegMandanten();
             }
-            catch (HttpException e)
+            catch (WebException e)
             {
                 if (e == null)
                     throw new IXVOROHttpException("Fehler beim Holen der Mandanteninformationen!");
 
 
                 // keine Autorisierungsangaben
-                if (e.GetHttpCode() == 407)
+                if (isProxyAuthRequired(e))
                 {
                     try
                     {
-                        // Unlike the other methods, this one sets the retry credentials on the
-                        // client itself rather than on its proxy object, and only when a proxy is
-                        // configured.
+                        // Like the other methods, this one sets the retry credentials on the
+                        // client's proxy object, and only when a proxy is configured.
                         if (ws.Proxy != null)
-                            ws.Credentials = new NetworkCredential(User, Password);
+                            ws.Proxy.Credentials = new NetworkCredential(User, Password);
 
                         // An exception thrown in this catch block is not handled by the sibling
                         // catch clauses below, so a failed retry reaches the caller unwrapped
@@ -306,10 +314,10 @@ namespace TORDEREL.IXVORO
                 // here.
                 return ws.getBelegTypen(berater,mandant);                
             }
-            catch (HttpException e)
+            catch (WebException e)
             {
                 // keine Autorisierungsangaben
-                if (e.GetHttpCode() == 407)
+                if (isProxyAuthRequired(e))
                 {
                     try
                     {
@@ -388,12 +396,12 @@ namespace TORDEREL.IXVORO
                 
                 return ws.getVersionInfo(berater, mandant, typ, oldVersion);
             }
-            catch (HttpException e)
+            catch (WebException e)
             {
                 if (e == null)
                     throw new IXVOROHttpException("getVersionInfo liefert als Exception null!");
                     
-                if (e.GetHttpCode() == 407)
+                if (isProxyAuthRequired(e))
                 {
                     try
                     {
@@ -454,9 +462,9 @@ namespace TORDEREL.IXVORO
                 else
                     return null;
             }
-            catch (HttpException e)
+            catch (WebException e)
             {
-                if (e.GetHttpCode() == 407)
+                if (isProxyAuthRequired(e))
                 {
                     try
                     {
@@ -513,10 +521,10 @@ namespace TORDEREL.IXVORO
                 // through.
                 return ws.getTOBelegTypen(berater, mandant);
             }
-            catch (HttpException e)
+            catch (WebException e)
             {
                 // keine Autorisierungsangaben
-                if (e.GetHttpCode() == 407)
+                if (isProxyAuthRequired(e))
                 {
                     try
                     {
@@ -577,18 +585,20 @@ namespace TORDEREL.IXVORO
                 if(rc.Length == 1 && rc[0]=="")
                     return null;    // Leere Collection => keine Guids vorhanden
             }
-            catch (HttpException e)
+            catch (WebException e)
             {
-                if (e.GetHttpCode() == 407)
+                if (isProxyAuthRequired(e))
                 {
                     try
                     {
                         if (ws.Proxy != null)
                             ws.Proxy.Credentials = new NetworkCredential(User, Password);
 
-                        // The retry path returns the reply as is, without the single-empty-string
-                        // check.
-                        return ws.getNichtvorhandeneBelegIds(berater, mandant, guids); 
+                        // The retry path applies the same single-empty-string check.
+                        rc = ws.getNichtvorhandeneBelegIds(berater, mandant, guids);
+                        if (rc != null && rc.Length == 1 && rc[0] == "")
+                            return null;
+                        return rc; 
                     }
                     catch (System.Exception ex)
                     {
@@ -642,9 +652,9 @@ namespace TORDEREL.IXVORO
                 rc = ws.getImportProtokoll(berater, mandant, sAuftragsID, bProtokollSaetzeJN);
                                 
             }
-            catch (HttpException e)
+            catch (WebException e)
             {
-                if (e.GetHttpCode() == 407)
+                if (isProxyAuthRequired(e))
                 {
                     try
                     {
@@ -711,18 +721,21 @@ namespace TORDEREL.IXVORO
                 if(rc.Length == 1 && rc[0]==null)
                     return null;    // Leere Collection => keine Guids vorhanden
             }
-            catch (HttpException e)
+            catch (WebException e)
             {
-                if (e.GetHttpCode() == 407)
+                if (isProxyAuthRequired(e))
                 {
                     try
                     {
                         if (ws.Proxy != null)
                             ws.Proxy.Credentials = new NetworkCredential(User, Password);
                         
-                        // As in the other list calls, the retry result is returned without the
-                        // single-null check.
-                        return ws.getBeleg(berater, mandant, guids);
+                        // As in the other list calls, the retry result gets the same single-null
+                        // check.
+                        rc = ws.getBeleg(berater, mandant, guids);
+                        if (rc != null && rc.Length == 1 && rc[0] == null)
+                            return null;
+                        return rc;
                     }
                     catch (System.Exception ex)
                     {
@@ -780,9 +793,9 @@ namespace TORDEREL.IXVORO
 
                 
             }
-            catch (HttpException e)
+            catch (WebException e)
             {
-                if (e.GetHttpCode() == 407)
+                if (isProxyAuthRequired(e))
                 {
                     try
                     {
@@ -839,10 +852,10 @@ namespace TORDEREL.IXVORO
                 
                 return ws.getAblageStruktur(berater,mandant);
             }
-            catch (HttpException e)
+            catch (WebException e)
             {
                 // keine Autorisierungsangaben
-                if (e.GetHttpCode() == 407)
+                if (isProxyAuthRequired(e))
                 {
                     try
                     {
@@ -895,10 +908,10 @@ namespace TORDEREL.IXVORO
                 
                 return ws.getDllVersion(dllName);
             }
-            catch (HttpException e)
+            catch (WebException e)
             {
                 // keine Autorisierungsangaben
-                if (e.GetHttpCode() == 407)
+                if (isProxyAuthRequired(e))
                 {
                     try
                     {
@@ -950,10 +963,10 @@ namespace TORDEREL.IXVORO
                 httptransfer.CheckCertificate();
                 return ws.checkDllVersion(dllName, versionID);
             }
-            catch (HttpException e)
+            catch (WebException e)
             {
                 // keine Autorisierungsangaben
-                if (e.GetHttpCode() == 407)
+                if (isProxyAuthRequired(e))
                 {
                     try
                     {
