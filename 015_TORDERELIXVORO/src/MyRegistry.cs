@@ -31,16 +31,16 @@ namespace TORDEREL.IXVORO
             // does not stop the other, and errors are silently ignored.
             try
             {
-                RegistryKey rk = Registry.CurrentUser.CreateSubKey(@"SOFTWARE\" + Anwendung);
-                rk.SetValue(Key, KeyValue);
+                using (RegistryKey rk = Registry.CurrentUser.CreateSubKey(@"SOFTWARE\" + Anwendung))
+                    rk.SetValue(Key, KeyValue);
             }
             catch (Exception)
             {
             }
             try
             {
-                RegistryKey rk = Registry.LocalMachine.CreateSubKey(@"SOFTWARE\" + Anwendung);
-                rk.SetValue(Key, KeyValue);
+                using (RegistryKey rk = Registry.LocalMachine.CreateSubKey(@"SOFTWARE\" + Anwendung))
+                    rk.SetValue(Key, KeyValue);
             }
             catch (Exception)
             {
@@ -64,13 +64,13 @@ namespace TORDEREL.IXVORO
 
             if (SubKeyExist(false, @"SOFTWARE\" + Anwendung))
             {
-                RegistryKey rk = Registry.CurrentUser.OpenSubKey(@"SOFTWARE\" + Anwendung);
-                ret = (string)(rk.GetValue(Key));
+                using (RegistryKey rk = Registry.CurrentUser.OpenSubKey(@"SOFTWARE\" + Anwendung))
+                    ret = (string)(rk.GetValue(Key));
             }
             else if (SubKeyExist(true, @"SOFTWARE\" + Anwendung))
             {
-                RegistryKey rk = Registry.LocalMachine.OpenSubKey(@"SOFTWARE\" + Anwendung);
-                ret = (string)(rk.GetValue(Key));
+                using (RegistryKey rk = Registry.LocalMachine.OpenSubKey(@"SOFTWARE\" + Anwendung))
+                    ret = (string)(rk.GetValue(Key));
             }
 
             return ret;
@@ -119,6 +119,7 @@ namespace TORDEREL.IXVORO
                 return false;
             }
 
+            rk.Close();
             return true;
         }
 
