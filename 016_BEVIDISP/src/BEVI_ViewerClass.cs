@@ -148,7 +148,7 @@ namespace BEVIDISP
             System.Threading.Monitor.Enter(this);
             try {
                 // n holds the count from before any removal; the test below relies on that.
-                int n = m_aEventSinkHelpers.Count;
+                int n = (null == m_aEventSinkHelpers) ? 0 : m_aEventSinkHelpers.Count;
                 for(int i = 0; i < n; ++i) {
                     __BEVI_Viewer_SinkHelper s = (__BEVI_Viewer_SinkHelper)(m_aEventSinkHelpers[i]);
                     // Delegate equality compares target and method, so a separately created but
@@ -204,7 +204,7 @@ namespace BEVIDISP
         public void remove_BeforeUnloadDocument(__BEVI_Viewer_BeforeUnloadDocumentEventHandler value) {
             System.Threading.Monitor.Enter(this);
             try {
-                int n = m_aEventSinkHelpers.Count;
+                int n = (null == m_aEventSinkHelpers) ? 0 : m_aEventSinkHelpers.Count;
                 for(int i = 0; i < n; ++i) {
                     __BEVI_Viewer_SinkHelper s = (__BEVI_Viewer_SinkHelper)(m_aEventSinkHelpers[i]);
                     if((null != s.m_BeforeUnloadDocumentDelegate) && (true == s.m_BeforeUnloadDocumentDelegate.Equals(value))) {
@@ -252,7 +252,7 @@ namespace BEVIDISP
         public void remove_AfterExecCommand(__BEVI_Viewer_AfterExecCommandEventHandler value) {
             System.Threading.Monitor.Enter(this);
             try {
-                int n = m_aEventSinkHelpers.Count;
+                int n = (null == m_aEventSinkHelpers) ? 0 : m_aEventSinkHelpers.Count;
                 for(int i = 0; i < n; ++i) {
                     __BEVI_Viewer_SinkHelper s = (__BEVI_Viewer_SinkHelper)(m_aEventSinkHelpers[i]);
                     if((null != s.m_AfterExecCommandDelegate) && (true == s.m_AfterExecCommandDelegate.Equals(value))) {
@@ -300,7 +300,7 @@ namespace BEVIDISP
         public void remove_BeforeExecCommand(__BEVI_Viewer_BeforeExecCommandEventHandler value) {
             System.Threading.Monitor.Enter(this);
             try {
-                int n = m_aEventSinkHelpers.Count;
+                int n = (null == m_aEventSinkHelpers) ? 0 : m_aEventSinkHelpers.Count;
                 for(int i = 0; i < n; ++i) {
                     __BEVI_Viewer_SinkHelper s = (__BEVI_Viewer_SinkHelper)(m_aEventSinkHelpers[i]);
                     if((null != s.m_BeforeExecCommandDelegate) && (true == s.m_BeforeExecCommandDelegate.Equals(value))) {
@@ -348,7 +348,7 @@ namespace BEVIDISP
         public void remove_GetPersistProperty(__BEVI_Viewer_GetPersistPropertyEventHandler value) {
             System.Threading.Monitor.Enter(this);
             try {
-                int n = m_aEventSinkHelpers.Count;
+                int n = (null == m_aEventSinkHelpers) ? 0 : m_aEventSinkHelpers.Count;
                 for(int i = 0; i < n; ++i) {
                     __BEVI_Viewer_SinkHelper s = (__BEVI_Viewer_SinkHelper)(m_aEventSinkHelpers[i]);
                     if((null != s.m_GetPersistPropertyDelegate) && (true == s.m_GetPersistPropertyDelegate.Equals(value))) {
@@ -396,7 +396,7 @@ namespace BEVIDISP
         public void remove_SetPersistProperty(__BEVI_Viewer_SetPersistPropertyEventHandler value) {
             System.Threading.Monitor.Enter(this);
             try {
-                int n = m_aEventSinkHelpers.Count;
+                int n = (null == m_aEventSinkHelpers) ? 0 : m_aEventSinkHelpers.Count;
                 for(int i = 0; i < n; ++i) {
                     __BEVI_Viewer_SinkHelper s = (__BEVI_Viewer_SinkHelper)(m_aEventSinkHelpers[i]);
                     if((null != s.m_SetPersistPropertyDelegate) && (true == s.m_SetPersistPropertyDelegate.Equals(value))) {
