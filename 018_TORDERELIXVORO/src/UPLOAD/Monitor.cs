@@ -201,10 +201,15 @@ namespace TORDEREL.IXVORO.UPLOAD
 		private void OnChanged(object source, FileSystemEventArgs e)  
 		{
 			string fullPath = e.FullPath;
+			bool bKnown;
+			lock (FileList.SyncRoot)
+			{
+				bKnown = FileList.Contains(fullPath);
+			}
 
 			// New paths are queued only from Created events, so a Changed event for an unknown
 			// path is ignored. For a queued path, Changed restarts the wait.
-			if (!FileList.Contains(fullPath))  
+			if (!bKnown)  
 			{		  
 
 				if (e.ChangeType == WatcherChangeTypes.Created)  
@@ -242,7 +247,11 @@ namespace TORDEREL.IXVORO.UPLOAD
 						return;
 					}
 					
-					FileList.Add(fullPath); 
+					lock (FileList.SyncRoot)
+					{
+						if (!FileList.Contains(fullPath))
+							FileList.Add(fullPath);
+					}
 					
 					EnableTimer(true);  
 				}  
