@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Diagnostics;
+using System.Net;
 using System.Reflection;
 using System.Threading;
 using System.Windows.Forms;
@@ -210,6 +211,35 @@ namespace App.Tests
             Assert.Equal("500000", doc.SelectSingleNode("//dateiUeberWachungsgroesse").InnerText);
         }
     
+        [Fact]
+        public void The_settings_take_a_default_proxy_on_the_standard_port_into_domain_and_port()
+        {
+            // the system's proxy, as without USEEMPTYPROXY; its address leaves the port 80 out
+            IMyIxvoroTools ini = run.Get<IMyIxvoroTools>();
+            IWebProxy vorher = WebRequest.DefaultWebProxy;
+            File.Delete(run.DataDir + "Proxy.xml");
+            ini.setIxvoroIniString("USEEMPTYPROXY", "", "1");
+            WebRequest.DefaultWebProxy = new WebProxy("http://proxy.example:80/");
+            string domain = null, port = null;
+            try
+            {
+                OnWindowThread(() => run.Get<IProgrammStart>().ShowEinstellungen(null, true), dlg =>
+                {
+                    ((CheckBox)Field(dlg, "chkProxyEinstellungen")).Checked = true;
+                    domain = ((TextBox)Field(dlg, "txtDomain")).Text;
+                    port = ((TextBox)Field(dlg, "txtPort")).Text;
+                    dlg.Close();
+                });
+            }
+            finally
+            {
+                WebRequest.DefaultWebProxy = vorher;
+                ini.setIxvoroIniString("USEEMPTYPROXY", "1", "1");
+            }
+            Assert.Equal("proxy.example", domain);
+            Assert.Equal("80", port);
+        }
+
         [Fact]
         public void Sending_a_ticked_row_uploads_its_folder_to_the_stand_in_server()
         {

@@ -754,9 +754,11 @@ namespace TORDEREL.IXVORO.UPLOAD
 			}
 			catch (Exception ex)
 			{
-				// Any other exception is only logged, and execution continues below, so the dialog
-				// closes with isUebernommen true.
+				// Any other exception is logged and shown, and the dialog stays open with
+				// isUebernommen false.
 				log.Log(" Eisntellungen->Übernehmen->Click()", ex);
+				MessageSingleton.getInstance().ShowErrorBox("Die Einstellungen konnten nicht gespeichert werden.");
+				return;
 			}		
 			// Reached only when no check returned early.
 			isUebernommen = true;
@@ -976,8 +978,17 @@ namespace TORDEREL.IXVORO.UPLOAD
 							if (startHost >= 0)
 									startHost++;  // wir wollen nur einen // verlieren
 
-							txtDomain.Text = address.Substring(startHost, indPos - startHost);
-							txtPort.Text = address.Substring(indPos+1, endPort - indPos -1);
+							if (indPos > startHost)
+							{
+								txtDomain.Text = address.Substring(startHost, indPos - startHost);
+								txtPort.Text = address.Substring(indPos+1, endPort - indPos -1);
+							}
+							else
+							{
+								// Only the scheme colon is present, so the port comes from the Uri.
+								txtDomain.Text = address.Substring(startHost, endPort - startHost);
+								txtPort.Text = wp.Address.Port.ToString();
+							}
 						}
 						else
 						{
