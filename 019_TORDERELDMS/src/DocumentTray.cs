@@ -252,12 +252,12 @@ namespace TORDEREL.DMS
 			myCallback =  new Image.GetThumbnailImageAbort(ThumbnailCallback);
 			objImage=new ImgXClass();
 			objImage.Register("licensee@mail.example","IMGX-LICENSE-KEY");
+			m_objSchablone = null;
 			DocumentTemplate=objDocument;
 			InitializeComponent();
 			Cursor.Current = Cursors.WaitCursor;
 			this.Cursor=Cursors.WaitCursor;
 			myThumbnails = new ImageList();
-			m_objSchablone = null;
 			m_objDocColl = new DocumentColl();
 			// Goes through the Path setter, so the trailing backslash is added here.
 			Path=myComponent.getScanDir(objDocument.AuftragsID,objDocument.Berater,objDocument.Mandant,objDocument.MandantName,objDocument.Belegtyp);
@@ -450,6 +450,10 @@ namespace TORDEREL.DMS
 			catch(Exception ex)
 			{
 				ScanLog.WriteLog("Exception: "+ex.Message+", Datei: "+datei.FullName);
+				if(bmp!=null)
+				{
+					bmp.Dispose();
+				}
 				throw (ex);
 			}
 		}
@@ -655,8 +659,8 @@ namespace TORDEREL.DMS
 					{
 						this.Height = Screen.GetWorkingArea(this).Height;
 					}
-					this.Left=(Screen.GetWorkingArea(this).Width-this.Width)/2;
-					this.Top=(Screen.GetWorkingArea(this).Height-this.Height)/2;
+					this.Left=Screen.GetWorkingArea(this).Left+(Screen.GetWorkingArea(this).Width-this.Width)/2;
+					this.Top=Screen.GetWorkingArea(this).Top+(Screen.GetWorkingArea(this).Height-this.Height)/2;
 					myLastDocumentKorb=myLastDocumentKorb.Substring(myLastDocumentKorb.IndexOf(";")+1);
 					// The panel width field is optional: when nothing follows the height,
 					// THUMBNAIL_SIZE keeps its default.
@@ -788,12 +792,12 @@ namespace TORDEREL.DMS
 						case Keys.F7:
 							// F7 does nothing on the first item and F8 nothing on the last, so the
 							// selection never leaves the list.
-							if(thumbnail1.ThumbnailList.FocusedItem!=thumbnail1.ThumbnailList.Items[0])
+							if(thumbnail1.ThumbnailList.Items.Count>0 && thumbnail1.ThumbnailList.FocusedItem!=thumbnail1.ThumbnailList.Items[0])
 								thumbnail1.SelectItem(false);
 							e.Handled=true;
 							break;
 						case Keys.F8:
-							if(thumbnail1.ThumbnailList.FocusedItem!=thumbnail1.ThumbnailList.Items[thumbnail1.ThumbnailList.Items.Count-1])
+							if(thumbnail1.ThumbnailList.Items.Count>0 && thumbnail1.ThumbnailList.FocusedItem!=thumbnail1.ThumbnailList.Items[thumbnail1.ThumbnailList.Items.Count-1])
 							thumbnail1.SelectItem(true);
 							e.Handled=true;
 							break;
