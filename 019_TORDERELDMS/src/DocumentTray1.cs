@@ -447,6 +447,7 @@ namespace TORDEREL.DMS
 				tid.Focused=false;
 			}
 			thumbnail1.EnableBindWithPrevious(false);
+			thumbnail1.EnableBind(false);
 			thumbnail1.EnableUnbind(false);
 			thumbnail1.EnableUp(false);
 			thumbnail1.EnableDown(false);
