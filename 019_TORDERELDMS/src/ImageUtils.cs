@@ -58,6 +58,10 @@ namespace TORDEREL.DMS
 			IntPtr lpInitData       // optional printer data
 			);
 
+		// The DeleteDC function deletes the specified device context (DC).
+		[DllImport("gdi32.dll")]
+		private static extern bool DeleteDC(IntPtr hdc);
+
 		/// <summary>
 		///	Erzeugen eines Screenshots (Desktop)
 		///	Quelle: http://www.pinvoke.net/default.aspx/gdi32.BitBlt
@@ -85,11 +89,18 @@ namespace TORDEREL.DMS
 			{
 				g.ReleaseHdc(destDC);
 				DesktopGraph.ReleaseHdc(srcDC);
-				throw new Exception("API-Fehler " + Marshal.GetLastWin32Error() + " beim Aufruf von BitBlt");
+				int error = Marshal.GetLastWin32Error();
+				g.Dispose();
+				DesktopGraph.Dispose();
+				DeleteDC(dc1);
+				throw new Exception("API-Fehler " + error + " beim Aufruf von BitBlt");
 			}
 
 			g.ReleaseHdc(destDC);
 			DesktopGraph.ReleaseHdc(srcDC);
+			g.Dispose();
+			DesktopGraph.Dispose();
+			DeleteDC(dc1);
 
 			return MyImage;
 		}
@@ -115,11 +126,16 @@ namespace TORDEREL.DMS
 			{
 				FormGraph.ReleaseHdc(srcDC);
 				g.ReleaseHdc(destDC);
-				throw new Exception("API-Fehler " + Marshal.GetLastWin32Error() + " beim Aufruf von BitBlt");
+				int error = Marshal.GetLastWin32Error();
+				FormGraph.Dispose();
+				g.Dispose();
+				throw new Exception("API-Fehler " + error + " beim Aufruf von BitBlt");
 			}
 
 			FormGraph.ReleaseHdc(srcDC);
 			g.ReleaseHdc(destDC);
+			FormGraph.Dispose();
+			g.Dispose();
 			return MyImage;
 		}
 
@@ -166,7 +182,7 @@ namespace TORDEREL.DMS
 			System.IO.MemoryStream ms = new System.IO.MemoryStream(imageBytes);
 			Bitmap bmp = new Bitmap(ms);
 		
-			ms.Close();
+			// ms stays open: GDI+ reads from it for as long as the bitmap lives.
 			return bmp;
 		}
 
@@ -290,6 +306,7 @@ namespace TORDEREL.DMS
 				{
 				}
 
+				bmp.Dispose();
 			}
 
 			return col;
