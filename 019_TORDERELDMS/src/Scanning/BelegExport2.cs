@@ -408,7 +408,15 @@ namespace TORDEREL.DMS.Scanning
 			if (! Directory.Exists(strZielVerzeichnis))
 			{
 				// CreateDirectory also creates any missing parent folders.
-				Directory.CreateDirectory(strZielVerzeichnis);
+				try
+				{
+					Directory.CreateDirectory(strZielVerzeichnis);
+				}
+				catch (Exception ex)
+				{
+					MessageSingleton.getInstance().ShowErrorBox(ex.Message);
+					return;
+				}
 			}
 			int count = 0;
 			foreach (string file in m_ExportFiles)
