@@ -25,6 +25,7 @@ namespace TORDEREL.DMS.Scanning
 		/// </summary>
 		private static bool g_blnListenerAngelegt = false;
 		private static bool g_blnTraceDurchfuehren = false;
+		private static TextWriterTraceListener g_trListener = null;
 
 		/// <summary>
 		/// Anlegen des Log-Files-Dateien Scanning.log
@@ -46,6 +47,7 @@ namespace TORDEREL.DMS.Scanning
 						FileStream fsTrace = new FileStream(component.getLogDir() + @"\Scanning.log", FileMode.Create);
 						TextWriterTraceListener tr1 = new TextWriterTraceListener(fsTrace);
 						Trace.Listeners.Add(tr1);
+						g_trListener = tr1;
 						Trace.AutoFlush = true; 
 						g_blnListenerAngelegt = true;
 					}
@@ -85,9 +87,10 @@ namespace TORDEREL.DMS.Scanning
 				FileStream fsTrace = new FileStream(component.getLogDir() + @"Scanning.log", System.IO.FileMode.Append);
 				fsTrace.Close();
 
-				TextWriterTraceListener tr1 = new TextWriterTraceListener( component.getLogDir() + @"Scanning.log");
-				tr1.Close();
-				Trace.Listeners.Remove(tr1);
+				if (g_trListener != null) {
+					g_trListener.Close();
+					Trace.Listeners.Remove(g_trListener);
+				}
 			}
 		}
 
