@@ -163,6 +163,7 @@ namespace TORDEREL.DMS.Scanning
 
 		        DocumentColl collection = new DocumentColl();
 						
+		        iDocumentKorbEnde = 0;
 		        objScaneinstellung = new ScanForm();
 		        objScaneinstellung.Path = myComponent.getScanDir(objDocument.AuftragsID, objDocument.Berater,
 		                                                         objDocument.Mandant, objDocument.MandantName,
