@@ -49,6 +49,24 @@ namespace Scan.Tests
         public void Ablegen(string datei, string zielDir) =>
             dms.GetType("TORDEREL.IXVORO.Base.IxvoroBase").GetMethod("MoveFile").Invoke(null, new object[] { datei, zielDir });
 
+        /// <summary>
+        /// The tray's Ablegen dialog for a client whose saved document types are an empty list,
+        /// closed once shown: whether InitDialog showed it, then the types it listed.
+        /// </summary>
+        public string[] AblegenDialog(string berater, string mandant)
+        {
+            ((IMyComponent)MyServiceProvider.getInstance().GetService(typeof(IMyComponent))).SaveBelegtypen(berater, mandant, new TOBelegtyp[0]);
+            using (Form f = (Form)Neu("TORDEREL.DMS.Scanning.frmAblegen"))
+            using (Timer t = new Timer { Interval = 300 })
+            {
+                t.Tick += (s, e) => f.Close();
+                t.Start();
+                bool gezeigt = (bool)Rufe(f, "InitDialog", null, "Ablegen", berater, mandant);
+                ListBox liste = (ListBox)f.GetType().GetField("lstBelegtypen", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(f);
+                return new[] { gezeigt.ToString() }.Concat(liste.Items.Cast<object>().Select(o => o.ToString())).ToArray();
+            }
+        }
+
         /// <summary>BelegExport2 as the tray fills it, "Quelldateien löschen" ticked, Exportieren.</summary>
         public void Exportieren(string quellDir, string[] namen, string zielDir)
         {
@@ -191,6 +209,12 @@ namespace Scan.Tests
             Assert.True(File.Exists(ziel + "b1.tif"));
             Assert.True(File.Exists(ziel + "b1.tif.idt"));
             Assert.Empty(Directory.GetFiles(dir, "*", SearchOption.AllDirectories));
+        }
+
+        [Fact]
+        public void The_move_dialog_opens_for_a_client_without_document_types()
+        {
+            Assert.Equal(new[] { "True", "ohne Belegtyp" }, u.Aktionen.AblegenDialog("1001", "22"));
         }
 
         [Fact]

@@ -146,7 +146,7 @@ namespace TORDEREL.DMS.Scanning
 
 
 				TOBelegtyp[] belegtypen = myComponent.ReadSavedBelegtypen(txtBerater.Text,txtMandant.Text);
-				if(belegtypen != null)
+				if(belegtypen != null && belegtypen.Length > 0)
 				{
 					foreach(TOBelegtyp belegtyp in belegtypen)
 					{
@@ -155,9 +155,7 @@ namespace TORDEREL.DMS.Scanning
 				}//if(belegtypen != null)
 				else
 				{
-					// A null result gets a placeholder so the list is not empty; an empty non-null
-					// array leaves it empty, the next line then throws, and the catch returns
-					// false without showing the form.
+					// A null or empty result gets a placeholder so the list is not empty.
 					lstBelegtypen.Items.Add("ohne Belegtyp");
 				}//else
 
@@ -518,9 +516,8 @@ namespace TORDEREL.DMS.Scanning
 					txtBerater.Text = ar_mandanten[0].bnr.ToString();
 					txtMandant.Text = ar_mandanten[0].mnr.ToString();
 					ar_belegtypen = myComponent.ReadSavedBelegtypen(txtBerater.Text,txtMandant.Text);
-					// In this branch a null result keeps the previous list on screen and only
-					// shows the error, unlike the chooser branch, which replaces the list with the
-					// placeholder.
+					// In this branch a null result replaces the list with the placeholder and
+					// shows the error, like the chooser branch.
 					if(ar_belegtypen != null)
 					{
 						lstBelegtypen.Items.Clear();
@@ -531,6 +528,8 @@ namespace TORDEREL.DMS.Scanning
 					}//if(belegtypen != null)
 					else
 					{
+						lstBelegtypen.Items.Clear();
+						lstBelegtypen.Items.Add("ohne Belegtyp");
 						MessageSingleton.getInstance().ShowErrorBox("In der Belegverwaltung online wurden für diesen Mandanten keine Belegtypen angelegt!",
 							"TORDEREL Scan-Modul V.3.2");
 					}//else
