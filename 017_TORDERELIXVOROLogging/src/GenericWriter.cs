@@ -82,11 +82,11 @@ namespace TORDEREL.IXVORO.Logging
                 sConfigNodeName = ".//" + sConfigNodeName;
             }
             // Walks from the domain node up through its ancestors, so a setting placed in an
-            // enclosing element serves all domains below it. At the document node, the search
-            // covers the whole document.
+            // enclosing element serves all domains below it. Above the domain node only direct
+            // children match, so another domain's setting is never taken.
             for (XmlNode n = node; n != null; n = n.ParentNode)
             {
-                XmlNode select = n.SelectSingleNode(sConfigNodeName);
+                XmlNode select = n.SelectSingleNode((n == node) ? sConfigNodeName : sConfigNodeName.Substring(3));
                 if (select != null)
                 {
                     return select;
