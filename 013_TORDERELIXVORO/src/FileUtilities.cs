@@ -739,10 +739,11 @@ namespace TORDEREL.IXVORO
 		/// </summary>
 		/// <param name="path"></param>
 		/// <returns></returns>
-		public static bool isReadyForRead(String filename, int timeout)
+		public static bool isReadProtected(String filename, int timeout)
 		{
-			// Polls once a second for up to timeout seconds. Because it is a do-while loop, a
-			// timeout of 0 or less still makes one attempt and sleeps once.
+			// True while the file cannot be opened with content, false once it can. Polls once a
+			// second for up to timeout seconds. Because it is a do-while loop, a timeout of 0 or
+			// less still makes one attempt and sleeps once.
 			new PermissionSet(PermissionState.Unrestricted).Assert();
             int i = 0;
 

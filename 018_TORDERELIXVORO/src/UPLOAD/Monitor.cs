@@ -351,15 +351,15 @@ namespace TORDEREL.IXVORO.UPLOAD
 	    }
 
 		/// <summary>
-		/// isReadyForRead tries once a second, here for up to 20 seconds, while the list lock is
-		/// held, so RemoveItem and RemoveAll block meanwhile.
+		/// FileUtilities.isReadProtected tries once a second, here for up to 20 seconds, while the
+		/// list lock is held, so RemoveItem and RemoveAll block meanwhile.
 		/// </summary>
 		private bool isReadProtected(FileInfo FullPath) {
 			bool	bret;
 
 			lock (FileList.SyncRoot)
 			{
-				bret = FileUtilities.isReadyForRead(FullPath.FullName, 20);
+				bret = FileUtilities.isReadProtected(FullPath.FullName, 20);
 			}
 			return bret;
 		}
