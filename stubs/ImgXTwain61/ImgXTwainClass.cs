@@ -5,7 +5,8 @@
  * folder is set by the environment variable IXVORO_SCANNER_DIR, default: the folder "scanner" in
  * the program's folder (run/scanner). Acquire raises ImageAcquired per page, then AcquireFinished;
  * TwainError when the scanner is not open or the folder holds nothing to scan. With the feeder off
- * (flatbed) only the first page is scanned. Black/white pages are thresholded, the resolution set
+ * (flatbed) only the first page is scanned; CloseTwain during a scan ends it, as with a device: no
+ * further page is delivered. Black/white pages are thresholded, the resolution set
  * is stored as the pages' dpi (no resampling). Members: those the scan form calls.
  */
 using System;
@@ -82,7 +83,7 @@ namespace TORDEREL.Interop.ImgXTwain61
             {
                 ImgX document = new ImgXClass();
                 document.Import.FromFile(file, 0, "");
-                for (int i = 0; i < document.Images.Count && (FeederEnabled || pages == 0); i++, pages++)
+                for (int i = 0; i < document.Images.Count && open && (FeederEnabled || pages == 0); i++, pages++)
                 {
                     ImgX_Image page = document.Images[i];
                     page.set_ImageType("", PixelType == ImgXTwain_PixelTypes.ImgXTwain_PT_BW ? ImgX_ImageTypes.imgSTDBlackAndWhite : ImgX_ImageTypes.imgSTDRGB);

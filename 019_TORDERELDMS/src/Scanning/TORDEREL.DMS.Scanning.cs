@@ -77,7 +77,7 @@ namespace TORDEREL.DMS.Scanning
         private object m_objOCR;
         /// <summary>
         /// TWAIN session wrapper; opened in Load, SelectScanner and OnCanCloseTwain, closed after
-        /// each page event, on finish, cancel and closing, and released as a COM object in
+        /// a failed page, on finish, cancel and closing, and released as a COM object in
         /// Scaneinstellung_Closed.
         /// </summary>
         private ImgXTwainClass m_objTwain;
@@ -918,8 +918,8 @@ namespace TORDEREL.DMS.Scanning
         private void OnImageAcquired(ref ImgX6.ImgX_Image Image)
         {
             // Handles one acquired page: it adds the page to m_objImage and saves, either into the
-            // run's stapled file or into a new unique file. The finally block closes the TWAIN
-            // session after every page event.
+            // run's stapled file or into a new unique file. A failed page closes the TWAIN session,
+            // which ends the run; OnAcquireFinished closes it after the last page.
             try
             {
                 ScanLog.AddIndent();
@@ -968,6 +968,10 @@ namespace TORDEREL.DMS.Scanning
             {
                 // Errors are logged and shown to the user; nothing is rethrown to the caller of
                 // the handler.
+                if (m_objTwain != null)
+                {
+                    m_objTwain.CloseTwain();
+                }
                 ScanLog.WriteLog("Exception: " + e1.Message);
                 MessageSingleton.getInstance().ShowErrorBox(e1.Message);
                 return;
@@ -975,10 +979,6 @@ namespace TORDEREL.DMS.Scanning
             finally
             {
                 // Runs whether the page was saved, skipped as null or failed.
-                if (m_objTwain != null)
-                {
-                    m_objTwain.CloseTwain();
-                }
                 ScanLog.WriteLog("<-- Scaneinstellung::onImageAcquired");
                 ScanLog.DeleteIndent();
             }
