@@ -87,8 +87,9 @@ namespace TORDEREL.DMS.Scanning
         /// </summary>
         private object _lockObject = new object();
         /// <summary>
-        /// Collects every acquired page; saveImage always exports this whole image, and in stapled
-        /// mode it is exported again to the same file as each page arrives.
+        /// Collects the acquired pages of a run (cleared as one starts); saveImage always exports
+        /// this whole image, and in stapled mode it is exported again to the same file as each
+        /// page arrives.
         /// </summary>
         private ImgX6.ImgX m_objImage;
         /// <summary>
@@ -1466,6 +1467,8 @@ namespace TORDEREL.DMS.Scanning
                 txtStatus.Text = "Dokumente werden eingescannt...";
                 // Processes pending messages so the status text is painted before Acquire runs.
                 System.Windows.Forms.Application.DoEvents();
+                // A run after a cancel or error starts without the pages of the earlier one.
+                m_objImage.Images.Clear("");
                 // The first argument is the negation of the driver-dialog check box.
                 m_objTwain.Acquire(!chkDialog.Checked,this.Handle.ToInt32());
 
