@@ -131,6 +131,33 @@ namespace Scan.Tests
         }
 
         [Fact]
+        public void A_receipt_indexed_with_a_currency_typed_in_shows_all_its_fields_again()
+        {
+            Stapel("Waehrung", "a.tif");
+            Korb("Waehrung", korb =>
+            {
+                Waehle(korb, 0);
+                object maske = Feld(korb, "verschlagwortung1");
+                ComboBox waehrung = (ComboBox)Feld(maske, "cboWaehrung");
+                TextBox notiz = (TextBox)Feld(maske, "txtNotiz");
+                waehrung.Focus();
+                waehrung.Text = "ZAR"; // not among the offered currencies
+                notiz.Focus();
+                notiz.Text = "Kasse Kapstadt";
+                ((Button)Feld(maske, "cmdUebernehmen")).PerformClick();
+                Warte(600);
+            });
+            string notizWieder = null;
+            Korb("Waehrung", korb =>
+            {
+                Waehle(korb, 0);
+                notizWieder = ((TextBox)Feld(Feld(korb, "verschlagwortung1"), "txtNotiz")).Text;
+            });
+            Assert.Equal("Kasse Kapstadt", notizWieder);
+            Assert.Empty(scan.Meldungen.Texte);
+        }
+
+        [Fact]
         public void A_stack_folder_that_does_not_exist_opens_an_empty_tray_without_an_error()
         {
             int anzahl = -1;

@@ -1609,7 +1609,8 @@ namespace TORDEREL.DMS.Scanning
 				}
 				index++;
 			}
-			return index;
+			// -1 (no selection) for a currency that is not offered
+			return index < cboWaehrung.Items.Count ? index : -1;
 		}
 		/// <summary>
 		/// Setzt den Fokus auf das erste Editfeld -> Beleg-Nr.
