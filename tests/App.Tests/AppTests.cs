@@ -194,6 +194,37 @@ namespace App.Tests
         }
 
         [Fact]
+        public void Applying_a_row_whose_mode_is_no_longer_offered_saves_it_in_the_plain_mode()
+        {
+            // the outgoing-invoice check mode, while that check is switched off (the default)
+            File.Delete(run.DataDir + "ExtendedEinstellungen.xml");
+            ListViewObject liste = new ListViewObject();
+            liste.AuftragsListe.Add(new ListViewRow { select = true, berater = "1001", mandant = "20", verzeichnis = belege, kategorie = "Rechnungsausgang", auftrag = "4713", status = "",
+                jobxml = Constanten.JOBXML_ERECHNUNG, jobDetailXml = Constanten.ERECHNUNG_RA_SIG_PRUEF });
+            ObjectXMLSerializer.Save(liste, run.DataDir + Constanten.LISTEDATA);
+            Exception fehler = null;
+            OnWindowThread(() =>
+            {
+                Form main = (Form)Activator.CreateInstance(UploadType("BeraterMandant"));
+                Call(main, "InitDialog");
+                main.Show();
+                ((ListView)Field(main, "lstVerzeichnisse")).Items[0].Selected = true;
+                Call(main, "btnAendern_Click", null, EventArgs.Empty);
+                main.Close();
+            }, dlg =>
+            {
+                if (dlg.GetType().Name != "BeraterMandantBearbeiten") return; // the main window
+                try { Call(dlg, "btnSchliessen_Click", null, EventArgs.Empty); }
+                catch (Exception e) { fehler = e; dlg.Close(); }
+            });
+            Assert.Null(fehler);
+            XmlDocument doc = new XmlDocument();
+            doc.Load(run.DataDir + "ListData2.xml");
+            XmlElement row = (XmlElement)doc.SelectSingleNode("/ListViewObject/AuftragsListe/AuftragsListe");
+            Assert.Equal("0", row.GetAttribute("jobDetailXml"));
+        }
+
+        [Fact]
         public void Accepting_the_settings_writes_the_three_settings_files()
         {
             // the wait time of the extended settings stays as saved

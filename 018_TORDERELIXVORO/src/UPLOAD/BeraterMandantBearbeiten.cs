@@ -826,15 +826,15 @@ namespace TORDEREL.IXVORO.UPLOAD
 			item.SubItems[Constanten.INDEX_VERZEICHNIS].Text   = txtDirectory.Text;
 			// The chosen mode text is stored first, and the blocks below derive the processing
 			// column from it. The DMS mode maps to strOFLJobXml(1), any mode whose text contains
-			// "eRechnung" maps to strOFLJobXml(2), and everything else is reset to the plain mode
-			// text and strOFLJobXml(0).
-			item.SubItems[Constanten.INDEX_JOB_VER_DET].Text   = ModeComboBox.SelectedItem.ToString();
+			// "eRechnung" maps to strOFLJobXml(2), and everything else, also no selection (the
+			// stored mode is not offered), is reset to the plain mode text and strOFLJobXml(0).
+			item.SubItems[Constanten.INDEX_JOB_VER_DET].Text   = ModeComboBox.Text;
 
-            if (ModeComboBox.SelectedItem.ToString().Equals(Constanten.strOFLJobXmlDet(Constanten.JOBXML_RDS_DMS)))
+            if (ModeComboBox.Text.Equals(Constanten.strOFLJobXmlDet(Constanten.JOBXML_RDS_DMS)))
             {
                 item.SubItems[Constanten.INDEX_JOB_VERARBEITUNG].Text = Constanten.strOFLJobXml(1);
             }
-            else if (ModeComboBox.SelectedItem.ToString().Contains("eRechnung")) 
+            else if (ModeComboBox.Text.Contains("eRechnung")) 
             {
                 item.SubItems[Constanten.INDEX_JOB_VERARBEITUNG].Text = Constanten.strOFLJobXml(2);
             }
