@@ -123,5 +123,20 @@ namespace Task.Tests
             Assert.Equal(fetched, ServerCalls("getTOBelegTypen"));
             Assert.Equal("guid-1", fu.readAuftragsGuid("12345", "1", dataDir));
         }
+
+        [Fact]
+        public void S_keeps_the_stored_hash_when_the_types_cannot_be_saved()
+        {
+            WriteList(run.Temp, run.Temp);
+            IMyFileUtils fu = run.Get<IMyFileUtils>();
+            string dataDir = run.Get<IMyComponent>().getDataDir();
+            string typen = Path.Combine(run.Data, "12345_2_belegtypen2.xml");
+            File.Delete(typen);
+            Directory.CreateDirectory(typen); // no file can be written under that name
+            fu.writeBelegtypHashValue("12345", "2", dataDir, "alt");
+            try { Assert.True(run.Task("/s")); }
+            finally { Directory.Delete(typen); }
+            Assert.Equal("alt", fu.readBelegtypHashValue("12345", "2", dataDir));
+        }
     }
 }

@@ -133,6 +133,8 @@ namespace TORDEREL.IXVORO.Task
 				TOBelegtyp[] tmpBelegtypen =	iwws.getTOBelegTypen(strBerater, strMandant);
 				rc = myComponent.SaveBelegtypen( strBerater, strMandant, tmpBelegtypen);
 				logger.Log (LevTypes.Debug, "myComponent.SaveBelegtypen mit Returnwert: "+rc);
+				// Hash and marker only for stored types, so that a failed save is fetched again.
+				if (!rc) return rc;
 				// Hashvwert aktualisieren
 				fui.writeBelegtypHashValue(strBerater, strMandant, myComponent.getDataDir(), newHashCode);
 				// The update marker is written only when a hash was stored before, so a pair's
