@@ -105,6 +105,21 @@ namespace Http.Tests
         }
 
         [Fact]
+        public void Each_one_file_job_folder_upload_sends_the_guid_of_its_own_job_file()
+        {
+            string dir = Path.Combine(p.Temp, "auftrag");
+            foreach (string guid in new[] { "guid-1", "guid-2" })
+            {
+                Directory.CreateDirectory(dir);
+                File.WriteAllText(Path.Combine(dir, Constanten.JOBXMLFILE), "<job version=\"1\" guid=\"" + guid + "\" date=\"18.12.2026\" user=\"u\" consultant=\"12345\" client=\"1\" description=\"Import\"/>");
+                File.WriteAllText(Path.Combine(dir, guid + ".pdf"), "%PDF-1.4 " + guid);
+                Assert.True(p.Get<IUpload>().StartDirUpload("Test", dir, "/t", "12345", "1", "A3", "Rechnungseingang", "S", "K", Constanten.JOBXML_RDS_DMS, 0, 0, 1, false));
+                string felder = File.ReadAllText(Assert.Single(Directory.GetFiles(p.Store, "*_" + guid + ".pdf.fields.txt")));
+                Assert.Contains("ibw_auftrag_guid=" + guid + "\n", felder.Replace("\r", ""));
+            }
+        }
+
+        [Fact]
         public void Archive_service_returns_the_clients_and_document_types()
         {
             IIBWWS ws = p.Get<IIBWWS>();

@@ -964,8 +964,7 @@ namespace TORDEREL.IXVORO
                             // bereits geladen
                             ht = (Hashtable)JobXmlHashtabe[dirname];
                             // On the last file the whole table is cleared, not just this
-                            // directory. A one-file batch reads and stores the entry without
-                            // clearing, so it stays until a later last file clears the table.
+                            // directory. A one-file batch is not stored at all (see below).
                             if (m_index == m_count)
                             {
                                 // letzte Datei
@@ -976,9 +975,9 @@ namespace TORDEREL.IXVORO
                         {
                             // lade Import-Auftrags.ini
                             ht = FileUtilities.readJobXMLFile(dirname + "\\" + Constanten.JOBXMLFILE);
-                            // When the job file cannot be read, nothing is cached, so each file of
-                            // that directory tries again.
-                            if (ht != null)
+                            // When the job file cannot be read, or this file is the batch's last,
+                            // nothing is cached, so the next file or batch reads it again.
+                            if (ht != null && m_index != m_count)
                             {
                                 JobXmlHashtabe.Add(dirname, ht);
                             }
