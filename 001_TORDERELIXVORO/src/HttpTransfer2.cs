@@ -528,6 +528,7 @@ namespace TORDEREL.IXVORO {
             } else {
                 _RedirectionDone = false;
             }
+            myHttpWebResponse.Close();
             return redirUri;
         }
     }
