@@ -260,6 +260,7 @@ namespace TORDEREL.IXVORO {
 
                 // Das Ergebnis wird einem Byte-Array zugeordnet und zurueckgegeben
                 returnByteArray = reader2.ReadBytes((int)myHttpWebResponse.ContentLength);
+                myHttpWebResponse.Close();
             }
             catch (Exception ex) {
                 if (myHttpWebResponse != null) {
@@ -335,6 +336,7 @@ namespace TORDEREL.IXVORO {
                     string msg = pve.Message;
                     Exception pveIE = pve.InnerException;
                     string pveST = pve.StackTrace;
+                    throw;
                 }
 
                 // der letzte Eintrag in der Collection enthält den aktuellen Cookie
@@ -451,7 +453,7 @@ namespace TORDEREL.IXVORO {
 
                 CookieContainer cookieContainer = httpReq.CookieContainer;
                 if (cookieContainer == null) {
-                    cookieContainer = new CookieContainer();
+                    cookieContainer = httpReq.CookieContainer = new CookieContainer();
                 }
                 if (cookieCollection != null) {
                     cookieContainer.Add(redirUri, cookieCollection);

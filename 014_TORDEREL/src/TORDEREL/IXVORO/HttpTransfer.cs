@@ -1318,6 +1318,7 @@ namespace TORDEREL.IXVORO
 				StreamReader readStream = new StreamReader(response.GetResponseStream());
 				BinaryReader reader = new BinaryReader(readStream.BaseStream);
 				retVal  = reader.ReadBytes((int) response.ContentLength);
+				response.Close();
 			}
 			catch( Exception exp)
 			{
@@ -1395,6 +1396,7 @@ namespace TORDEREL.IXVORO
 					String str = pve.Message;
 					Exception e = pve.InnerException;
 					String s = pve.StackTrace;
+					throw;
 				}
 
 				// Holen des evtl. geschickten Cookies
