@@ -155,6 +155,8 @@ namespace TORDEREL.IXVORO
                 catch (Exception ex)
                 {
                     LogFile.getLogger().Log(LevTypes.Error, "ProtokollFile.ArrayList read(): ", ex);
+                    // putEntry must not write a new list over the history it could not read.
+                    throw;
                 }
             }
             return null;
