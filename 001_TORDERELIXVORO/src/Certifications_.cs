@@ -142,6 +142,9 @@ namespace TORDEREL.IXVORO
 					throw new CryptographyException( null, MessageIDs.IoNoCertificate );
 				}
 
+				// Only the certificateLength bytes the call returned are the certificate.
+				Array.Resize( ref certificateBuffer, (int)certificateLength );
+
 				// Das temporär erstellte X509 Zertifikat wird im X509 Objekt zurückgegeben.
 				X509Certificate theCert = new X509Certificate( certificateBuffer );
 
