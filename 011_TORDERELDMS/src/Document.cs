@@ -131,6 +131,8 @@ namespace TORDEREL.DMS
 			this.ID = other.ID;
 			this.Month = other.Month;
 			this.Year = other.Year;
+			this.Notes = other.Notes;
+			this.CustomProperties = (CustomPropertyTable)other.CustomProperties.Clone();
 			// Cloning the Location cascades into Recipient with its Division, Folder and Register,
 			// so the copy's filing data can be edited without touching the source.
 			this.IndexLocation = (Index.Location)other.IndexLocation.Clone();
