@@ -419,12 +419,12 @@ namespace TORDEREL.IXVORO
 			//  SrcFilterPattern-Array durchsuchen.
 			for (int j=0; j< SrcFilterPattern.Length; j++)
 			{
-				// An empty pattern means copy everything: all entries of Src are added, on top of
+				// An empty pattern means copy everything: all files of Src are added, on top of
 				// what GetFiles returns for that pattern. If several patterns match the same file,
 				// it is added more than once, which only repeats the overwrite.
 				if(SrcFilterPattern[j].CompareTo("")==0) 
 				{
-					aryList.AddRange(Directory.GetFileSystemEntries(Src));
+					aryList.AddRange(Directory.GetFiles(Src));
 				}
 
 				aryList.AddRange(Directory.GetFiles(Src, SrcFilterPattern[j]));
