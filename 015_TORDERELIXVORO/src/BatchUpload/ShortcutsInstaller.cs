@@ -863,9 +863,9 @@ namespace TORDEREL.IXVORO.BatchUpload
             // Null, empty or whitespace-only paths count as a local drive and return false.
             if (selectedPath != null && selectedPath.Trim().Length > 0)
             {
-                // Only the first two characters are used, e.g. "D:\Programme" gives "d:"; only the
-                // CDROM (5) and Remote (4) results are reported as true.
-                VolumeTypes volumeType = (VolumeTypes)(int)GetDriveType(selectedPath.ToLower().Substring(0, 2));
+                // The first two characters and a backslash form the root, e.g. "D:\Programme" gives
+                // "d:\"; only the CDROM (5) and Remote (4) results are reported as true.
+                VolumeTypes volumeType = (VolumeTypes)(int)GetDriveType(selectedPath.ToLower().Substring(0, 2) + "\\");
                 return volumeType == VolumeTypes.CDROM || volumeType == VolumeTypes.Remote;
             }
             else
