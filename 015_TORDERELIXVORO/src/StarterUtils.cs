@@ -191,13 +191,15 @@ namespace TORDEREL.IXVORO
         /// <param name="title">Titel des Hauptfensters (optional)</param>
         public static void ActivateApplication_overProcess(string name, string title)
         {
-            // Activates at most one process, the first whose main window title contains the given
-            // text, compared case-insensitively; if none matches nothing happens.
+            // Activates at most one process: without a title the first, else the first whose main
+            // window title contains the given text, compared case-insensitively; if none matches
+            // nothing happens.
             Process[] arrProcessesExe = Process.GetProcessesByName(name);
             foreach (Process processExe in arrProcessesExe)
             {
                 if (title == null)
                 {
+                    ActivateApplication(processExe);
                     break;
                 }
                 else
