@@ -221,7 +221,7 @@ namespace TORDEREL.IXVORO {
                 Uri newUri = GetRedirectUri(m_HttpUri);
                 if (_RedirectionDone == true) {
                     for (int i = 0; ((_RedirectionDone == true) && (i < m_maxRedirect)); i++) {
-                        newUri = GetRedirectUri(newUri);
+                        newUri = GetRedirectUri(newUri) ?? newUri;
                     }
                     m_HttpUri = newUri;
                     LogFile.getLogger().Log("Redirection is done to: " + m_HttpUri.ToString());
@@ -385,8 +385,8 @@ namespace TORDEREL.IXVORO {
             try {
                 // GetRedirectUri sends a full request to uri first and returns the HTTPS redirect
                 // target, or uri itself when the server does not redirect; the real request then
-                // goes to that result.
-                Uri redirUri = GetRedirectUri(new Uri(uri));
+                // goes to that result, and to uri when the target is not HTTPS (null).
+                Uri redirUri = GetRedirectUri(new Uri(uri)) ?? new Uri(uri);
 
                 // Erzeugung eines HTTP-Request-Objektes
                 myRequest = (HttpWebRequest)System.Net.WebRequest.Create(redirUri);

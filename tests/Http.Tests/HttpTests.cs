@@ -2,7 +2,11 @@ using System;
 using System.Diagnostics;
 using System.IO;
 using System.Linq;
+using System.Net;
+using System.Reflection;
+using System.Threading;
 using TORDEREL.IXVORO.Contracts;
+using TORDEREL.IXVORO.ServiceLib;
 using Tests.Shared;
 using Xunit;
 
@@ -126,6 +130,45 @@ namespace Http.Tests
             TOBelegMandant[] mandanten = ws.getBelegMandanten();
             Assert.Equal(new[] { "Muster Handels GmbH", "Beispiel Bau KG" }, mandanten.Select(m => m.LName));
             Assert.Equal(new[] { "Rechnungseingang", "Rechnungsausgang", "Kasse" }, ws.getTOBelegTypen("12345", "1").Select(t => t.belegtypBezeichnung));
+        }
+
+        [Fact]
+        public void Archive_service_that_redirects_to_plain_http_is_asked_at_its_own_address()
+        {
+            // a server in front that redirects every request to the stand-in's plain http address
+            IMyIxvoroTools ini = p.Get<IMyIxvoroTools>();
+            string standIn = ini.getIxvoroIniString("URLWS");
+            string vorne = "http://127.0.0.1:" + StandIn.FreePort() + "/";
+            HttpListener listener = new HttpListener();
+            listener.Prefixes.Add(vorne);
+            listener.Start();
+            new Thread(() =>
+            {
+                try
+                {
+                    while (true)
+                    {
+                        HttpListenerContext c = listener.GetContext();
+                        c.Response.StatusCode = 307;
+                        c.Response.RedirectLocation = standIn + c.Request.Url.Query;
+                        c.Response.Close();
+                    }
+                }
+                catch (Exception) { }
+            }) { IsBackground = true }.Start();
+            ini.setIxvoroIniString("URLWS", vorne + "ibwWS2/services/IbwWSService", "");
+            try
+            {
+                // a client set up afresh, as the service container creates it with its provider
+                object provider = typeof(MyServiceProvider).GetField("serviceProvider", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(MyServiceProvider.getInstance());
+                IIBWWS ws = (IIBWWS)Activator.CreateInstance(p.Get<IIBWWS>().GetType(), BindingFlags.NonPublic | BindingFlags.Instance, null, new[] { provider }, null);
+                Assert.Equal(2, ws.getBelegMandanten().Length);
+            }
+            finally
+            {
+                ini.setIxvoroIniString("URLWS", standIn, "");
+                listener.Stop();
+            }
         }
 
         [Fact]

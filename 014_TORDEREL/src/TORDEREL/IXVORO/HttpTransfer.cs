@@ -1450,7 +1450,7 @@ namespace TORDEREL.IXVORO
 			HttpWebRequest webRequest = null;
 			try
 			{
-				Uri myUri = GetRedirectUri(new Uri(uri));
+				Uri myUri = GetRedirectUri(new Uri(uri)) ?? new Uri(uri);
 
 				webRequest = (HttpWebRequest)WebRequest.Create(myUri);
 				if( b_UseGlobalProxy)

@@ -129,9 +129,10 @@ namespace TORDEREL.IXVORO
                 // the configured one.
                 SetDefaultHttpSettings(ws);
 
-                // IHttpTransfer may replace the address with the redirect target; the logged value
-                // is the address that is actually used.
-                uri = httptransfer.GetRedirectUri(uri);
+                // IHttpTransfer may replace the address with the redirect target (null, and the
+                // address is kept, when that is not https); the logged value is the address that
+                // is actually used.
+                uri = httptransfer.GetRedirectUri(uri) ?? uri;
                 logger.Log(uri.AbsoluteUri);
 
                 // The endpoint URL is derived from the redirected address and the "?" separator; a
