@@ -236,9 +236,9 @@ namespace TORDEREL.IXVORO {
         }
 
         /// <summary>
-        /// Fetches uri with GET after PrepareRequest has probed it for one redirect, and asks the
-        /// stream for exactly ContentLength bytes. On any failure the response is closed and the
-        /// error is rethrown inside a IXVOROHttpException tagged GetFileViaHttp.
+        /// Fetches uri with GET after PrepareRequest has probed it for one redirect, and reads the
+        /// body to its end, with or without a length header. On any failure the response is closed
+        /// and the error is rethrown inside a IXVOROHttpException tagged GetFileViaHttp.
         /// </summary>
         public byte[] GetFileViaHttp(string uri) {
             // Erzeugung eines Streams, wenn moeglich
@@ -259,7 +259,9 @@ namespace TORDEREL.IXVORO {
                 BinaryReader reader2 = new BinaryReader(reader1.BaseStream);
 
                 // Das Ergebnis wird einem Byte-Array zugeordnet und zurueckgegeben
-                returnByteArray = reader2.ReadBytes((int)myHttpWebResponse.ContentLength);
+                MemoryStream body = new MemoryStream();
+                reader2.BaseStream.CopyTo(body);
+                returnByteArray = body.ToArray();
                 myHttpWebResponse.Close();
             }
             catch (Exception ex) {
@@ -356,12 +358,12 @@ namespace TORDEREL.IXVORO {
                 }
 
                 byte[] resp = null;
-                // Reading the body completes the exchange, but its bytes are not passed back to
-                // the caller.
-                int good = (int)response.ContentLength;
+                // Reading the body to its end, with or without a length header, completes the
+                // exchange, but its bytes are not passed back to the caller.
                 string t = response.ContentType;
-                resp = new byte[good];
-                ResponseStream.Read(resp, 0, good);
+                MemoryStream body = new MemoryStream();
+                ResponseStream.CopyTo(body);
+                resp = body.ToArray();
                 ResponseStream.Close();
                 success = true;
             }

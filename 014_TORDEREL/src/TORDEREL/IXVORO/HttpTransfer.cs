@@ -1301,8 +1301,8 @@ namespace TORDEREL.IXVORO
 	
 		/// <summary>
 		/// Downloads a resource with the same redirect, proxy, cookie and certificate setup as the
-		/// other requests. The body length comes from `ContentLength`, so the response must carry
-		/// that header; any failure is wrapped in `IXVOROHttpException` naming this method.
+		/// other requests. The body is read to its end, so the response needs no length header;
+		/// any failure is wrapped in `IXVOROHttpException` naming this method.
 		/// </summary>
 		private byte[] GetFileViaHttp(String uri)
 		{
@@ -1317,7 +1317,9 @@ namespace TORDEREL.IXVORO
 
 				StreamReader readStream = new StreamReader(response.GetResponseStream());
 				BinaryReader reader = new BinaryReader(readStream.BaseStream);
-				retVal  = reader.ReadBytes((int) response.ContentLength);
+				MemoryStream body = new MemoryStream();
+				reader.BaseStream.CopyTo(body);
+				retVal  = body.ToArray();
 				response.Close();
 			}
 			catch( Exception exp)
@@ -1363,8 +1365,8 @@ namespace TORDEREL.IXVORO
 		/// <summary>
 		/// Posts raw bytes using the shared request setup. Response cookies are merged, and a
 		/// status other than 200 raises `IXVOROHttpException` with status and reason. On 200 the body
-		/// is read into a buffer sized by `ContentLength` and true is returned; IOExceptions are
-		/// wrapped.
+		/// is read to its end, with or without a length header, and true is returned; IOExceptions
+		/// are wrapped.
 		/// </summary>
 		private Boolean SendToServer(byte[] data, String uri)
 		{
@@ -1418,11 +1420,11 @@ namespace TORDEREL.IXVORO
 				else
 				{
 					byte[] dataBuffer  = null;
-					int laenge = (int)response.ContentLength; 
 					String conType = response.ContentType;
 
-					dataBuffer = new Byte[laenge];
-					dataStream.Read(dataBuffer, 0, laenge);
+					MemoryStream body = new MemoryStream();
+					dataStream.CopyTo(body);
+					dataBuffer = body.ToArray();
 					dataStream.Close();
 					bRetVal = true;
 				}
