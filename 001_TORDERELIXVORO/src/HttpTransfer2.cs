@@ -254,13 +254,9 @@ namespace TORDEREL.IXVORO {
                 // Die Anfrage-Pipe ueber den Server laden
                 myHttpWebResponse = (HttpWebResponse)(myHttpWebRequest.GetResponse());
 
-                // Open a reader stream on the re-directed URI
-                StreamReader reader1 = new StreamReader(myHttpWebResponse.GetResponseStream());
-                BinaryReader reader2 = new BinaryReader(reader1.BaseStream);
-
                 // Das Ergebnis wird einem Byte-Array zugeordnet und zurueckgegeben
                 MemoryStream body = new MemoryStream();
-                reader2.BaseStream.CopyTo(body);
+                myHttpWebResponse.GetResponseStream().CopyTo(body);
                 returnByteArray = body.ToArray();
                 myHttpWebResponse.Close();
             }

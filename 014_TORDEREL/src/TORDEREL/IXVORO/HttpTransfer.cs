@@ -1315,10 +1315,8 @@ namespace TORDEREL.IXVORO
 
 				response = (HttpWebResponse) oRequest.GetResponse();
 
-				StreamReader readStream = new StreamReader(response.GetResponseStream());
-				BinaryReader reader = new BinaryReader(readStream.BaseStream);
 				MemoryStream body = new MemoryStream();
-				reader.BaseStream.CopyTo(body);
+				response.GetResponseStream().CopyTo(body);
 				retVal  = body.ToArray();
 				response.Close();
 			}
